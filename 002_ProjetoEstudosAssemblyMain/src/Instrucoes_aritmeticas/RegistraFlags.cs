@@ -1,0 +1,142 @@
+using ProjetoEstudosAssembly.Main.Compiler;
+using ProjetoEstudosAssembly.Util;
+using System;
+using System.Numerics;
+
+namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
+{
+    
+    /// <summary>
+    /// Sets the carry (bit 0), overflow (bit 11), zero (bit 6) and sign (bit 7) flags from an
+    /// unwrapped arithmetic result. It only ever sets flags, so callers must reset them first.
+    /// </summary>
+    public class RegistraFlags
+    {
+        
+
+
+        /// <summary>
+        /// Operand width comes from capacityBitsInstrucions at the current IP, not from the operand
+        /// itself.
+        /// </summary>
+        public static void RegistraFlagsDeOperacoesMatematicas(long valorResultadoOperacaoMatematica) // Método de registro de flags de operações matemáticas.
+        {
+
+            // When IP is past the end of the width table, no flag is set at all.
+            if (VM.Inst().IP.valor >= VM.Inst().capacityBitsInstrucions.Count)
+            {
+                return;
+            }
+            int sizeOfInstrucaoAux = VM.Inst().capacityBitsInstrucions[(int)VM.Inst().IP.valor];
+            BigInteger maiorNumero = 0; 
+            BigInteger menorNumero = 0;
+            switch (sizeOfInstrucaoAux)
+            {
+                case 8:
+                    maiorNumero = Utils.MaiorNumero8BitsComplementoDe2;
+                    menorNumero = Utils.MenorNumero8bitsComplementoDe2;
+                    break;
+                case 16:
+                    maiorNumero = Utils.MaiorNumero16BitsComplementoDe2;
+                    menorNumero = Utils.MenorNumero16bitsComplementoDe2;
+                    break;
+                case 32:
+                    maiorNumero = Utils.MaiorNumero32BitsComplementoDe2;
+                    menorNumero = Utils.MenorNumero32bitsComplementoDe2;
+                    break;
+                // Any width other than 8, 16 or 32 is judged with the 32-bit signed range.
+                default:
+                    maiorNumero = Utils.MaiorNumero32BitsComplementoDe2;
+                    menorNumero = Utils.MenorNumero32bitsComplementoDe2;
+                    break;
+            }
+
+            // Carry is set when the result reaches 2^width. Example: at width 8, a result of 256
+            // sets it and 255 does not.
+            if (valorResultadoOperacaoMatematica >= Math.Pow(2, sizeOfInstrucaoAux))
+            {
+                FlagsConfig.SetBitFlag(0);
+            }
+            // Overflow is set when the result leaves the signed range of that width, above the
+            // maximum or below the minimum.
+            if (valorResultadoOperacaoMatematica > maiorNumero)
+            {
+                FlagsConfig.SetBitFlag(11);
+            }
+            if (valorResultadoOperacaoMatematica < menorNumero)
+            {
+                FlagsConfig.SetBitFlag(11);
+            }
+            // Zero and sign are checked independently of carry and overflow, so several flags can
+            // be set at once.
+            if (valorResultadoOperacaoMatematica == 0)
+            {
+                FlagsConfig.SetBitFlag(6);
+            }
+            if (valorResultadoOperacaoMatematica < 0)
+            {
+                FlagsConfig.SetBitFlag(7);
+            }
+        }
+
+
+
+        /// <summary>
+        /// Same rules as the long overload, for results that need BigInteger, such as products and
+        /// quotients.
+        /// </summary>
+        public static void RegistraFlagsDeOperacoesMatematicas(BigInteger valorResultadoOperacaoMatematica) // Método de registro de flags de operações matemáticas.
+        {
+
+            if (VM.Inst().IP.valor >= VM.Inst().capacityBitsInstrucions.Count)
+            {
+                return;
+            }
+            int sizeOfInstrucaoAux = VM.Inst().capacityBitsInstrucions[(int)VM.Inst().IP.valor];
+            BigInteger maiorNumero = 0;
+            BigInteger menorNumero = 0;
+            switch (sizeOfInstrucaoAux)
+            {
+                case 8:
+                    maiorNumero = Utils.MaiorNumero8BitsComplementoDe2;
+                    menorNumero = Utils.MenorNumero8bitsComplementoDe2;
+                    break;
+                case 16:
+                    maiorNumero = Utils.MaiorNumero16BitsComplementoDe2;
+                    menorNumero = Utils.MenorNumero16bitsComplementoDe2;
+                    break;
+                case 32:
+                    maiorNumero = Utils.MaiorNumero32BitsComplementoDe2;
+                    menorNumero = Utils.MenorNumero32bitsComplementoDe2;
+                    break;
+                default:
+                    maiorNumero = Utils.MaiorNumero32BitsComplementoDe2;
+                    menorNumero = Utils.MenorNumero32bitsComplementoDe2;
+                    break;
+            }
+
+            // The cast keeps the comparison in BigInteger. 2^width is exact in a double for widths
+            // up to 53.
+            if (valorResultadoOperacaoMatematica >= (BigInteger) Math.Pow(2, sizeOfInstrucaoAux))
+            {
+                FlagsConfig.SetBitFlag(0);
+            }
+            if (valorResultadoOperacaoMatematica > maiorNumero)
+            {
+                FlagsConfig.SetBitFlag(11);
+            }
+            if (valorResultadoOperacaoMatematica < menorNumero)
+            {
+                FlagsConfig.SetBitFlag(11);
+            }
+            if (valorResultadoOperacaoMatematica == 0)
+            {
+                FlagsConfig.SetBitFlag(6);
+            }
+            if (valorResultadoOperacaoMatematica < 0)
+            {
+                FlagsConfig.SetBitFlag(7);
+            }
+        }
+    }
+}

@@ -1,0 +1,262 @@
+using System.Collections.Generic;
+
+namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.empacotamento
+{
+    public class PUNPCKHBW : Instrucao
+    {
+        public PUNPCKHBW(params Register[] regs) : base("PUNPCKHBW", "unpack high-order bytes")
+        {
+            this.registers.AddRange(regs);
+        }
+
+        public override void Execute()
+        {
+            // Both operands are copied first because registers[0] is both an input and the output,
+            // and writing lanes in place would corrupt later reads.
+            int[] dest = new int[this.registers[0].qtdBytesPack];
+
+            int[] source = new int[this.registers[0].qtdBytesPack];
+
+            for (int i = 0; i < this.registers[0].qtdBytesPack; i++)
+            {
+                dest[i] = (int)(this.registers[0].GetByte(i));
+                source[i] = (int)(this.registers[1].GetByte(i));
+            }
+
+            int a = 0;
+            // Lane counts come from registers[0] only, so registers[1] must have at least as many
+            // byte lanes.
+            int b = this.registers[0].qtdBytesPack / 2;
+            int[] auxTemp = new int[this.registers[0].qtdBytesPack];
+
+            // Copies dest bytes 0..n/2-1 into the low half and source bytes 0..n/2-1 into the high
+            // half. With 8 bytes, auxTemp = d0 d1 d2 d3 s0 s1 s2 s3.
+            for (int i = 0; i < this.registers[0].qtdBytesPack / 2; i++)
+            {
+                auxTemp[a] = dest[i];
+                auxTemp[b] = source[i];
+                a += 1;
+                b += 1;
+            }
+
+            for (int i = 0; i < this.registers[0].qtdBytesPack; i++)
+            {
+                this.registers[0].SetByte(i,auxTemp[i]);
+            }
+        }
+    }
+
+    public class PUNPCKHDQ : Instrucao
+    {
+        public PUNPCKHDQ(params Register[] regs) : base("PUNPCKHDQ", "unpack high-order double words")
+        {
+            this.registers.AddRange(regs);
+        }
+
+        public override void Execute()
+        {
+            int[] dest = new int[this.registers[0].qtdDWordsPack];
+
+            int[] source = new int[this.registers[0].qtdDWordsPack];
+
+            for (int i = 0; i < this.registers[0].qtdDWordsPack; i++)
+            {
+                dest[i] = (int)(this.registers[0].GetDWord(i));
+                source[i] = (int)(this.registers[1].GetDWord(i));
+            }
+
+            int a = 0;
+            // With 2 dwords, b = 1, so auxTemp = { dest[1], source[1] }.
+            int b = this.registers[0].qtdDWordsPack / 2;
+            int[] auxTemp = new int[this.registers[0].qtdDWordsPack];
+            int end = this.registers[0].qtdDWordsPack;
+
+
+            // Only the upper half of each operand is read, starting at end/2.
+            for (int i = end / 2; i < end; i++)
+            {
+                auxTemp[a] = dest[i];
+                auxTemp[b] = source[i];
+
+                a += 1;
+                b += 1;
+            }
+
+            for (int i = 0; i < end; i++)
+            {
+                this.registers[0].SetDWord(i, auxTemp[i]);
+            }
+        }
+    }
+
+    public class PUNPCKHWD : Instrucao
+    {
+        public PUNPCKHWD(params Register[] regs) : base("PUNPCKHWD", "unpack high-order words")
+        {
+            this.registers.AddRange(regs);
+        }
+
+        public override void Execute()
+        {
+            int[] dest = new int[this.registers[0].qtdWordsPack];
+
+            int[] source = new int[this.registers[0].qtdWordsPack];
+
+            for (int i = 0; i < this.registers[0].qtdWordsPack; i++)
+            {
+                dest[i] = (int)(this.registers[0].GetWord(i));
+                source[i] = (int)(this.registers[1].GetWord(i));
+            }
+
+            int a = 0;
+            int b = this.registers[0].qtdWordsPack / 2;
+            int[] auxTemp = new int[this.registers[0].qtdWordsPack];
+
+
+            // The start index 2 is fixed, so it is the upper half only when qtdWordsPack is 4. In
+            // that case auxTemp = d2 d3 s2 s3.
+            for (int i = 2; i < this.registers[0].qtdWordsPack; i++)
+            {
+                auxTemp[a] = dest[i];
+                auxTemp[b] = source[i];
+                a += 1;
+                b += 1;
+            }
+
+            for (int i = 0; i < this.registers[0].qtdWordsPack; i++)
+            {
+                this.registers[0].SetWord(i, auxTemp[i]);
+            }
+        }
+    }
+
+    public class PUNPCKLBW : Instrucao
+    {
+        public PUNPCKLBW(params Register[] regs) : base("PUNPCKLBW", "unpack low-order bytes")
+        {
+            this.registers.AddRange(regs);
+        }
+
+        public override void Execute()
+        {
+            int[] dest = new int[this.registers[0].qtdBytesPack];
+
+            int[] source = new int[this.registers[0].qtdBytesPack];
+
+            for (int i = 0; i < this.registers[0].qtdBytesPack; i++)
+            {
+                // The byte cast keeps each lane at 0..255 before it is copied.
+                dest[i] = (int)((byte)(this.registers[0].GetByte(i)));
+                source[i] = (int)((byte)(this.registers[1].GetByte(i)));
+            }
+
+            //in
+
+            int a = 0;
+            // With 8 bytes, b starts at 3, so source bytes go to slots 3..6, and writing source[0]
+            // to slot 3 replaces dest[3]. Slot 7 stays 0.
+            int b = this.registers[0].qtdBytesPack / 2 - 1;
+            int[] auxTemp = new int[this.registers[0].qtdBytesPack];
+
+
+            for (int i = 0; i < this.registers[0].qtdBytesPack / 2; i++)
+            {
+                auxTemp[a] = dest[i];
+                auxTemp[b] = source[i];
+
+                a += 1;
+                b += 1;
+            }
+
+            //out
+
+            for (int i = 0; i < this.registers[0].qtdBytesPack; i++)
+            {
+                this.registers[0].SetByte(i, auxTemp[i]);
+            }
+
+        }
+    }
+
+    public class PUNPCKLDQ : Instrucao
+    {
+        public PUNPCKLDQ(params Register[] regs) : base("PUNPCKLDQ", " unpack low-order double words")
+        {
+            this.registers.AddRange(regs);
+        }
+
+        public override void Execute()
+        {
+            int[] dest = new int[this.registers[0].qtdDWordsPack];
+
+            int[] source = new int[this.registers[0].qtdDWordsPack];
+
+            for (int i = 0; i < this.registers[0].qtdDWordsPack; i++)
+            {
+                dest[i] = (int)(this.registers[0].GetDWord(i));
+                source[i] = (int)(this.registers[1].GetDWord(i));
+            }
+
+            int a = 0;
+            // With 2 dwords, a = 0 and b = 1, so auxTemp = { dest[0], source[0] }.
+            int b = this.registers[0].qtdDWordsPack - 1;
+            int[] auxTemp = new int[this.registers[0].qtdDWordsPack];
+
+            for (int i = 0; i < this.registers[0].qtdDWordsPack / 2; i++)
+            {
+                auxTemp[a] = dest[i];
+                auxTemp[b] = source[i];
+                a += 1;
+                b += 1;
+            }
+
+            for (int i = 0; i < this.registers[0].qtdDWordsPack; i++)
+            {
+                this.registers[0].SetDWord(i, auxTemp[i]);
+            }
+        }
+
+    }
+
+    public class PUNPCKLWD : Instrucao
+    {
+        public PUNPCKLWD(params Register[] regs) : base("PUNPCKLWD", "unpack low-order words")
+        {
+            this.registers.AddRange(regs);
+        }
+
+        public override void Execute()
+        {
+            int[] dest = new int[this.registers[0].qtdWordsPack];
+
+            int[] source = new int[this.registers[0].qtdWordsPack];
+
+            for (int i = 0; i < this.registers[0].qtdWordsPack; i++)
+            {
+                dest[i] = (int)(this.registers[0].GetWord(i));
+                source[i] = (int)(this.registers[1].GetWord(i));
+            }
+
+            int a = 0;
+            // With 4 words, b = 1, so the source words go to slots 1..2 after dest[0], which
+            // replaces dest[1]. Slot 3 stays 0.
+            int b = this.registers[0].qtdWordsPack / 2 - 1;
+            int[] auxTemp = new int[this.registers[0].qtdWordsPack];
+
+            for (int i = 0; i < this.registers[0].qtdWordsPack / 2; i++)
+            {
+                auxTemp[a] = dest[i];
+                auxTemp[b] = source[i];
+                a += 1;
+                b += 1;
+            }
+
+            for (int i = 0; i < this.registers[0].qtdWordsPack; i++)
+            {
+                this.registers[0].SetWord(i, auxTemp[i]);
+            }
+
+        }
+
+    }
+}

@@ -1,0 +1,30 @@
+using ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas;
+using ProjetoEstudosAssembly.Util;
+
+namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
+{
+    /// <summary>
+    /// Stores the bitwise OR in the first operand, then derives the flags from the stored value.
+    /// </summary>
+    public class OR:Instrucao
+    {
+        public OR(params Register[] regs) : base("OR", "instrucao or logico")
+        {
+            foreach (Register reg in regs)
+            {
+                this.registers.Add(reg);
+            }
+        }
+
+        public override void Execute()
+        {
+            FlagsConfig.ResetsRegisterFlags();
+
+            this.registers[0].valor = this.registers[0].valor | this.registers[1].valor;
+
+
+            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(this.registers[0].valor);
+
+        }
+    }
+}

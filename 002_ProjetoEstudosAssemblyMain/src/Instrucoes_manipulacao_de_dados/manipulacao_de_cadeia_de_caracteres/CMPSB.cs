@@ -1,0 +1,86 @@
+using ProjetoEstudosAssembly.Util;
+using ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas;
+
+namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulacao_de_cadeia_de_caracteres
+{
+    /// <summary>
+    /// Compares a byte at DS:SI with one at ES:DI, steps both indexes and sets flags from the
+    /// difference.
+    /// </summary>
+    public class CMPSB : Instrucao
+    {
+        private string prexixo = null;
+        public CMPSB(string prefix) : base("CMPSB", "compara dados (bytes) DS:DI com ES:DI, e ajusta DI e SI, inc. ou dec. seus valores") 
+        {
+            prexixo = prefix;
+        }
+
+        public override void Execute()
+        {
+            if (prexixo != null)
+            {
+                // REP and REPNZ run CX times, each pass decrementing CX; REPE loops only while CX
+                // equals zero. Any other prefix runs once.
+                switch (prexixo)
+                {
+                    case "REP":
+                        // With CX already zero or below, nothing is compared and flags stay
+                        // unchanged.
+                        while (VM.Inst().CX.valor > 0)
+                        {
+                            ComparaValores();
+                            VM.Inst().CX.valor -= 1;
+                        }
+                        break;
+                    case "REPNZ":
+                        while (VM.Inst().CX.valor != 0)
+                        {
+                            ComparaValores();
+                            VM.Inst().CX.valor -= 1;
+                        }
+                        break;
+                    case "REPE":
+                        while (VM.Inst().CX.valor == 0)
+                        {
+                            ComparaValores();
+                            VM.Inst().CX.valor -= 1;
+                        }
+                        break;
+                    default:
+                        ComparaValores();
+                        break;
+                }
+            }
+            else
+            {
+                ComparaValores();
+            }
+        }
+
+        private void ComparaValores()
+        {
+            // Real-mode address: segment times 16 plus offset, so DS 0x1000 and SI 5 give 0x10005.
+            var val1 = VM.Inst().DS.valor * 16 + VM.Inst().SI.valor;
+            var val2 = VM.Inst().ES.valor * 16 + VM.Inst().DI.valor;
+
+            var byte1 = Utils.FromMemoryToByteSigned(val1);
+            var byte2 = Utils.FromMemoryToByteSigned(val2);
+
+            // Bit 10 is the direction flag: clear steps forward by one, set steps back.
+            var op_direction = FlagsConfig.GetBitFlag(10);
+            if (op_direction == 0)
+            {
+                VM.Inst().SI.valor += 1;
+                VM.Inst().DI.valor += 1;
+            }
+            else
+            {
+                VM.Inst().SI.valor -= 1;
+                VM.Inst().DI.valor -= 1;
+            }
+            // Only the difference sets the flags; neither operand is stored.
+            var result = byte1 - byte2;
+            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(result);
+        }
+    }
+}

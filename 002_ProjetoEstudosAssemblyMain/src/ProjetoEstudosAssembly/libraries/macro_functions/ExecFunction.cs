@@ -1,0 +1,67 @@
+using ProjetoEstudosAssembly.Main;
+using System;
+using System.Linq;
+
+namespace ProjetoEstudosAssembly.libraries.macro_functions
+{
+    /// <summary>
+    /// Instruction that runs a macro defined earlier by name, then puts back the saved registers.
+    /// </summary>
+    public class ExecFunction : Instrucao
+    {
+        string nomeFunction = "";
+        FncMacro funcaoCurrent = null;
+        public ExecFunction(string textInstruction) : base("exec" , "executa uma funcao previamente definida")
+        {
+            // Splitting on space and parentheses makes the name the second word, for example "exec
+            // myFunc()" gives myFunc.
+            var words = textInstruction.Split(new char[] { ' ' ,'(', ')'});
+            nomeFunction = words[1];
+            // The macro must be defined before this line is parsed, since the lookup runs at load
+            // time.
+            funcaoCurrent = FncMacro.functionsCode.Find((FncMacro k) => { return k.name == nomeFunction; });
+            
+            if(funcaoCurrent == null)
+            {
+                // An unknown name stops the whole process after the user presses Enter.
+                Console.WriteLine("function: {0} not found.", textInstruction);
+                Console.WriteLine("PRESS ENTER to end the code running");
+                Console.ReadLine();
+                Environment.Exit(1);
+            }
+        }
+
+
+        public override void Execute()
+        {
+             
+            // A macro with no instructions runs nothing and restores nothing.
+            if (funcaoCurrent.instrucoesMacro != null 
+                && funcaoCurrent.instrucoesMacro.Count > 0)
+            {
+                // Copies the list of registers to restore; restoring uses the values those entries
+                // hold when the macro ends.
+                var registersToSave = funcaoCurrent.registersToPush.ToList<Register>();
+                for (int i = 0; i < funcaoCurrent.instrucoesMacro.Count; i++)
+                {
+                    funcaoCurrent.instrucoesMacro[i].Execute();
+                }
+                if(registersToSave.Count > 0)
+                {
+                    for (int i = 0; i < registersToSave.Count; i++)
+                    {
+                        // Each saved register is matched by name with the live VM register, so the
+                        // name must still exist.
+                        VM.Inst().GetRegisterByName(registersToSave[i].Name).valor = registersToSave[i].valor;
+                        // The pack is restored only when the saved one is not empty, so an empty
+                        // saved pack leaves the live pack as the macro left it.
+                        if (registersToSave[i].pack.Length > 0)
+                        {
+                            VM.Inst().GetRegisterByName(registersToSave[i].Name).pack = registersToSave[i].pack.ToArray();
+                        }
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using ProjetoEstudosAssembly.Main.Adress_Modes;
+using ProjetoEstudosAssembly.Util;
+
+namespace ProjetoEstudosAssembly.Main.instrucoes_Assembly_VM_esclusivas
+{
+    public class SUB_SIMD_SS2:Instrucao
+    {
+        public SUB_SIMD_SS2(Register destino, Register source, Register regImdiato) : base("SUB_SIMD_SS2", "subtracao de  memoria destino, com memoria source e armazena em destino")
+        {
+            registers.Add(destino);
+            registers.Add(source);
+            registers.Add(regImdiato);
+        }
+
+        public override void Execute()
+        {
+            //memorias
+            if (registers[0] is MemoryAsRegister && registers[1] is MemoryAsRegister)
+            {
+                MemoryAsRegister destino = (MemoryAsRegister)registers[0];
+                MemoryAsRegister source = (MemoryAsRegister)registers[1];
+
+
+                //obtendo posicoes iniciais
+                long posInicialDestino = destino.GetAdress();
+                long posinicialSource = source.GetAdress();
+
+
+                // The third operand's value is the pass count; zero or negative skips the loop.
+                int quantidadeEmDoublesEmBytesParaSubtracao = (int)registers[2].valor;
+
+                // Addresses do not advance, so each pass subtracts source again from the same
+                // destination: 10 minus 2 over three passes gives 4.
+                for (int i = 0; i < quantidadeEmDoublesEmBytesParaSubtracao; i++)
+                {
+                    double valorMemoriaEmSource = Utils.FromMemoryToNumberDOUBLE(posinicialSource);
+                    double valorMemorEmDestino = Utils.FromMemoryToNumberDOUBLE(posInicialDestino);
+
+                    double subtrador = valorMemorEmDestino - valorMemoriaEmSource;
+
+                    //atualizando a memoria 
+                    Utils.FromNumberDOUBLEToMemory(subtrador, posInicialDestino);
+
+
+                }
+            }
+
+
+
+
+
+        }
+
+
+    }
+}

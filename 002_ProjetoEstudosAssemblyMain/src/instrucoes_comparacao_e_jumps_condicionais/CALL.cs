@@ -1,0 +1,35 @@
+namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
+{
+    /// <summary>
+    /// Calls a subroutine by pushing a return address and moving IP to the subroutine address minus
+    /// 1.
+    /// </summary>
+    public class CALL : Instrucao
+    {
+        long enderecoSubRotina = 0;
+        long enderecoRetorno = 0;
+        string nameSubRotine = "";
+        public CALL(long adreesSubRotine, string name) : base("CALL", "chamada de sub-rotina assembly")
+        {
+            nameSubRotine = name;
+          
+            // The return address is the IP at construction time, when parsing happens, not at
+            // execution time. The constructor also pushes it once.
+            enderecoRetorno = (long)VM.Inst().IP.valor;
+            enderecoSubRotina = adreesSubRotine;
+            VM.Inst().pilhaChamadasSubRotinas.Push(enderecoRetorno);
+        }
+
+        public override void Execute()
+        {
+            // Each execution pushes the return address plus 1. Only IP is set here, not IPCounter.
+            VM.Inst().pilhaChamadasSubRotinas.Push(enderecoRetorno+1);
+            VM.Inst().IP.valor = enderecoSubRotina - 1;
+        }
+
+        public override string ToString()
+        {
+            return "CALL "+nameSubRotine+" to: "+enderecoSubRotina;
+        }
+    }
+}

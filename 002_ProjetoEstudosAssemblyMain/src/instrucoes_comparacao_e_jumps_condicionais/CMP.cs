@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+
+using System.Numerics;
+
+using ProjetoEstudosAssembly.Util;
+using ProjetoEstudosAssembly;
+
+namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
+{
+    public class CMP :Instrucao
+    {
+        public CMP(params Register[] registradores) : base("CMP", "instrucao de comparacao entre operandos,compara o operando registro[1] com o operando registro[0], e registra os resultados aritmeticos de registro[1]- registro[0]")
+        {
+            registers.AddRange(registradores);
+
+
+        }
+
+        public  override void Execute()
+        {
+
+            FlagsConfig.ResetsRegisterFlags();
+            
+            // The operand order is reversed against the usual assembly reading: registers[1] minus
+            // registers[0], so "CMP AX,[1000]" computes memory minus AX.
+            BigInteger result = registers[1].valor - registers[0].valor;
+
+            if (result == 0)
+            {
+                FlagsConfig.RegistraFlag(6);
+            }
+            if (result < 0)
+            {
+                FlagsConfig.RegistraFlag(7);
+            }
+
+            // Only the first matching width is checked; an 8-bit operand on either side decides,
+            // so a 16-bit partner never gets its own range test.
+            if((registers[0].qtdBitsDoRegister == 8 || registers[1].qtdBitsDoRegister ==8) && (result > Utils.MaiorNumero8BitsComplementoDe2 || result < Utils.MenorNumero8bitsComplementoDe2))
+            {
+                FlagsConfig.RegistraFlag(11);
+            }else if((registers[0].qtdBitsDoRegister == 16 || registers[1].qtdBitsDoRegister == 16) && (result > Utils.MaiorNumero16BitsComplementoDe2 || result < Utils.MenorNumero16bitsComplementoDe2))
+            {
+                FlagsConfig.RegistraFlag(11);
+            }else if((registers[0].qtdBitsDoRegister == 32 || registers[1].qtdBitsDoRegister ==32) && (result > Utils.MaiorNumero32BitsComplementoDe2 || result < Utils.MenorNumero32bitsComplementoDe2))
+            {
+                FlagsConfig.RegistraFlag(11);
+            }
+
+            // Flag 4 is set when bits 2 and 3 of the result are equal, both set or both clear; for
+            // result 12 both are set, for result 1 both are clear.
+            if((result & BigInteger.Pow(2, 2)) == (result & BigInteger.Pow(2, 3)))
+            {
+                FlagsConfig.RegistraFlag(4);
+            }
+
+            string resultinBinaryCompleto = Utils.ConversaoDecimalParaBinario(Utils.ConversaoComplementoDe2(result, registers[0].qtdBitsDoRegister));
+            // Parity is counted over the first half of the binary string only; for a 16-bit width
+            // that is the first 8 characters.
+            string resultadoDoResultSomenteDoAX = resultinBinaryCompleto.Substring(0, resultinBinaryCompleto.Length / 2);
+
+            int somadoresBits1 = 0;
+            for(int k = 0; k < resultadoDoResultSomenteDoAX.Length; k++)
+            {
+                if(resultadoDoResultSomenteDoAX[k] == '1')
+                {
+                    somadoresBits1++;
+                }
+            }
+
+            // An even count of 1 bits sets flag 2, including zero bits set.
+            if(somadoresBits1 % 2 == 0)
+            {
+                FlagsConfig.RegistraFlag(2);
+            }
+
+
+
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using ProjetoEstudosAssembly.Main;
+using System.Collections.Generic;
+
+namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.Integer
+{
+    /// <summary>
+    /// Keeps the larger word of each pair in the destination.
+    /// </summary>
+    public class PMAXSW : Instrucao
+    {
+        public PMAXSW(params Register[] regs) : base("PMAXSW", "maximum of packed signed word integers")
+        {
+            registers.AddRange(regs);
+        }
+
+        public override void Execute()
+        {
+            for (int i = 0; i < registers[0].qtdWordsPack; i++)
+            {
+                // Words are compared as the int values returned by GetWord, so the sign follows
+                // what GetWord yields.
+                int valor0 = (int)registers[0].GetWord(i);
+                int valor1 = (int)registers[1].GetWord(i);
+                int maior = 0;
+
+                // On a tie the destination's value is kept, which gives the same result either
+                // way.
+                if (valor0 >= valor1)
+                {
+                    maior = valor0;
+
+                }
+                else
+                {
+                    maior = valor1;
+                }
+
+                registers[0].SetWord(i, maior);
+            }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using ProjetoEstudosAssembly.Main;
+using ProjetoEstudosAssembly.Util;
+using System.Collections.Generic;
+using System.Numerics;
+
+namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.Integer
+{
+    /// <summary>
+    /// Multiplies each word pair and writes the product back to that word of the destination.
+    /// </summary>
+    public class PMULHUW : Instrucao
+    {
+        public PMULHUW(params Register[] regs) : base("PMULHUW", "multiply packed unsigned word integers and store high result")
+        {
+            registers.AddRange(regs);
+        }
+
+        public override void Execute()
+        {
+            for (int i = 0; i < registers[0].qtdWordsPack; i++)
+            {
+                // The product is held as BigInteger, so 65535 times 65535 gives 4294836225 before
+                // it is stored.
+                BigInteger valor = registers[0].GetWord(i) * registers[1].GetWord(i);
+
+                registers[0].SetWord(i, valor);
+            }
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using ProjetoEstudosAssembly.Main;
+using System.Collections.Generic;
+
+namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.movimento_de_dados
+{
+    /// <summary>
+    /// Copies the source's upper floats into the destination's lower floats, the same steps as
+    /// MOVHLPS.
+    /// </summary>
+    public class MOVHPS : Instrucao
+    {
+        public MOVHPS(params Register[] regs) : base("MOVHPS", "move 2 float-points numero,para a parte alta de um registrador SSE, ou vice-versa")
+        {
+            registers.AddRange(regs);
+        }
+
+        public override void Execute()
+        {
+            int qtdFloatDestin = registers[0].qtdFloatsPack;
+            // With four floats per pack the read starts at lane 2 and the destination lanes 0 and
+            // 1 receive it.
+            int towFloat = qtdFloatDestin / 2;
+            int j = 0;
+            
+
+            for (int i = 0; i < (registers[0].qtdFloatsPack / 2); i++)
+            {
+                registers[0].SetFloat(j++, registers[1].GetFloat(towFloat++));
+            }
+        }
+    }
+}

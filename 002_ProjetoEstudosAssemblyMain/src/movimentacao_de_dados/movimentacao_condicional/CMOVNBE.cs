@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condicional
+{
+    /// <summary>
+    /// Copies the second register into the first when carry is clear or zero is clear.
+    /// </summary>
+    public class CMOVNBE : Instrucao
+    {
+        public CMOVNBE(params Register[] regs) : base("CMOVNBE", "faz a operacao de movimentacao if  not below or equal.")
+        {
+            registers.AddRange(regs);
+        }
+        public override void Execute()
+        {
+            // Moves if either bit 0 or bit 6 is zero, so only carry and zero both set block it.
+            if (FlagsConfig.GetBitFlag(0) == 0 || FlagsConfig.GetBitFlag(6) == 0)
+            {
+                registers[0].valor = registers[1].valor;
+            }
+        }
+    }
+}
