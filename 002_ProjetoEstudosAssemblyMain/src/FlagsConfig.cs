@@ -32,6 +32,14 @@ namespace ProjetoEstudosAssembly.Main
         public const int BIT_INTERRUPT = 9;
         public const int BIT_TRAP = 8;
 
+        public const int CF_BIT_POS = BIT_CARRY;
+        public const int PF_BIT_POS = BIT_PARITY;
+        public const int ZF_BIT_POS = BIT_ZERO;
+        public const int SF_BIT_POS = BIT_SIGNAL;
+        public const int OF_BIT_POS = BIT_OVERFLOW;
+        public const int CF = BIT_CARRY;
+        public const int ZF = BIT_ZERO;
+
         public static void PrintFlags()
         {
             Console.WriteLine("registrador de flags: ");
@@ -95,5 +103,18 @@ namespace ProjetoEstudosAssembly.Main
             // Clears every flag at once, including trap and interrupt.
             VM.flags.valor = 0x00000000;
         }
+    }
+
+    public enum FLAGS_REGISTER8086_FROM_LSB_TO_MSB
+    {
+        CF = FlagsConfig.BIT_CARRY,
+        PF = FlagsConfig.BIT_PARITY,
+        AF = FlagsConfig.BIT_AUXILIAR_PARITY,
+        ZF = FlagsConfig.BIT_ZERO,
+        SF = FlagsConfig.BIT_SIGNAL,
+        TF = FlagsConfig.BIT_TRAP,
+        IF = FlagsConfig.BIT_INTERRUPT,
+        DF = FlagsConfig.BIT_DIRECT,
+        OF = FlagsConfig.BIT_OVERFLOW
     }
 }

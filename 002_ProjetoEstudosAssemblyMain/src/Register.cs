@@ -17,6 +17,9 @@ namespace ProjetoEstudosAssembly.Main
     {
         public const int TYPE_REGISTER_ORIGINAL = 0;
         public const int TYPE_MEMORY = 1;
+        public const int bit8 = 8;
+        public const int bit16 = 16;
+        public const int bit32 = 32;
         public long endereco;
         private List<Register> registradoresSuperiores = new List<Register>();
         private bool isHigh = false;

@@ -31,6 +31,10 @@ namespace ProjetoEstudosAssembly.Main
 
         public unsafe BigDecimal valor8087
         {
+            get
+            {
+                return Float80bits;
+            }
             set
             {
                 Float80bits = value;

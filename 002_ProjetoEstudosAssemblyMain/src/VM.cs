@@ -11,7 +11,6 @@ using ProjetoEstudosAssembly.Main.instrucoes_sse1;
 using ProjetoEstudosAssembly.Main.instrucoes_sse2;
 using ProjetoEstudosAssembly.Main.instrucoes_sse4;
 using ProjetoEstudosAssembly.Main.movimentacao_de_dados;
-using ProjetoEstudosAssembly.reflexao;
 using ProjetoEstudosAssembly.Util;
 using System;
 using System.Collections.Generic;
@@ -1681,6 +1680,7 @@ namespace ProjetoEstudosAssembly.Main
             for (int i = 0; i < this.regsDeUsoGeral.Count; i++)
             {
 
+                this.regsDeUsoGeral[i].qtdBitsDoRegister = this.regsDeUsoGeral[i].qtdBitsDoRegisterOriginal;
                 this.regsDeUsoGeral[i].valor = 0;
 
                 if (this.regsDeUsoGeral[i].pack != null)

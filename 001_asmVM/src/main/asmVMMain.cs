@@ -25,7 +25,7 @@ namespace asmVM.main
             handlers.Add(new HandlersCLI("f", commandGetFileInput, HandlersCLI.relevant.notRelevant, "o arquivo assembly vm que será rodado (extensão asm obrigatório)", ""));
             handlers.Add(new HandlersCLI("help", HandlersCLI.commandHelp, HandlersCLI.relevant.relevant, "como usar e comandos deste cli", ""));
             handlers.Add(new HandlersCLI("register", Utils.RegistryCLI, HandlersCLI.relevant.relevant, "registra este cli no Sistema Operacional Windows, permitindo ser executado em qualquer diretório", ""));
-            Utils.IncludeExampleUsage("asmVM -fMyProgramaAssembly.asm", "executa o programa: MyProgrmaAssembly.asm");
+            Utils.IncludeExampleUsage("asmVM -fMyProgramaAssembly", "executa o programa: MyProgrmaAssembly.asm");
 
             HandlersCLI.GetPropertiesOfCommands(handlers, args);
 

@@ -1,4 +1,3 @@
-using ProjetoEstudosAssembly.Main.Compiler;
 using System;
 using System.Numerics;
 

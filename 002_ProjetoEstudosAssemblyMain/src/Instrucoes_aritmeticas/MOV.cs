@@ -1,4 +1,3 @@
-using ProjetoEstudosAssembly.Main.Compiler;
 using ProjetoEstudosAssembly.Util;
 
 namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas

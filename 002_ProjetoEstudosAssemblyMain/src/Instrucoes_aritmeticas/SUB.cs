@@ -1,4 +1,3 @@
-using ProjetoEstudosAssembly.Main.Compiler;
 
 namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 {

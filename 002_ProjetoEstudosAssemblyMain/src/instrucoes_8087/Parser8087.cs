@@ -48,6 +48,24 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087
                 case "FXCH":
                     code.Add(new FXCH(firstReg));
                     return true;
+                case "FLD1":
+                    code.Add(new FLD1());
+                    return true;
+                case "FLD2E":
+                    code.Add(new FLD2E());
+                    return true;
+                case "FLDG2":
+                    code.Add(new FLDG2());
+                    return true;
+                case "FLDL2T":
+                    code.Add(new FLDL2T());
+                    return true;
+                case "FLDPI":
+                    code.Add(new FLDPI());
+                    return true;
+                case "FLDZ":
+                    code.Add(new FLDZ());
+                    return true;
                 // Two-operand arithmetic receives both operands as an array of two, in source
                 // order. Destination comes first and source second, as in "FADD ST(1),ST(0)".
                 case "FADAP":
@@ -81,6 +99,15 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087
                     return true;
                 case "FIMUL":
                     code.Add(new FIMUL(new Register[] { firstReg, secondReg }));
+                    return true;
+                case "FIADD":
+                    code.Add(new FIADD(new Register[] { firstReg, secondReg }));
+                    return true;
+                case "FIDIV":
+                    code.Add(new FIDIV(new Register[] { firstReg, secondReg }));
+                    return true;
+                case "FIDIVR":
+                    code.Add(new FIDIVR(new Register[] { firstReg, secondReg }));
                     return true;
                 // Instructions in this group take no operands. They work only on the register
                 // stack, so any operands on the line are ignored.
@@ -507,8 +534,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087
                 Utils.FromBigDecimalToMemory((BigDecimal)100, (BigInteger)500);
                 VM.Inst().Parser(new string[] { "FDIVP [500]" });
                 VM.Inst().Run();
-                // Here the memory form is expected to leave 0 at address 500 and an empty stack.
-                assercao.IsTrue(Utils.FromMemoryToBigDecimal(500) == (BigDecimal)0 && VM.stack8087.GetQtdValues() == 0, "FDIVP [500]");
+                // Here the memory form is expected to leave 100 / 1000 = 0.1 at address 500 and an
+                // empty stack.
+                assercao.IsTrue(Utils.FromMemoryToBigDecimal(500) == (BigDecimal)0.1 && VM.stack8087.GetQtdValues() == 0, "FDIVP [500]");
 
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().ST2.valor8087 = (BigDecimal)200;

@@ -18,23 +18,23 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
 
             if (FlagsConfig.GetBitFlag(7) == 1)
             {
-                toStack = toStack.SetBit(7);
+                toStack = Utils.SetBit(toStack, 7);
             }
             if (FlagsConfig.GetBitFlag(6) == 1)
             {
-                toStack = toStack.SetBit(6);
+                toStack = Utils.SetBit(toStack, 6);
             }
             if (FlagsConfig.GetBitFlag(4) == 1)
             {
-                toStack = toStack.SetBit(4);
+                toStack = Utils.SetBit(toStack, 4);
             }
             if (FlagsConfig.GetBitFlag(2) == 1)
             {
-                toStack = toStack.SetBit(2);
+                toStack = Utils.SetBit(toStack, 2);
             }
             if (FlagsConfig.GetBitFlag(0) == 1)
             {
-                toStack = toStack.SetBit(0);
+                toStack = Utils.SetBit(toStack, 0);
             }
 
             // The value is pushed with a size of 8.

@@ -215,11 +215,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
     /// Self-tests for the SSE2 instructions. Each case resets the virtual machine, seeds registers
     /// and memory, parses one instruction, runs it and asserts on the result.
     /// </summary>
-    public class Testes : ProjetoEstudosAssembly.Main.parser.SuiteClasseTestes
+    public class Testes : parser.SuiteClasseTestes
     {
         public Testes() : base("testes unitarios de instrucoes sse2") { }
 
-        public void TestesInstrucoesSS2Comparacao(ProjetoEstudosAssembly.Main.parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
+        public void TestesInstrucoesSS2Comparacao(parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
                     System.Collections.Generic.List<string> code = new System.Collections.Generic.List<string>();
 
@@ -335,7 +335,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     assercao.IsTrue(Main.VM.Inst().xmm0.GetWord(0) == 0x1, "CMPPD xmm0,xmm1,AH");
         }
 
-        public void TestesInstrucoesSS2Shurfle(ProjetoEstudosAssembly.Main.parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
+        public void TestesInstrucoesSS2Shurfle(parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
                     System.Collections.Generic.List<string> code = new System.Collections.Generic.List<string>();
 
@@ -432,7 +432,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 2.0 && Main.VM.Inst().xmm0.GetDouble(1) == 3.0, "SHUFPD  xmm0,xmm1, AH");
                 }
 
-        public void TestesInstrucoesSS2Integer(ProjetoEstudosAssembly.Main.parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
+        public void TestesInstrucoesSS2Integer(parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
                     System.Collections.Generic.List<string> code = new System.Collections.Generic.List<string>();
 
@@ -824,7 +824,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     assercao.IsTrue(Main.VM.Inst().xmm0.GetQWord(0) == 6000, "MOVDQ2Q xmm0,xmm1");
         }
 
-        public void TestesInstrucoesConvesaoSSE2(ProjetoEstudosAssembly.Main.parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
+        public void TestesInstrucoesConvesaoSSE2(parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
                     System.Collections.Generic.List<string> code = new System.Collections.Generic.List<string>();
 
@@ -1151,7 +1151,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
 
         }
 
-        public void TestesInstrucoesMovimentoDeDadosSSE2(ProjetoEstudosAssembly.Main.parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
+        public void TestesInstrucoesMovimentoDeDadosSSE2(parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
                     System.Collections.Generic.List<string> code = new System.Collections.Generic.List<string>();
 
@@ -1283,7 +1283,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 1, "MOVAPD xmm0,[1000]");
         }
 
-        public void TestesInstrucoesLogicasSSE2(ProjetoEstudosAssembly.Main.parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
+        public void TestesInstrucoesLogicasSSE2(parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
                     System.Collections.Generic.List<string> code = new System.Collections.Generic.List<string>();
 
@@ -1388,7 +1388,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 1 && Main.VM.Inst().xmm0.GetDouble(1) == 1, "ANDPD xmm0,xmm1");
         }
 
-        public void TestesInstrucoesAritmeticas(ProjetoEstudosAssembly.Main.parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
+        public void TestesInstrucoesAritmeticas(parser.SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
                   System.Collections.Generic.List<string> code = new System.Collections.Generic.List<string>();
 

@@ -1,4 +1,3 @@
-using ProjetoEstudosAssembly.JanelaPrincipal;
 using ProjetoEstudosAssembly.Util;
 using System.Numerics;
 

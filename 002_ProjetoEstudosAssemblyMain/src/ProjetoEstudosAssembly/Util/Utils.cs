@@ -12,6 +12,10 @@ namespace ProjetoEstudosAssembly.Util
 {
     public class Utils
     {
+        public const int byteSize = 8;
+        public const int wordSize = 16;
+        public const int intSize = 32;
+
         /// <summary>
         /// Arquivo separado de testes, para nao sobrecarregar
         /// </summary>
@@ -806,13 +810,14 @@ namespace ProjetoEstudosAssembly.Util
 
             if (exponent != 0)
             {
-                // The value is divided by 10 for each unit of |exponent|, so a positive exponent
-                // also divides. 10000 stored with mantissa 1 and exponent 4 comes back as 0.0001.
+                // The value is multiplied by 10 for each unit of a positive exponent and divided
+                // for a negative one: 10000 stored with mantissa 1 and exponent 4 comes back as 10000.
                 int qtdOperationFrac1Size = Math.Abs(exponent);
 
                 for (int i = 0; i < qtdOperationFrac1Size; i++)
                 {
-                    valor /= 10;
+                    if (exponent > 0) valor *= 10;
+                    else valor /= 10;
                 }
             }
 

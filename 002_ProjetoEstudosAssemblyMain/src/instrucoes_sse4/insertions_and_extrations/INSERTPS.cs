@@ -46,7 +46,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4.insertions_and_extrations
         /// </summary>
         private int faixaBits(BigInteger valor, int begin)
         {
-            return (Utils.GetBit(valor, begin,byteSize: Utils.byteSize)) + (Utils.GetBit(valor, begin + 1, byteSize: Utils.byteSize)) * 2;
+            return (Utils.GetBit(valor, begin,qtdBits: Utils.byteSize)) + (Utils.GetBit(valor, begin + 1, qtdBits: Utils.byteSize)) * 2;
         }
     }
 }
