@@ -27,6 +27,7 @@ namespace asmVM.Tests
         [InlineData("ProjetoEstudosAssembly.Main.VM+TestesInstrucaoCALLeRET")]
         [InlineData("ProjetoEstudosAssembly.Main.VM+TestesInstrucoesEmGeral")]
         [InlineData("ProjetoEstudosAssembly.Main.instrucoes_8087.Parser8087+Testes")]
+        [InlineData("ProjetoEstudosAssembly.Util.VerificadorDeNomesDeInstrucoes+Testes")]
         public void SuiteDeAutoTestePassa(string suite)
         {
             Console.SetIn(new StringReader(""));

@@ -11,6 +11,7 @@ using ProjetoEstudosAssembly.Main.instrucoes_sse1;
 using ProjetoEstudosAssembly.Main.instrucoes_sse2;
 using ProjetoEstudosAssembly.Main.instrucoes_sse4;
 using ProjetoEstudosAssembly.Main.movimentacao_de_dados;
+using ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condicional;
 using ProjetoEstudosAssembly.Util;
 using System;
 using System.Collections.Generic;
@@ -756,6 +757,60 @@ namespace ProjetoEstudosAssembly.Main
 
                         case "MOV":
                             this.codeInstr.Add(new MOV(reg0, reg1));
+                            break;
+                        case "CMOV":
+                            this.codeInstr.Add(new CMOV(reg0, reg1));
+                            break;
+                        case "CMOVA":
+                            this.codeInstr.Add(new CMOVA(reg0, reg1));
+                            break;
+                        case "CMOVAE":
+                            this.codeInstr.Add(new CMOVAE(reg0, reg1));
+                            break;
+                        case "CMOVB":
+                            this.codeInstr.Add(new CMOVB(reg0, reg1));
+                            break;
+                        case "CMOVBE":
+                            this.codeInstr.Add(new CMOVBE(reg0, reg1));
+                            break;
+                        case "CMOVE":
+                            this.codeInstr.Add(new CMOVE(reg0, reg1));
+                            break;
+                        case "CMOVNA":
+                            this.codeInstr.Add(new CMOVNA(reg0, reg1));
+                            break;
+                        case "CMOVNAE":
+                            this.codeInstr.Add(new CMOVNAE(reg0, reg1));
+                            break;
+                        case "CMOVNB":
+                            this.codeInstr.Add(new CMOVNB(reg0, reg1));
+                            break;
+                        case "CMOVNBE":
+                            this.codeInstr.Add(new CMOVNBE(reg0, reg1));
+                            break;
+                        case "CMOVNC":
+                            this.codeInstr.Add(new CMOVNC(reg0, reg1));
+                            break;
+                        case "CMOVNE":
+                            this.codeInstr.Add(new CMOVNE(reg0, reg1));
+                            break;
+                        case "CMOVNP":
+                            this.codeInstr.Add(new CMOVNP(reg0, reg1));
+                            break;
+                        case "CMOVNZ":
+                            this.codeInstr.Add(new CMOVNZ(reg0, reg1));
+                            break;
+                        case "CMOVP":
+                            this.codeInstr.Add(new CMOVP(reg0, reg1));
+                            break;
+                        case "CMOVPE":
+                            this.codeInstr.Add(new CMOVPE(reg0, reg1));
+                            break;
+                        case "CMOVPO":
+                            this.codeInstr.Add(new CMOVPO(reg0, reg1));
+                            break;
+                        case "CMOVZ":
+                            this.codeInstr.Add(new CMOVZ(reg0, reg1));
                             break;
 
 

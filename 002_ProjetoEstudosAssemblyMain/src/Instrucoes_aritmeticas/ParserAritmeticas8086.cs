@@ -204,6 +204,12 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
                 case "DAS":
                     codeInstr.Add(new DAS());
                     break;
+                case "AAA":
+                    codeInstr.Add(new AAA());
+                    break;
+                case "AAS":
+                    codeInstr.Add(new AAS());
+                    break;
                 default:
                     return false;
             }

@@ -90,7 +90,7 @@ namespace ProjetoEstudosAssembly.Main.Jumpers
     }
 
     /// <summary>
-    /// The condition is the same as JLE, (SF xor OF) or ZF, so equal values also jump.
+    /// Jumps when SF xor OF is 1, which is signed less-than; equal values do not jump.
     /// </summary>
     public class JNGE:Instrucao
     {
@@ -103,8 +103,7 @@ namespace ProjetoEstudosAssembly.Main.Jumpers
         public override void Execute()
         {
 
-            if ((FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.SF) ^ FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.OF)
-                | FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.ZF)) == 1)
+            if ((FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.SF) ^ FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.OF)) == 1)
             {
                 VM.Inst().IP.valor = lblToJump.ipAdress - 1;
                 VM.Inst().IPCounter = lblToJump.ipAdress - 1;
@@ -210,7 +209,7 @@ namespace ProjetoEstudosAssembly.Main.Jumpers
     public class JB : Instrucao
     {
         Label lblToJump;
-        public JB(Label labelJump) : base("JC", "Salta para o label se a operacao resultar em set o carry bit")
+        public JB(Label labelJump) : base("JB", "Salta para o label se a operacao resultar em set o carry bit")
         {
             this.lblToJump = labelJump;
         }
@@ -231,7 +230,7 @@ namespace ProjetoEstudosAssembly.Main.Jumpers
     public class JNAE : Instrucao
     {
         Label lblToJump;
-        public JNAE(Label labelJump) : base("JC", "Salta para o label se a operacao resultar em set o carry bit")
+        public JNAE(Label labelJump) : base("JNAE", "Salta para o label se a operacao resultar em set o carry bit")
         {
             this.lblToJump = labelJump;
         }

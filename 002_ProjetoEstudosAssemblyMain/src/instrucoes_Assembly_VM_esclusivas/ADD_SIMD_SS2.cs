@@ -31,18 +31,16 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_Assembly_VM_esclusivas
                 // or negative does nothing.
                 int quantidadeEmDoublesEmBytesParaSoma = (int)registers[2].valor;
 
-                // Both addresses stay fixed inside the loop, so every pass reads the same source
-                // and destination; a count of 3 adds source three times into one destination
-                // value.
+                // Pass i works on the i-th double of source and of destination.
                 for (int i = 0; i < quantidadeEmDoublesEmBytesParaSoma; i++)
                 {
-                    double valorMemoriaEmSource = Utils.FromMemoryToNumberDOUBLE(posinicialSource);
-                    double valorMemorEmDestino = Utils.FromMemoryToNumberDOUBLE(posInicialDestino);
+                    double valorMemoriaEmSource = Utils.FromMemoryToNumberDOUBLE(posinicialSource + i * sizeof(double));
+                    double valorMemorEmDestino = Utils.FromMemoryToNumberDOUBLE(posInicialDestino + i * sizeof(double));
 
                     double somatorio =  valorMemoriaEmSource + valorMemorEmDestino;
 
                     //atualizando a memoria instrucao de soma simd
-                    Utils.FromNumberDOUBLEToMemory(somatorio, posInicialDestino);
+                    Utils.FromNumberDOUBLEToMemory(somatorio, posInicialDestino + i * sizeof(double));
 
                    
                 }

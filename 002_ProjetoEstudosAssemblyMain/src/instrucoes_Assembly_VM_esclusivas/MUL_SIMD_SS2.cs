@@ -30,17 +30,16 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_Assembly_VM_esclusivas
                 // unchanged.
                 int quantidadeEmDoublesEmBytesParaMultiplicacao = (int)registers[2].valor;
 
-                // Addresses are not advanced, so n passes multiply the same destination by source
-                // n times: 2 times 3 over three passes gives 54.
+                // Pass i works on the i-th double of source and of destination.
                 for (int i = 0; i < quantidadeEmDoublesEmBytesParaMultiplicacao; i++)
                 {
-                    double valorMemoriaEmSource = Utils.FromMemoryToNumberDOUBLE(posinicialSource);
-                    double valorMemorEmDestino = Utils.FromMemoryToNumberDOUBLE(posInicialDestino);
+                    double valorMemoriaEmSource = Utils.FromMemoryToNumberDOUBLE(posinicialSource + i * sizeof(double));
+                    double valorMemorEmDestino = Utils.FromMemoryToNumberDOUBLE(posInicialDestino + i * sizeof(double));
 
                     double multiplicador = valorMemoriaEmSource * valorMemorEmDestino;
 
                     //atualizando a memoria 
-                    Utils.FromNumberDOUBLEToMemory(multiplicador, posInicialDestino);
+                    Utils.FromNumberDOUBLEToMemory(multiplicador, posInicialDestino + i * sizeof(double));
 
 
                 }

@@ -29,17 +29,16 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_Assembly_VM_esclusivas
                 // The third operand's value is the pass count; zero or negative skips the loop.
                 int quantidadeEmDoublesEmBytesParaSubtracao = (int)registers[2].valor;
 
-                // Addresses do not advance, so each pass subtracts source again from the same
-                // destination: 10 minus 2 over three passes gives 4.
+                // Pass i works on the i-th double of source and of destination.
                 for (int i = 0; i < quantidadeEmDoublesEmBytesParaSubtracao; i++)
                 {
-                    double valorMemoriaEmSource = Utils.FromMemoryToNumberDOUBLE(posinicialSource);
-                    double valorMemorEmDestino = Utils.FromMemoryToNumberDOUBLE(posInicialDestino);
+                    double valorMemoriaEmSource = Utils.FromMemoryToNumberDOUBLE(posinicialSource + i * sizeof(double));
+                    double valorMemorEmDestino = Utils.FromMemoryToNumberDOUBLE(posInicialDestino + i * sizeof(double));
 
                     double subtrador = valorMemorEmDestino - valorMemoriaEmSource;
 
                     //atualizando a memoria 
-                    Utils.FromNumberDOUBLEToMemory(subtrador, posInicialDestino);
+                    Utils.FromNumberDOUBLEToMemory(subtrador, posInicialDestino + i * sizeof(double));
 
 
                 }

@@ -97,6 +97,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
                 case "SAHF":
                     codeInstr.Add(new SAHF());
                     break;
+                case "PUSHF":
+                    codeInstr.Add(new PUSHF());
+                    break;
                 //overflow
                 case "STO":
                     codeInstr.Add(new STO());

@@ -113,10 +113,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_mmx
                         code.Add(new Main.Instrucoes_aritmeticas.aritmeticas.PSUBW(new Register[] { firstReg, secondReg }));
                         return true;
                     }
-                // The string matched here is "PCMEQB". The byte-equality test in
-                // TestesMMXInstrucoesDeComparacao emits that same spelling, so the two must change
-                // together.
-                case ("PCMEQB"):
+                case ("PCMPEQB"):
                     {
                         // The comparison classes live in the comparacao namespace, which is not
                         // imported, so they are named in full.
@@ -286,6 +283,31 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_mmx
                 case ("SETFloatSIMD"):
                     {
                         code.Add(new SETFloatSIMD(new Register[] { firstReg, secondReg }));
+                        return true;
+                    }
+                case ("GETByteMMX"):
+                    {
+                        code.Add(new GETByteMMX(new Register[] { firstReg, secondReg }));
+                        return true;
+                    }
+                case ("GETWordMMX"):
+                    {
+                        code.Add(new GETWordMMX(new Register[] { firstReg, secondReg }));
+                        return true;
+                    }
+                case ("GETDwordMMX"):
+                    {
+                        code.Add(new GETDwordMMX(new Register[] { firstReg, secondReg }));
+                        return true;
+                    }
+                case ("MOVQ_MMX"):
+                    {
+                        code.Add(new MOVQ_MMX(new Register[] { firstReg, secondReg }));
+                        return true;
+                    }
+                case ("SETFloatSIMDFromChars"):
+                    {
+                        code.Add(new SETFloatSIMDFromChars(new Register[] { firstReg, secondReg }));
                         return true;
                     }
             }
@@ -806,18 +828,18 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_mmx
                 assercao.IsTrue(ValidateDataDoubleWords("mm0", 255), "PCMPEQD");
 
                 /**
-               * Teste para PCMEQB - Comparação de Byte
+               * Teste para PCMPEQB - Comparação de Byte
                */
                 codigos.Clear();
                 codigos.AddRange(loadMMXDataBytes("loop1", 3, "mm0"));
                 codigos.AddRange(loadMMXDataBytes("loop2", 3, "mm1"));
-                codigos.Add("PCMEQB mm0,mm1");
+                codigos.Add("PCMPEQB mm0,mm1");
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().Parser(codigos.ToArray());
                 VM.Inst().Run();
                 // validateDataBytes checks all eight bytes of pack, so every byte lane must
                 // compare equal for this to pass.
-                assercao.IsTrue(validateDataBytes("mm0", 255), "PCMEQB");
+                assercao.IsTrue(validateDataBytes("mm0", 255), "PCMPEQB");
             }
 
             public void TestesInstrucoesLogicasMMX(AssercaoSuiteClasse assercao)

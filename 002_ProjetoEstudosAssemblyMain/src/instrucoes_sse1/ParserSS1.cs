@@ -141,10 +141,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1
                 case "PMAXSW":
                     code.Add(new PMAXSW(firstReg, secondReg));
                     return true;
-                // The source text must spell this mnemonic as "PMAXUB_sse4", with the suffix, to
-                // reach PMAXUB. A plain "PMAXUB" falls through and returns false.
-                case "PMAXUB_sse4":
+                case "PMAXUB":
                     code.Add(new PMAXUB(firstReg, secondReg));
+                    return true;
+                case "PSHUFW":
+                    code.Add(new PSHUFW(firstReg, secondReg, thirdReg));
                     return true;
                 case "PMINSW":
                     code.Add(new PMINSW(firstReg, secondReg));
@@ -414,12 +415,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1
 
 
 
-                // max(50, 100) = 100 in every byte. The instruction is reached through the
-                // "PMAXUB_sse4" mnemonic.
+                // max(50, 100) = 100 in every byte.
                 code.AddRange(loadAllBytes("loop1", 50, "xmm0"));
                 code.AddRange(loadAllBytes("loop2", 100, "xmm1"));
 
-                code.Add("PMAXUB_sse4 xmm0,xmm1");
+                code.Add("PMAXUB xmm0,xmm1");
 
                 VM.Inst().Parser(code.ToArray());
                 VM.Inst().Run();

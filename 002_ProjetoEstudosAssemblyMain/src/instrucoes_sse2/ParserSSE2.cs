@@ -101,6 +101,15 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
         case "SetFloatSIMD":
                     code.Add(new ProjetoEstudosAssembly.Main.instrucoes_sse2.SetFloatSIMD(firstReg, secondReg, thirdReg));
                     return true;
+        case "ADD_SIMD_SS2":
+                    code.Add(new ProjetoEstudosAssembly.Main.instrucoes_Assembly_VM_esclusivas.ADD_SIMD_SS2(firstReg, secondReg, thirdReg));
+                    return true;
+        case "SUB_SIMD_SS2":
+                    code.Add(new ProjetoEstudosAssembly.Main.instrucoes_Assembly_VM_esclusivas.SUB_SIMD_SS2(firstReg, secondReg, thirdReg));
+                    return true;
+        case "MUL_SIMD_SS2":
+                    code.Add(new ProjetoEstudosAssembly.Main.instrucoes_Assembly_VM_esclusivas.MUL_SIMD_SS2(firstReg, secondReg, thirdReg));
+                    return true;
         case "CVTDQ2PD":
                     code.Add(new CVTDQ2PD(firstReg, secondReg));
                     return true;

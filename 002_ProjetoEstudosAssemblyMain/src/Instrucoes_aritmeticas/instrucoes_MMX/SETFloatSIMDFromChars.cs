@@ -23,19 +23,16 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
 
                 // The first byte decides whether the loop runs at all; if it is not a digit or
                 // '.', chars stays empty, TryParse fails and the register is left unchanged.
-                byte c = (byte)VM.Inst().GetMemory(m.adress, 8);
+                long pos = m.adress;
+                byte c = (byte)VM.Inst().GetMemory(pos, 8);
 
                 string chars = "";
 
                 while ((c >= 48 && c <= 57) || c == '.')
                 {
-                    // Every read uses the same m.adress, so the loop only advances if GetMemory or
-                    // the address mode moves the position between calls.
-                    c = (byte)VM.Inst().GetMemory(m.adress, 8);
-
-                    // The byte is appended before it is tested, so the character that ends the
-                    // loop is already in chars when TryParse runs.
+                    // Each character is kept, then the next address is read.
                     chars += ((char)c);
+                    c = (byte)VM.Inst().GetMemory(++pos, 8);
                 }
 
 

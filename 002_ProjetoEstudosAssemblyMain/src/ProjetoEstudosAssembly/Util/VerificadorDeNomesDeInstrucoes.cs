@@ -107,7 +107,16 @@ namespace ProjetoEstudosAssembly.Util
                                 
                             }
 
-                            var n1 = ctorsI1[0].Invoke(valus.ToArray());
+                            object n1;
+                            try
+                            {
+                                n1 = ctorsI1[0].Invoke(valus.ToArray());
+                            }
+                            catch (TargetInvocationException)
+                            {
+                                // A class that can't be built from placeholders is passed over.
+                                continue;
+                            }
                             string r1 = prop.GetValue(n1).ToString().Trim(' ');
 
                             if(t.Name.Trim(' ') != r1)

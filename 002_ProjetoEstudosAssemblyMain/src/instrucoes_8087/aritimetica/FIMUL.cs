@@ -4,11 +4,10 @@ using ProjetoEstudosAssembly.Util;
 
 namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
     /// <summary>
-    /// Integer multiply; the operand count selects the form. The display name passed to base is
-    /// "FMUL".
+    /// Integer multiply; the operand count selects the form.
     /// </summary>
     public class FIMUL : Instrucao {
-        public FIMUL(params Register[] regs) : base("FMUL", "Multiplies the destination and source operands and stores the product in the destination location.") {
+        public FIMUL(params Register[] regs) : base("FIMUL", "Multiplies the destination and source operands and stores the product in the destination location.") {
 
             if (regs != null && regs.Length != 0) {
                 if (regs.Length != 0 && regs[0] != null) {

@@ -336,10 +336,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
 
 
 
-                // JP builds a JNP instance, the same object as the JNP case.
                 case "JP":
                     {
-                        codeInstr.Add(new JNP(labels[index]));
+                        codeInstr.Add(new JP(labels[index]));
 
                         return true;
 
@@ -353,6 +352,39 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
                         return true;
 
                     }
+                case "JNE":
+                    codeInstr.Add(new JNE(labels[index]));
+                    return true;
+                case "JAE":
+                    codeInstr.Add(new JAE(labels[index]));
+                    return true;
+                case "JB":
+                    codeInstr.Add(new JB(labels[index]));
+                    return true;
+                case "JNAE":
+                    codeInstr.Add(new JNAE(labels[index]));
+                    return true;
+                case "JNB":
+                    codeInstr.Add(new JNB(labels[index]));
+                    return true;
+                case "JLE":
+                    codeInstr.Add(new JLE(labels[index]));
+                    return true;
+                case "JNG":
+                    codeInstr.Add(new JNG(labels[index]));
+                    return true;
+                case "JNGE":
+                    codeInstr.Add(new JNGE(labels[index]));
+                    return true;
+                case "JNLE":
+                    codeInstr.Add(new JNLE(labels[index]));
+                    return true;
+                case "JPE":
+                    codeInstr.Add(new JPE(labels[index]));
+                    return true;
+                case "JPO":
+                    codeInstr.Add(new JPO(labels[index]));
+                    return true;
 
 
 
