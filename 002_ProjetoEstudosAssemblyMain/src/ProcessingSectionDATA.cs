@@ -153,6 +153,19 @@ namespace ProjetoEstudosAssembly.Main
 				long data = 0;
 
 				string prefI = '"'.ToString();
+				// A quoted text after db is stored as its character codes, without the quotes,
+				// then the items after it, as in db "hello",0.
+				int abre = dados.IndexOf(prefI), fecha = dados.LastIndexOf(prefI);
+				if (prefix == "db" && fecha > abre)
+				{
+					foreach (char c in dados.Substring(abre + 1, fecha - abre - 1))
+					{
+						VM.Inst().SetMemory(adressSectionData + offsetData, c, 8);
+						offsetData += 1;
+					}
+					ProcessindOneTypeOfData(prefix, prefix + dados.Substring(fecha + 1), ref offsetData, adressSectionData, labelNameDataDef);
+					return true;
+				}
 				// Starts at 1 because partes[0] is the directive.
 				for (int j = 1; j < partes.Length; j++)
 				{

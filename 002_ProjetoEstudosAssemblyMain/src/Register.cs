@@ -22,6 +22,12 @@ namespace ProjetoEstudosAssembly.Main
         public const int bit32 = 32;
         public long endereco;
         private List<Register> registradoresSuperiores = new List<Register>();
+        private List<Register> registradoresInferiores = new List<Register>();
+        /// <summary>
+        /// True while a sub-register's write is being merged upward, so the enclosing registers
+        /// do not write back down over the sub-register's own value.
+        /// </summary>
+        private static bool propagandoParaCima = false;
         private bool isHigh = false;
         private bool isLow = false;
         public int TYPE = TYPE_REGISTER_ORIGINAL;
@@ -55,6 +61,18 @@ namespace ProjetoEstudosAssembly.Main
                 {
                     __ptr_valor = ptr;
                 }
+                // A direct write keeps each sub-register in step: AX takes the low 16 bits, AL the
+                // low 8 and AH bits 8 to 15.
+                if (!propagandoParaCima)
+                {
+                    foreach (Register inferior in registradoresInferiores)
+                    {
+                        BigInteger bits = inferior.isHigh ? value >> 8 : value;
+                        inferior.__valor = bits & ((BigInteger.One << inferior.qtdBitsDoRegisterOriginal) - 1);
+                    }
+                }
+                bool anterior = propagandoParaCima;
+                propagandoParaCima = true;
                 if (registradoresSuperiores.Count > 0 )
                 {
                     // Only 8-bit high or low registers and 16-bit registers propagate; other sizes
@@ -122,6 +140,7 @@ namespace ProjetoEstudosAssembly.Main
                         }
                     }
                 }
+                propagandoParaCima = anterior;
             }
         }
         virtual
@@ -212,6 +231,8 @@ namespace ProjetoEstudosAssembly.Main
 
             // Enclosing registers are added after valor = 0, so construction does not clear them.
             registradoresSuperiores.AddRange(regSup);
+            foreach (Register superior in regSup)
+                superior.registradoresInferiores.Add(this);
 
             BigInteger temp = valor;
             __ptr_valor = &temp;

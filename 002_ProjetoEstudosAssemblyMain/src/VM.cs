@@ -691,12 +691,15 @@ namespace ProjetoEstudosAssembly.Main
 
 
 
-                    // The first parser that accepts the line ends only this chain. The line still
-                    // goes on to the data-movement parser and the switch below.
+                    // The first parser that accepts the line ends this chain. Only a line that no
+                    // parser of the chain took goes on to the data-movement parser and the switch
+                    // below.
+                    bool aceitaPelaCadeia = false;
                     for (int iParsers = 0; iParsers < this.parsersInstructions.Count; iParsers++)
                     {
                         if (parsersInstructions[iParsers](ref this.codeInstr, nomeInstrucao, reg0, reg1, reg2))
                         {
+                            aceitaPelaCadeia = true;
                             break;
                         }
                     }
@@ -704,7 +707,7 @@ namespace ProjetoEstudosAssembly.Main
 
 
 
-                    if (ParseMovimentodeDados.ParserMovimentacaoDeDados(ref this.codeInstr, nomeInstrucao, prefixUseInstructions))
+                    if (!aceitaPelaCadeia && ParseMovimentodeDados.ParserMovimentacaoDeDados(ref this.codeInstr, nomeInstrucao, prefixUseInstructions))
                     {
                         continue;
                     }
@@ -714,6 +717,7 @@ namespace ProjetoEstudosAssembly.Main
 
                     // Names are matched case-sensitively and in upper case, except "exec". An
                     // unknown name adds nothing, but IPCounter still advances.
+                    if (!aceitaPelaCadeia)
                     switch (nomeInstrucao)
                     {
                         case "exec":
@@ -900,7 +904,8 @@ namespace ProjetoEstudosAssembly.Main
 
         /// <summary>
         /// This returns the repeat prefix when the line starts with one, such as "REP MOVSB" giving
-        /// "REP", and null otherwise. The ref string is not changed.
+        /// "REP", and null otherwise. Unless a label follows it, the prefix is taken off the line, so
+        /// "REP MOVSB" goes on as "MOVSB".
         /// </summary>
         private string FunctionalityGetPrefixInstructions(ref string nomeInstrucao, Label lblActual)
         {
@@ -918,6 +923,8 @@ namespace ProjetoEstudosAssembly.Main
             }
             else if (partesInst != null && partesInst.Length > 0 && availablePrefixs.FindIndex(k => k.Equals(partesInst[0])) != -1)
             {
+                if (partesInst.Length > 1 && this.labels.FindIndex(k => k.name == partesInst[1]) == -1)
+                    nomeInstrucao = nomeInstrucao.Substring(nomeInstrucao.IndexOf(partesInst[0]) + partesInst[0].Length).Trim();
                 return partesInst[0];
             }
             else
@@ -993,6 +1000,14 @@ namespace ProjetoEstudosAssembly.Main
                 this.IPCounter = 0;
                 for (int index_IP = 0; index_IP < instrucoesComDados.Count; index_IP++)
                 {
+                    // "name db ..." without a colon takes the path of "name: db ...", and its name
+                    // is a label as well.
+                    string[] palavras = instrucoesComDados[index_IP].Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    if (!instrucoesComDados[index_IP].Contains(":") && palavras.Length > 2 && (palavras[1] == "db" || palavras[1] == "dw" || palavras[1] == "dd" || palavras[1] == "dq" || palavras[1] == ".float" || palavras[1] == ".double"))
+                    {
+                        this.labels.Add(new Label(IPCounter, palavras[0]));
+                        instrucoesComDados[index_IP] = palavras[0] + ":" + instrucoesComDados[index_IP].Substring(instrucoesComDados[index_IP].IndexOf(palavras[0]) + palavras[0].Length);
+                    }
 
                     if (instrucoesComDados[index_IP].Contains(":"))
                     {
@@ -1030,7 +1045,7 @@ namespace ProjetoEstudosAssembly.Main
                                 index_IP++;
 
 
-                                ProcessingSectionDATA.Instance().GetLabelDATA(instrucoesComDados[index_IP], ref targetMemoryAddress, sectionDataAdress, partesDaInstrucaoLabel[0], isNumVirgula);
+                                ProcessingSectionDATA.Instance().GetLabelDATA(instrucoesComDados[index_IP], ref targetMemoryAddress, sectionDataAdress, partesDaInstrucaoLabel[0], true);
                                 dataLabels.Add(new Label(sectionDataAdress + backupIndexMemoryBeforeAppendData, partesDaInstrucaoLabel[0]));
 
 
@@ -1064,7 +1079,7 @@ namespace ProjetoEstudosAssembly.Main
                                 isNumVirgula = true;
                             }
 
-                            ProcessingSectionDATA.Instance().GetLabelDATA(instrucoesComDados[index_IP], ref targetMemoryAddress, sectionDataAdress, partesDaInstrucaoLabel[0], isNumVirgula);
+                            ProcessingSectionDATA.Instance().GetLabelDATA(instrucoesComDados[index_IP], ref targetMemoryAddress, sectionDataAdress, partesDaInstrucaoLabel[0], false);
                             dataLabels.Add(new Label(sectionDataAdress + backupIndexMemoryBeforeAppendData, partesDaInstrucaoLabel[0]));
 
                             // elimina primeira posicao
@@ -1992,7 +2007,7 @@ namespace ProjetoEstudosAssembly.Main
                     );
                 VM.Inst().Run();
 
-                assercao.IsTrue(VM.Inst().AX.valor == 1, "LEA AX,dado1");
+                assercao.IsTrue(VM.Inst().AX.valor == 2, "LEA AX,dado1");
             }
 
         }

@@ -141,8 +141,7 @@ namespace ProjetoEstudosAssembly.Main.Adress_Modes
         }
         public override int GetDWord(int index)
         {
-            // Reads with the word routine but strides 4 bytes per index.
-            return (int)Utils.FromMemoryToWord(GetAdress() + 4 * index);
+            return (int)(uint)Utils.FromMemoryToDWord(GetAdress() + 4 * index);
         }
         public override void SetDWord(int indexDWord, int valor)
         {

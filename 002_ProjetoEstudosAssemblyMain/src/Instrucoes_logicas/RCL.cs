@@ -18,17 +18,15 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
 
         public override void Execute()
         {
-            FlagsConfig.ResetsRegisterFlags();
-
             bool carry = false;
             bool CF = false;
 
-            // The old CF must be read before the reset? No, it is read after ResetsRegisterFlags,
-            // so an incoming carry only survives if the reset leaves CF alone.
+            // The incoming carry is read before the flags are reset.
             if (FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.CF) == 1)
             {
                 carry = true;
             }
+            FlagsConfig.ResetsRegisterFlags();
 
             // The top-bit test runs on the shifted value, before it is trimmed to register width.
             if (Utils.GetBit(this.registers[0].valor << (int)this.registers[1].valor, this.registers[0].qtdBitsDoRegister - 1, this.registers[0].qtdBitsDoRegister) == 1)

@@ -18,16 +18,15 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
 
         public override void Execute()
         {
-            FlagsConfig.ResetsRegisterFlags();
-
             bool carry = false;
             bool CF = false;
 
-            // Read after the flag reset, so the incoming carry depends on what that reset keeps.
+            // The incoming carry is read before the flags are reset.
             if (FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.CF) == 1)
             {
                 carry = true;
             }
+            FlagsConfig.ResetsRegisterFlags();
 
             if (Utils.GetBit(this.registers[0].valor >> (int)this.registers[1].valor, 0, this.registers[0].qtdBitsDoRegister) == 1)
             {

@@ -568,7 +568,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_mmx
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().Parser(codigos.ToArray());
                 VM.Inst().Run();
-                assercao.IsTrue(ValidateDataWords("mm0", 8), "PSRLW");
+                assercao.IsTrue(ValidateDataWords("mm0", 2), "PSRLW");
 
                 /**
                  * Teste PSRAW - Rolamento a Direita aritimetico com palavras
@@ -1104,7 +1104,6 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_mmx
             {
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().Parser(new string[] { "MOVQ mm0, qword ptr[0]" });
-                Environment.Exit(0);
             }
         }
     }

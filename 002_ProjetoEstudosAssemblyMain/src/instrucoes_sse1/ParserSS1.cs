@@ -627,7 +627,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1
 
                 VM.Inst().InitMaquinaVirtual();
 
-                // 3.6f goes into every float lane of xmm1. The check expects 4 in dword 0 of xmm0.
+                // 3.6f goes into every float lane of xmm1. CVTT truncates, so dword 0 of xmm0 is 3.
                 loadSingleFlutuantPoints("xmm1", 3.6f);
                
                 code.Add("CVTTPS2PI xmm0,xmm1");
@@ -635,7 +635,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1
                 VM.Inst().Parser(code.ToArray());
                 VM.Inst().Run();
 
-                assercao.IsTrue(VM.Inst().xmm0.GetDWord(0) == 4,
+                assercao.IsTrue(VM.Inst().xmm0.GetDWord(0) == 3,
                     "CVTTPS2PI xmm0,xmm1");
                 code.Clear();
 

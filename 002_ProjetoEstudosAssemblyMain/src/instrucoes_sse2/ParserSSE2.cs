@@ -86,7 +86,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
         case "MOVMSKPD":
                     code.Add(new MOVMSKPD(firstReg, secondReg));
                     return true;
-        case "MOVSD":
+        // A bare MOVSD is the string instruction, which the data-movement parser takes.
+        case "MOVSD" when firstReg != null:
               code.Add(new ProjetoEstudosAssembly.Main.instrucoes_sse2.movimento_de_dados.MOVSD(firstReg, secondReg));
               return true;
         case "MOVUPD":
@@ -850,7 +851,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
             this.SetAllFloat("xmm1",1.5f);
             Main.VM.Inst().Parser("CVTTPS2DQ xmm0,xmm1");
             Main.VM.Inst().Run();
-            assercao.IsTrue(Main.VM.Inst().xmm0.GetDWord(0) == 2, "CVTTPS2DQ xmm0,xmm1");
+            assercao.IsTrue(Main.VM.Inst().xmm0.GetDWord(0) == 1, "CVTTPS2DQ xmm0,xmm1");
 
             code.Clear();
             Main.VM.Inst().InitMaquinaVirtual();
@@ -1191,7 +1192,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     this.SetAllDoubleInMemory(100, 3);
                     Main.VM.Inst().Parser("MOVSD [100],xmm0");
                     Main.VM.Inst().Run();
-                    assercao.IsTrue(ProjetoEstudosAssembly.Util.Utils.FromMemoryToQWord(100) == 1, "MOVSD [100], xmm0");
+                    assercao.IsTrue(ProjetoEstudosAssembly.Util.Utils.FromMemoryToNumberDOUBLE(100) == 1, "MOVSD [100], xmm0");
 
 
 
@@ -1203,7 +1204,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     this.SetAllDoubleInMemory(100, 3);
                     Main.VM.Inst().Parser("MOVSD xmm0,[100]");
                     Main.VM.Inst().Run();
-                    assercao.IsTrue(Main.VM.Inst().xmm0.GetQWord(0) == 3, "MOVSD xmm0,[100]");
+                    assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 3, "MOVSD xmm0,[100]");
 
 
 
@@ -1488,7 +1489,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
 
                     Main.VM.Inst().Run();
 
-                    assercao.IsTrue(Main.VM.Inst().xmm0.GetQWord(0) == 12, "MULSD xmm0,xmm1");
+                    assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 12, "MULSD xmm0,xmm1");
 
 
 
@@ -1526,7 +1527,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
 
                     Main.VM.Inst().Run();
 
-                    assercao.IsTrue(Main.VM.Inst().xmm0.GetQWord(0) == 2, "MINSD xmm0,xmm1");
+                    assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 2, "MINSD xmm0,xmm1");
 
 
 
@@ -1538,7 +1539,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
 
                     Main.VM.Inst().Run();
 
-                    assercao.IsTrue(Main.VM.Inst().xmm0.GetQWord(0) == 2, "MINSD xmm0,xmm1");
+                    assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 2, "MINSD xmm0,xmm1");
 
 
 
@@ -1551,7 +1552,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
 
                     Main.VM.Inst().Run();
 
-                    assercao.IsTrue(Main.VM.Inst().xmm0.GetQWord(0) == 1, "MINPD xmm0,[1000]");
+                    assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 1, "MINPD xmm0,[1000]");
 
 
 
@@ -1563,7 +1564,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
 
                     Main.VM.Inst().Run();
 
-                    assercao.IsTrue(Main.VM.Inst().xmm0.GetQWord(0) == 3, "MINPD xmm0,xmm1");
+                    assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 3, "MINPD xmm0,xmm1");
 
 
 
@@ -1632,7 +1633,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     Main.VM.Inst().Parser("ADDSD xmm0,[100]");
                     Main.VM.Inst().Run();
 
-                    assercao.IsTrue(Main.VM.Inst().xmm0.GetQWord(0) == 4, "ADDSD xmm0,[100]");
+                    assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 4, "ADDSD xmm0,[100]");
 
 
                     code.Clear();
@@ -1643,7 +1644,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
 
                     Main.VM.Inst().Run();
 
-                    assercao.IsTrue(Main.VM.Inst().xmm0.GetQWord(0) == 4, "ADDSD xmm0,xmm1");
+                    assercao.IsTrue(Main.VM.Inst().xmm0.GetDouble(0) == 4, "ADDSD xmm0,xmm1");
 
 
 

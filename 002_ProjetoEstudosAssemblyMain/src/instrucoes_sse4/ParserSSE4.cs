@@ -551,8 +551,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 VM.Inst().Parser(new string[] { "PHMINPOSUW xmm0,[1000]" });
                 VM.Inst().Run();
                 // PHMINPOSUW puts the minimum in word 0 and its index in word 1. Every source word
-                // equals 2, yet 1 is expected in word 0.
-                assercao.IsTrue(VM.Inst().xmm0.GetWordSigned(0)==1 && VM.Inst().xmm0.GetWordSigned(1)==0 , "ROUNDPSS xmm0,[1000]");
+                // equals 2, so word 0 reads 2 at index 0.
+                assercao.IsTrue(VM.Inst().xmm0.GetWordSigned(0)==2 && VM.Inst().xmm0.GetWordSigned(1)==0 , "PHMINPOSUW xmm0,[1000]");
 
 
                 VM.Inst().InitMaquinaVirtual();
@@ -561,7 +561,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 this.SetAll_WORD_SignedPack("xmm1", 2);
                 VM.Inst().Parser(new string[] { "PHMINPOSUW xmm0,xmm1" });
                 VM.Inst().Run();
-                assercao.IsTrue(VM.Inst().xmm0.GetWordSigned(0) == 1 && VM.Inst().xmm0.GetWordSigned(1) == 0, "ROUNDPSS xmm0,xmm1");
+                assercao.IsTrue(VM.Inst().xmm0.GetWordSigned(0) == 2 && VM.Inst().xmm0.GetWordSigned(1) == 0, "PHMINPOSUW xmm0,xmm1");
             }
 
             /// <summary>

@@ -45,30 +45,35 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
             }
 
             /// <summary>
-            /// There is no InitMaquinaVirtual at the start, so this test depends on whatever state
-            /// earlier tests left in the VM. Flag bit 6 is read as the zero flag.
+            /// Flag bit 6 is read as the zero flag.
             /// </summary>
             public void TesteInstrucoesSCASB_SCASW_SCASD(AssercaoSuiteClasse assercao)
             {
+                VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 1, 8);
                 VM.Inst().SetMemory(1001, 1, 8);
                 VM.Inst().SetMemory(1002, 0, 8);
                 VM.Inst().SetMemory(1003, 0, 8);
                 VM.Inst().Parser("MOV AL,1", "MOV ES,0", "MOV DI,1000", "SCASB");
+                VM.Inst().Run();
                 assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 1, "SCASB");
 
+                VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 1, 16);
                 VM.Inst().SetMemory(1002, 1, 16);
                 VM.Inst().SetMemory(1004, 0, 16);
                 VM.Inst().SetMemory(1006, 0, 16);
                 VM.Inst().Parser("MOV AX,0", "MOV ES,0", "MOV DI,1000", "SCASW");
+                VM.Inst().Run();
                 assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 0, "SCASW");
 
+                VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 1, 32);
                 VM.Inst().SetMemory(1004, 1, 32);
                 VM.Inst().SetMemory(1008, 0, 32);
                 VM.Inst().SetMemory(1012, 0, 32);
                 VM.Inst().Parser("MOV EAX,0", "MOV ES,0", "MOV DI,1000", "SCASD");
+                VM.Inst().Run();
                 assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 0, "SCASD");
             }
             public void TesteInstrucoesCMPSB_CMPSW_CMPSD(AssercaoSuiteClasse assercao)
@@ -107,9 +112,9 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                 VM.Inst().SetMemory(1004, 1, 32);
                 // The source and destination dwords overlap at 1002..1003. The check is on flag
                 // bit 7.
-                VM.Inst().Parser("MOV DS,0", "MOV SI,1000", "MOV ES,0", "MOV DI,1002", "CMPSD_SSE");
+                VM.Inst().Parser("MOV DS,0", "MOV SI,1000", "MOV ES,0", "MOV DI,1002", "CMPSD");
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(7) == 1, "CMPSD_SSE");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(7) == 1, "CMPSD");
 
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 0, 16);
@@ -457,29 +462,22 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                         int bytebaixo1 = VM.stack[(long)(++VM.Inst().SP.valor)];
                         RegisterTo.valor = bytebaixo1 + 256 * bytealto1;break;
                     case 32:
-                        // For 32 and 64 bits the first popped byte is weighted by 1, so it becomes
-                        // the low byte. This is the opposite of the 16-bit case, so a 32-bit PUSH
-                        // followed by a 32-bit POP comes back byte-reversed: 0x01020304 pops as
-                        // 0x04030201.
-                        long value1=0, expterm = 1;
-                        // The four popped bytes are weighted 1, 256, 65536 and 16777216 in the
-                        // order they come off the stack.
+                        // As in the 16-bit case, the first popped byte is the highest, so
+                        // 0x01020304 pushed pops as 0x01020304.
+                        long value1=0;
                         for (int i = 0; i < 4; i++)
                         {
-                            value1 += VM.stack[(long)(++VM.Inst().SP.valor)] * expterm;
-                            expterm *= 256;
+                            value1 = value1 * 256 + VM.stack[(long)(++VM.Inst().SP.valor)];
                         }
             RegisterTo.valor = value1;
                         break;
                     case 64:
-                        // The sum is held in a long. Eight bytes with a top byte of 128 or more
-                        // overflow into a negative value, and expterm2 itself wraps on the final
-                        // shift.
-                        long valueQWORD1=0, expterm2 = 1;
+                        // The sum is held in a long, so a top byte of 128 or more gives a
+                        // negative value.
+                        long valueQWORD1=0;
                         for (int i = 0; i < 8; i++)
                         {
-                            valueQWORD1 += VM.stack[(long)(++VM.Inst().SP.valor)] * expterm2;
-                            expterm2 *= 256;
+                            valueQWORD1 = valueQWORD1 * 256 + VM.stack[(long)(++VM.Inst().SP.valor)];
                         }
                         RegisterTo.valor = valueQWORD1;break;
                 }

@@ -98,8 +98,6 @@ namespace ProjetoEstudosAssembly.Util
                 Console.WriteLine("fracao é o numero de digitos apos a direita do operador ponto!");
                 Console.WriteLine("pressione enter para terminar o teste visual");
                 Console.ReadLine();
-                // This ends the whole process, so no test that runs after this one will run.
-                Environment.Exit(0);
             }
 
             public void TestesFromMemory(AssercaoSuiteClasse assercao)
@@ -167,7 +165,6 @@ namespace ProjetoEstudosAssembly.Util
 
                 Console.WriteLine("press enter to end test");
                 Console.ReadLine();
-                Environment.Exit(0);
             }
 
             public void TestesGetBits(AssercaoSuiteClasse assercao)
@@ -261,7 +258,6 @@ namespace ProjetoEstudosAssembly.Util
                 Console.WriteLine($"numero resultado high: {resultado_erradohigh}");
                 Console.WriteLine("PRESS ENTER to terminar o teste");
                 Console.ReadLine();
-                Environment.Exit(0);
             }
 
 

@@ -136,7 +136,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.comparacao
             {
                 // A true result fills quadword 0 with all ones, and a false result clears it.
                 // Quadword 1 is never written here.
-                this.registers[0].SetQWord(0, unchecked((long)ulong.MaxValue));
+                this.registers[0].SetQWord(0, ulong.MaxValue);
             }
             else
             {
