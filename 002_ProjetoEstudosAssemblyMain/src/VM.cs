@@ -389,7 +389,7 @@ namespace ProjetoEstudosAssembly.Main
         }
 
         /// <summary>
-        /// Tabs, empty lines and lines of two or more characters starting with a backslash are
+        /// Tabs, blank lines and lines of two or more characters starting with a backslash are
         /// removed. The array is replaced, so the caller's reference is updated through ref.
         /// </summary>
         private void FormataCode(ref string[] instrucoes)
@@ -408,7 +408,7 @@ namespace ProjetoEstudosAssembly.Main
 
                 // After a removal the next line shifts into index i, so i-- makes the loop look at
                 // that index again.
-                if (instrucoes[i] == "")
+                if (instrucoes[i].Trim() == "")
                 {
                     List<string> liInstrucoes = instrucoes.ToList();
 
@@ -494,6 +494,23 @@ namespace ProjetoEstudosAssembly.Main
 
 
 
+            // Each "defnc name(...)=>(...)" ... "end defnc" block becomes a macro that exec runs.
+            // Compiling it calls Parser, so the blocks are taken out before the main program's
+            // labels and data are laid.
+            List<string> linhasDoPrograma = instructions.ToList();
+            for (int i = 0; i < linhasDoPrograma.Count; i++)
+            {
+                if (linhasDoPrograma[i].Contains("defnc") && !linhasDoPrograma[i].Contains("end"))
+                {
+                    int fim = linhasDoPrograma.FindIndex(i, l => l.Contains("end") && l.Contains("defnc"));
+                    int quantidade = (fim == -1 ? linhasDoPrograma.Count : fim + 1) - i;
+                    new FncMacro(linhasDoPrograma.GetRange(i, quantidade), 0);
+                    linhasDoPrograma.RemoveRange(i, quantidade);
+                    i--;
+                }
+            }
+            instructions = linhasDoPrograma.ToArray();
+
             // Both counters restart at zero so the labels built in GetAllLabels match the
             // instruction indexes counted in the loop below.
             this.IPCounter = 0;
@@ -522,9 +539,10 @@ namespace ProjetoEstudosAssembly.Main
 
 
 
-                // index_IP is a source line index. IPCounter counts only the lines that reach the
-                // end of the loop body.
-                for (int index_IP = 0; index_IP < instructions.Length; index_IP++)
+                // index_IP is a source line index. IPCounter counts every line, also those that
+                // leave the loop body early with continue, and IP is kept in step with it so the
+                // CALL and LOOP instructions record the index they will occupy.
+                for (int index_IP = 0; index_IP < instructions.Length; index_IP++, this.IP.valor = ++IPCounter)
                 {
                     string[] partes = instructions[index_IP].Split(new string[] { " ", "," }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -838,10 +856,6 @@ namespace ProjetoEstudosAssembly.Main
 
 
 
-                    IPCounter++;
-                    // IP is kept in step with IPCounter so the LOOP instructions built in
-                    // ParserInsttructionsWithLabel record the index they will occupy.
-                    this.IP.valor = IPCounter;
                 }
 
             }

@@ -14,16 +14,16 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
             nameSubRotine = name;
           
             // The return address is the IP at construction time, when parsing happens, not at
-            // execution time. The constructor also pushes it once.
+            // execution time: the CALL's own index.
             enderecoRetorno = (long)VM.Inst().IP.valor;
             enderecoSubRotina = adreesSubRotine;
-            VM.Inst().pilhaChamadasSubRotinas.Push(enderecoRetorno);
         }
 
         public override void Execute()
         {
-            // Each execution pushes the return address plus 1. Only IP is set here, not IPCounter.
-            VM.Inst().pilhaChamadasSubRotinas.Push(enderecoRetorno+1);
+            // Each execution pushes the CALL's own index; RET restores it and Run steps past it.
+            // Only IP is set here, not IPCounter.
+            VM.Inst().pilhaChamadasSubRotinas.Push(enderecoRetorno);
             VM.Inst().IP.valor = enderecoSubRotina - 1;
         }
 

@@ -39,9 +39,12 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
             if (funcaoCurrent.instrucoesMacro != null 
                 && funcaoCurrent.instrucoesMacro.Count > 0)
             {
-                // Copies the list of registers to restore; restoring uses the values those entries
-                // hold when the macro ends.
+                // The values of the registers the macro uses are kept before it runs, and put
+                // back after it, but for the header's output registers, whose results are the
+                // point.
                 var registersToSave = funcaoCurrent.registersToPush.ToList<Register>();
+                var valoresSalvos = registersToSave.Select(r => r.valor).ToList();
+                var packsSalvos = registersToSave.Select(r => r.pack.ToArray()).ToList();
                 for (int i = 0; i < funcaoCurrent.instrucoesMacro.Count; i++)
                 {
                     funcaoCurrent.instrucoesMacro[i].Execute();
@@ -50,14 +53,16 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
                 {
                     for (int i = 0; i < registersToSave.Count; i++)
                     {
+                        if (funcaoCurrent.registersOUT.Exists(k => k.Trim() == registersToSave[i].Name))
+                            continue;
                         // Each saved register is matched by name with the live VM register, so the
                         // name must still exist.
-                        VM.Inst().GetRegisterByName(registersToSave[i].Name).valor = registersToSave[i].valor;
+                        VM.Inst().GetRegisterByName(registersToSave[i].Name).valor = valoresSalvos[i];
                         // The pack is restored only when the saved one is not empty, so an empty
                         // saved pack leaves the live pack as the macro left it.
-                        if (registersToSave[i].pack.Length > 0)
+                        if (packsSalvos[i].Length > 0)
                         {
-                            VM.Inst().GetRegisterByName(registersToSave[i].Name).pack = registersToSave[i].pack.ToArray();
+                            VM.Inst().GetRegisterByName(registersToSave[i].Name).pack = packsSalvos[i];
                         }
                     }
                 }

@@ -18,7 +18,7 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
         public List<Instrucao> instrucoesMacro = new List<Instrucao>();
         public List<string> instrucoesACompilar = new List<string>();
         private List<string> registersIN = new List<string>();
-        private List<string> registersOUT = new List<string>();
+        public List<string> registersOUT = new List<string>();
         public List<Register> registersToPush = new List<Register>();
 
         //tabela dos macro funcoes ja carregados e compilados na memoria
@@ -197,9 +197,9 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
         public void SAVEModule(string nameFunction){
 
             // Writes the full source (header, body and closing line) so LOADModule can recompile
-            // it. The path is relative to the working directory, and the folder must already
-            // exist. OpenOrCreate does not truncate, so a shorter file leaves old trailing bytes.
-            FileStream fs = new FileStream("functions\\\\" + nameFunction + ".mod", FileMode.OpenOrCreate);
+            // it, into the functions folder of the working directory, created when missing.
+            Directory.CreateDirectory("functions");
+            FileStream fs = new FileStream(Path.Combine("functions", nameFunction + ".mod"), FileMode.Create);
             StreamWriter sw = new StreamWriter(fs);
 
             int i = 0;
@@ -218,7 +218,7 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
         /// </summary>
         public void LOADModule(string nameFunction){
             instrucoesACompilar = new List<string>();
-            StreamReader sw = new StreamReader("functions\\\\" + nameFunction + ".mod");
+            StreamReader sw = new StreamReader(Path.Combine("functions", nameFunction + ".mod"));
 
             while( !sw.EndOfStream ){
              instrucoesACompilar.Add(sw.ReadLine());   
