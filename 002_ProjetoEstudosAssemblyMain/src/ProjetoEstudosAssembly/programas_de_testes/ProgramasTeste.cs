@@ -21,7 +21,7 @@ namespace ProjetoEstudosAssembly.programas_de_testes
         /// </summary>
         public void TesteIncArrayPrograma(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\programas demonstracao\incArray.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/programas demonstracao/incArray.asm");
             Console.WriteLine("PRESS ENTER para terminar o teste");
             Console.ReadLine();
             Environment.Exit(0);
@@ -29,7 +29,7 @@ namespace ProjetoEstudosAssembly.programas_de_testes
         }
         public void TesteEscreveCaracteresRandomicamenteEComCores(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\programas demonstracao\writeRandomColorChar.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/programas demonstracao/writeRandomColorChar.asm");
             Console.WriteLine("PRESS ENTER para terminar o teste");
             Console.ReadLine();
             Environment.Exit(0);
@@ -37,7 +37,7 @@ namespace ProjetoEstudosAssembly.programas_de_testes
         }
         public void TesteSomaDoisNumerosRetornoEmAX(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\programas demonstracao\somaNumerosResultadoEmAX.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/programas demonstracao/somaNumerosResultadoEmAX.asm");
             Console.WriteLine("PRESS ENTER para terminar o teste");
             Console.ReadLine();
             Environment.Exit(0);
@@ -45,7 +45,7 @@ namespace ProjetoEstudosAssembly.programas_de_testes
         }
         public void TesteProcuraNumeroEmMatriz(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\programas demonstracao\numeroEmMatrizProcura.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/programas demonstracao/numeroEmMatrizProcura.asm");
             Console.WriteLine("PRESS ENTER para terminar o teste");
             Console.ReadLine();
             Environment.Exit(0);
@@ -53,7 +53,7 @@ namespace ProjetoEstudosAssembly.programas_de_testes
         }
         public void TesteSomaDecrescente(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\programas demonstracao\calcSomaDecrescente.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/programas demonstracao/calcSomaDecrescente.asm");
             Console.WriteLine("PRESS ENTER para terminar o teste");
             Console.ReadLine();
             Environment.Exit(0);
@@ -64,7 +64,7 @@ namespace ProjetoEstudosAssembly.programas_de_testes
         public void TesteConversaoDecimalParaBinario(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
 
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progDecimalToText.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progDecimalToText.asm");
 
             Console.WriteLine("PRESS ENTER para terminar o teste");
             Console.ReadLine();
@@ -77,19 +77,19 @@ namespace ProjetoEstudosAssembly.programas_de_testes
         /// </summary>
         public void TesteEscreverDadosRegisterSIMD(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            var lns = ParserFile.LoadFile(@"arquivos assembly testes\dfnPresentationRegSIMD.asm");
+            var lns = ParserFile.LoadFile(@"arquivos assembly testes/dfnPresentationRegSIMD.asm");
 
             var c = new FncMacro(lns, 0);
 
             c.SAVEModule("macroSIMDReg");
 
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progDemoDefnc.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progDemoDefnc.asm");
 
         }
 
         public void TesteEscreverMAXPackDouble(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progMAX_SIMD.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progMAX_SIMD.asm");
 
             Console.WriteLine("PRESS ENTER para terminar o teste");
             Console.ReadLine();
@@ -98,7 +98,7 @@ namespace ProjetoEstudosAssembly.programas_de_testes
         public void TesteEscreverDIVPackDouble(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
 
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progDIV_SSE.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progDIV_SSE.asm");
 
             Console.WriteLine("PRESS ENTER para terminar o teste");
             Console.ReadLine();
@@ -106,7 +106,7 @@ namespace ProjetoEstudosAssembly.programas_de_testes
         }
         public void TesteEscreverMulPackDoubles(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progMUL_SSE.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progMUL_SSE.asm");
 
             Console.WriteLine("PRESS ENTER para terminar o teste");
             Console.ReadLine();
@@ -119,72 +119,72 @@ namespace ProjetoEstudosAssembly.programas_de_testes
         public void TesteEscreverSomaPacksDoubles(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
 
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progADDPacksDouble.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progADDPacksDouble.asm");
 
         }
         public void TesteEscreverUmPackDouble(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
 
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progWritePackDouble.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progWritePackDouble.asm");
 
         }
         public void TestesProcessamentoDeDadosDouble(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progDoubles.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progDoubles.asm");
 
         }
 
 
         public void TesteChamadasSubRotina(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progSubRotinaWriteNumbero.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progSubRotinaWriteNumbero.asm");
         }
 
 
         public void TesteNumerosListaReverso(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\programNumerosReverso.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/programNumerosReverso.asm");
             Console.WriteLine("press enter to other cenaries");
             Console.ReadLine();
         }
 
         public void TesteONumeroMenor(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\programOMenor.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/programOMenor.asm");
         }
 
         public void TesteProgramQualMaiorNumero(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progQualMMaiorNumero.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progQualMMaiorNumero.asm");
 
         }
 
         public void TesteProgramContagem5Numeros(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progContagem5Numeros.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progContagem5Numeros.asm");
 
         }
 
         public void TesteProgramaMenorNumero(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progMenorNumeroLista.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progMenorNumeroLista.asm");
             
         }
 
         public void TesteProgramaMaiorNumero(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progMaiorNumeroLista.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progMaiorNumeroLista.asm");
 
         }
 
         public void TesteProgramaCalculoDeArea(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progCalcArea.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progCalcArea.asm");
         }
 
         public void TesteProgramaFatorial(SuiteClasseTestes.AssercaoSuiteClasse assercao)
         {
-            ParserFile.ExecuteFile(@"arquivos assembly testes\progFatorial.asm");
+            ParserFile.ExecuteFile(@"arquivos assembly testes/progFatorial.asm");
 
         }
 

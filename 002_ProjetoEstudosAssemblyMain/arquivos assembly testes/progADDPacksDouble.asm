@@ -1,0 +1,11 @@
+\\ soma, par a par, de dois packs de doubles
+a: .double 1.5,2.5
+b: .double 3.0,4.0
+msg: "ADDPD de (1.5 2.5) e (3 4):"
+MOVUPD xmm0,[a]
+MOVUPD xmm1,[b]
+ADDPD xmm0,xmm1
+LEA BX, msg
+CALL_SYS writeText (BX)
+CALL_SYS writeDoublePack (xmm0)
+CALL_SYS breakline
