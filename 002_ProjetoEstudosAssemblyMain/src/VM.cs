@@ -1039,14 +1039,6 @@ namespace ProjetoEstudosAssembly.Main
 
                             if (partesInstrucao[0] == "db" || partesInstrucao[0] == "dw" || partesInstrucao[0] == "dd" || partesInstrucao[0] == "dq" || partesInstrucao[0] == ".float" || partesInstrucao[0] == ".double")
                             {
-                                bool isNumVirgula = false;
-
-                                if (partesInstrucao[0] == ".float" || partesInstrucao[0] == ".double")
-                                {
-                                    isNumVirgula = true;
-                                }
-
-
                                 // targetMemoryAddress is moved past the stored bytes by
                                 // GetLabelDATA. Its value before the call is the label's address.
                                 // For example, after "a: dw 25", the label "b: db 1" is at offset
@@ -1085,13 +1077,6 @@ namespace ProjetoEstudosAssembly.Main
                         {
                             var backupIndexMemoryBeforeAppendData = targetMemoryAddress;
                             string[] partesDaInstrucaoLabel = instrucoesComDados[index_IP].Split(':');
-
-                            bool isNumVirgula = false;
-
-                            if (partesInstrucao[1] == ".float" || partesInstrucao[1] == ".double")
-                            {
-                                isNumVirgula = true;
-                            }
 
                             ProcessingSectionDATA.Instance().GetLabelDATA(instrucoesComDados[index_IP], ref targetMemoryAddress, sectionDataAdress, partesDaInstrucaoLabel[0], false);
                             dataLabels.Add(new Label(sectionDataAdress + backupIndexMemoryBeforeAppendData, partesDaInstrucaoLabel[0]));
