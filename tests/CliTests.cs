@@ -51,6 +51,17 @@ namespace asmVM.Tests
         }
 
         [Fact]
+        public void ErroDeCompilacaoNaoExecutaETerminaComErro()
+        {
+            string pasta = PastaComPrograma();
+            File.WriteAllText(Path.Combine(pasta, "erro.asm"), "msg: \"antes\"\nLEA BX, msg\nCALL_SYS writeText (BX)\nx: dw zz\n");
+            (int codigo, string saida) = AsmVM(pasta, "-ferro");
+            Assert.Equal(1, codigo);
+            Assert.Contains("instrucao:  x: dw zz", saida);
+            Assert.DoesNotContain("antes", saida);
+        }
+
+        [Fact]
         public void HelpListaComandosEExemplo()
         {
             (int codigo, string saida) = AsmVM(PastaComPrograma(), "-help");

@@ -170,8 +170,8 @@ namespace ProjetoEstudosAssembly.Main
 				for (int j = 1; j < partes.Length; j++)
 				{
 
-					// The string case loops once per token, so a string with several tokens is
-					// written more than once.
+					// The string case writes the whole text and ends the loop, so a text of
+					// several words is laid once.
 					switch (prefix)
 					{
 						case "db":
@@ -270,20 +270,13 @@ namespace ProjetoEstudosAssembly.Main
 								offsetData += 1;
 							}
 
+							// The whole text is laid once, however many words it holds.
+							j = partes.Length;
 							read = true;
 
 							break;
 					}
 
-					// Runs after the switch, for any token with an apostrophe, and writes dados[0]
-					// instead of the quoted character.
-					if (partes[j].Contains("'"))
-					{
-						int i = 0;
-
-						VM.Inst().SetMemory(adressSectionData + offsetData, (int)dados[i], 8);
-						offsetData += 1;
-					}
 
 
 				}
@@ -295,7 +288,8 @@ namespace ProjetoEstudosAssembly.Main
 
 					if (partes[0].Contains(apostrofe.ToString()))
 					{
-						int j = 0;
+						// The character between the apostrophes: c:'h' stores 104.
+						int j = dados.IndexOf(apostrofe) + 1;
 
 						VM.Inst().SetMemory(adressSectionData + offsetData, (int)dados[j], 8);
 						offsetData += 1;
@@ -321,10 +315,15 @@ namespace ProjetoEstudosAssembly.Main
 
 		/// <summary>
 		/// Suffix forms: H means hex, B binary; D and O are caught anywhere in the token. "?"
-		/// stores 0.
+		/// stores 0, and a character in apostrophes, as in db '#', stores its code.
 		/// </summary>
 		public bool GetData(ref long data, string partes)
 		{
+			if (partes.Length > 2 && partes[0] == '\'')
+			{
+				data = partes[1];
+				return true;
+			}
 			if (partes.Contains("?"))
 			{
 				data = 0;
@@ -333,29 +332,29 @@ namespace ProjetoEstudosAssembly.Main
 			// exemplo: db A3H
 			if (partes.ToLower().Contains("h") && partes.ToLower().IndexOf("h") == partes.Length - 1)
 			{
-				data = System.Convert.ToInt32(partes.Replace("h", "").Replace("H", ""), 16);
+				data = System.Convert.ToInt64(partes.Replace("h", "").Replace("H", ""), 16);
 				return true;
 			}// exemplo: db 01100011B
 			else if (partes.ToLower().Contains("b") && partes.ToLower().IndexOf("b") == partes.Length - 1)
 			{
-				data = System.Convert.ToInt32(partes.Replace("b", "").Replace("B", ""), 2);
+				data = System.Convert.ToInt64(partes.Replace("b", "").Replace("B", ""), 2);
 				return true;
 			}// exemplo: db 44D
 			else if (partes.ToLower().Contains("d"))
 			{
-				data = System.Convert.ToInt32(partes.Replace("d", "").Replace("D", ""), 10);
+				data = System.Convert.ToInt64(partes.Replace("d", "").Replace("D", ""), 10);
 				return true;
 			}//exemplo: db 44O
 			else if (partes.ToLower().Contains("o"))
 			{
-				data = System.Convert.ToInt32(partes.Replace("o", "").Replace("O", ""), 8);
+				data = System.Convert.ToInt64(partes.Replace("o", "").Replace("O", ""), 8);
 				return true;
 			}//exemplo: db 35
 			else
 			{
 				// A token that is not a number throws FormatException; the method never returns
 				// false.
-				data = System.Convert.ToInt32(partes, 10);
+				data = System.Convert.ToInt64(partes, 10);
 				return true;
 			}
 		}

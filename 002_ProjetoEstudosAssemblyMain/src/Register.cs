@@ -90,13 +90,13 @@ namespace ProjetoEstudosAssembly.Main
                                     // The mask keeps every bit of the enclosing value except the
                                     // byte being replaced, which is cleared before the OR.
                                     BigInteger T = Utils.mascaraTo16BitsFrom8BitsHIGH & registradoresSuperiores[r].valor; // zeros
-                                    T = T | (valor << 8);
+                                    T = T | ((valor & 0xFF) << 8);
                                     registradoresSuperiores[r].valor = T;
                                 } else
                                 if (registradoresSuperiores[r].qtdBitsDoRegister == 32)
                                 {
                                     BigInteger T = Utils.mascaraTo32BitsFrom8BitsHIGH & registradoresSuperiores[r].valor; // zeros
-                                    T = T | (valor << 8);
+                                    T = T | ((valor & 0xFF) << 8);
                                     registradoresSuperiores[r].valor = T;
                                 }
                             }
@@ -110,16 +110,16 @@ namespace ProjetoEstudosAssembly.Main
                                 if (registradoresSuperiores[r].qtdBitsDoRegister == 16)
                                 {
                                     BigInteger T = Utils.mascaraTo16BitsFrom8BitsLOW & registradoresSuperiores[r].valor; // zeros
-                                    // Unshifted OR. A value wider than 8 bits would spill into the
-                                    // bits above, so callers must pass 0..255.
-                                    T = T | valor;
+                                    // Only the low 8 bits go in; the sub-register keeps its own
+                                    // value, negative or not.
+                                    T = T | (valor & 0xFF);
                                     registradoresSuperiores[r].valor = T;
                                 }
                                 else
                                 if (registradoresSuperiores[r].qtdBitsDoRegister == 32)
                                 {
                                     BigInteger T = Utils.mascaraTo32BitsFrom8BitsLOW & registradoresSuperiores[r].valor; // zeros
-                                    T = T | (valor);
+                                    T = T | (valor & 0xFF);
                                     registradoresSuperiores[r].valor = T;
                                 }
                             }
@@ -134,7 +134,7 @@ namespace ProjetoEstudosAssembly.Main
                             if (registradoresSuperiores[r].qtdBitsDoRegister == 32)
                             {
                                 BigInteger T = Utils.mascaraTo32BitsFrom16BitsLOW & registradoresSuperiores[r].valor; // zeros
-                                T = T | (valor);
+                                T = T | (valor & 0xFFFF);
                                 registradoresSuperiores[r].valor = T;
                             }
                         }
@@ -296,10 +296,9 @@ namespace ProjetoEstudosAssembly.Main
                 long end = adress;
                 for (int k = 0; k < qtdBitsDoRegister / 8; k++)
                 {
-                    // Negative values give a negative remainder here, so the cast byte does not
-                    // follow two's complement.
-                    VM.memory[end++] = (byte) (value % 256);
-                    value /= 256;
+                    // Two's complement bytes, low byte first.
+                    VM.memory[end++] = (byte) (value & 0xFF);
+                    value >>= 8;
                 }
             }
         }

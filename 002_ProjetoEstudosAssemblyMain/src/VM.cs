@@ -389,8 +389,9 @@ namespace ProjetoEstudosAssembly.Main
         }
 
         /// <summary>
-        /// Tabs, blank lines and lines of two or more characters starting with a backslash are
-        /// removed. The array is replaced, so the caller's reference is updated through ref.
+        /// Tabs, the spaces around a line, blank lines and lines of two or more characters starting
+        /// with a backslash are removed. The array is replaced, so the caller's reference is
+        /// updated through ref.
         /// </summary>
         private void FormataCode(ref string[] instrucoes)
         {
@@ -405,6 +406,8 @@ namespace ProjetoEstudosAssembly.Main
                 {
                     instrucoes[i] = instrucoes[i].Replace("\t", "");
                 }
+                // Leading and trailing spaces go too, so a label on an indented line is found.
+                instrucoes[i] = instrucoes[i].Trim();
 
                 // After a removal the next line shifts into index i, so i-- makes the loop look at
                 // that index again.
@@ -515,6 +518,7 @@ namespace ProjetoEstudosAssembly.Main
             // instruction indexes counted in the loop below.
             this.IPCounter = 0;
             this.IP.valor = 0;
+            string linhaEmCompilacao = "";
 
             try
             {
@@ -524,7 +528,7 @@ namespace ProjetoEstudosAssembly.Main
                 this.FormataCode(ref instructions);
 
                 // processa labels, remove-a da instrução original
-                instructions = this.GetAllLabels(instructions.ToList());
+                instructions = this.GetAllLabels(instructions.ToList(), ref linhaEmCompilacao);
 
                 this.GetProcessingPointers(instructions.ToList(), ref IP_pattern_bytePtr,
                                                                   ref IP_pattern_wordPtr,
@@ -544,6 +548,7 @@ namespace ProjetoEstudosAssembly.Main
                 // CALL and LOOP instructions record the index they will occupy.
                 for (int index_IP = 0; index_IP < instructions.Length; index_IP++, this.IP.valor = ++IPCounter)
                 {
+                    linhaEmCompilacao = instructions[index_IP];
                     string[] partes = instructions[index_IP].Split(new string[] { " ", "," }, StringSplitOptions.RemoveEmptyEntries);
 
                     if (partes == null || partes.Length == 0)
@@ -552,6 +557,8 @@ namespace ProjetoEstudosAssembly.Main
 
                     if (ParserFunctionsMacros.Parser(ref this.codeInstr, partes[0], instructions[index_IP]))
                     {
+                        // Flags read the width of the instruction at IP, so every line owns one entry.
+                        this.capacityBitsInstrucions.Add(32);
                         continue;
                     }
 
@@ -562,16 +569,16 @@ namespace ProjetoEstudosAssembly.Main
                     Label lblActual = null;
                     if (partes.Length > 2)
                     {
-                        // A third token that is a code label, such as in "LOOP x" forms with an
-                        // extra operand, is checked first. Then the token without a colon is
-                        // looked up as a data label. Last, the first token is tried as a data
-                        // label.
-                        lblActual = this.labels.Find(k => k.name == partes[2]);
+                        // The third token without a colon is looked up as a data label first, so
+                        // a data name defined without a colon, which is a code label too, gives
+                        // its address. Then it is tried as a code label, such as in "LOOP x" forms
+                        // with an extra operand. Last, the first token is tried as a data label.
+                        var nomeLabelCorrect = partes[2].Replace(":", "");
+                        lblActual = this.dataLabels.Find(k => k.name == nomeLabelCorrect);
 
                         if (lblActual == null)
                         {
-                            var nomeLabelCorrect = partes[2].Replace(":", "");
-                            lblActual = this.dataLabels.Find(k => k.name == nomeLabelCorrect);
+                            lblActual = this.labels.Find(k => k.name == partes[2]);
 
 
                             if (lblActual == null)
@@ -603,9 +610,9 @@ namespace ProjetoEstudosAssembly.Main
                     partes = instructions[index_IP].Split(new string[] { " ", "," }, StringSplitOptions.RemoveEmptyEntries);
                     if (!hasMacro)
                     {
-                        // Without a size keyword, the width comes from the last register named in
-                        // the line. For example, "MOV AX,BL" gives 8, and a line with no register
-                        // gives 32.
+                        // Without a size keyword, the width comes from the first register named in
+                        // the line, the destination before the source. For example, "MOV AX,BL"
+                        // gives 16, and a line with no register gives 32.
                         capacidadeEmBits = GetCapacityBytesByRegistersInInstruction(partes);
                     }
 
@@ -626,10 +633,9 @@ namespace ProjetoEstudosAssembly.Main
 
                         if (reg0 != null)
                         {
-                            // Registers are shared objects taken from the register lists. Changing
-                            // qtdBitsDoRegister here changes the width that every later
-                            // instruction using the same register sees.
-                            if (reg0.qtdBytesPack < 8)
+                            // Named registers are shared objects and keep their own width; only
+                            // memory operands and immediates, built for this line, take its width.
+                            if (reg0.qtdBytesPack < 8 && this.GetRegisterByName(reg0.Name) != reg0)
                             {
                                 reg0.qtdBitsDoRegister = capacidadeEmBits;
                             }
@@ -637,7 +643,7 @@ namespace ProjetoEstudosAssembly.Main
 
                             // The width only grows from here. For example, a 64-bit packed operand
                             // raises a 32-bit guess to 64 for the operands that follow.
-                            if (capacidadeEmBits < reg0.qtdBitsDoRegister)
+                            if (capacidadeEmBits < reg0.qtdBitsDoRegister && reg0.qtdBytesPack >= 8)
                             {
                                 capacidadeEmBits = reg0.qtdBitsDoRegister;
                             }
@@ -650,7 +656,7 @@ namespace ProjetoEstudosAssembly.Main
 
                         if (reg1 != null)
                         {
-                            if (reg1.qtdBytesPack < 8)
+                            if (reg1.qtdBytesPack < 8 && this.GetRegisterByName(reg1.Name) != reg1)
                             {
                                 reg1.qtdBitsDoRegister = capacidadeEmBits;
                             }
@@ -677,7 +683,7 @@ namespace ProjetoEstudosAssembly.Main
 
                         if (reg2 != null)
                         {
-                            if (reg2.qtdBytesPack < 8)
+                            if (reg2.qtdBytesPack < 8 && this.GetRegisterByName(reg2.Name) != reg2)
                             {
                                 reg2.qtdBitsDoRegister = capacidadeEmBits;
                             }
@@ -734,10 +740,15 @@ namespace ProjetoEstudosAssembly.Main
 
 
                     // Names are matched case-sensitively and in upper case, except "exec". An
-                    // unknown name adds nothing, but IPCounter still advances.
+                    // unknown name adds a NOP, so the instruction indexes stay in step with the
+                    // lines and the labels after it.
                     if (!aceitaPelaCadeia)
                     switch (nomeInstrucao)
                     {
+                        default:
+                            this.codeInstr.Add(new NOP());
+                            break;
+
                         case "exec":
                             this.codeInstr.Add(new ExecFunction(instructions[index_IP]));
                             break;
@@ -865,13 +876,14 @@ namespace ProjetoEstudosAssembly.Main
                 Console.WriteLine("error in instruction counter: " +
                                   this.IPCounter + ", error type: " + e.Message);
 
-                // IPCounter counts instructions, not source lines, so after a skipped line this
-                // can show a different line from the one that failed.
-                Console.WriteLine("instrucao:  " + instructions[this.IPCounter]);
+                // The line that failed, also while data and labels are laid.
+                Console.WriteLine("instrucao:  " + linhaEmCompilacao);
 
 
                 Console.WriteLine("press ENTER to terminate the compilation");
                 Console.ReadLine();
+                // Nothing of a program that does not compile runs.
+                Environment.Exit(1);
             }
 
         }
@@ -962,29 +974,29 @@ namespace ProjetoEstudosAssembly.Main
             // tem h      L = smallcase  U = bigcase
             else if (partes.ToLower().Contains("h") && partes.ToLower().IndexOf("h") == partes.Length - 1)
             {
-                data = Convert.ToInt32(partes.Replace("h", "").Replace("H", ""), 16);
+                data = Convert.ToInt64(partes.Replace("h", "").Replace("H", ""), 16);
                 return true;
             }
             else if (partes.ToLower().Contains("b") && partes.ToLower().IndexOf("b") == partes.Length - 1)
             {
-                data = Convert.ToInt32(partes.Replace("b", "").Replace("B", ""), 2);
+                data = Convert.ToInt64(partes.Replace("b", "").Replace("B", ""), 2);
                 return true;
             }
             else if (partes.ToLower().Contains("d"))
             {
-                data = Convert.ToInt32(partes.Replace("d", "").Replace("D", ""), 10);
+                data = Convert.ToInt64(partes.Replace("d", "").Replace("D", ""), 10);
                 return true;
             }
             else if (partes.ToLower().Contains("o"))
             {
-                data = Convert.ToInt32(partes.Replace("o", "").Replace("O", ""), 8);
+                data = Convert.ToInt64(partes.Replace("o", "").Replace("O", ""), 8);
                 return true;
             }
             else
             {
                 // A plain literal that is not a number makes Convert throw. The caller's catch
                 // then reports the line.
-                data = Convert.ToInt32(partes, 10);
+                data = Convert.ToInt64(partes, 10);
                 return true;
             }
         }
@@ -995,9 +1007,8 @@ namespace ProjetoEstudosAssembly.Main
         /// indexes. The returned array holds only the instruction lines, with the labels stripped
         /// off.
         /// </summary>
-        private string[] GetAllLabels(List<string> instrucoesComDados)
+        private string[] GetAllLabels(List<string> instrucoesComDados, ref string linhaAtual)
         {
-
             try
             {
                 var targetMemoryAddress = 0;
@@ -1014,6 +1025,7 @@ namespace ProjetoEstudosAssembly.Main
                 this.IPCounter = 0;
                 for (int index_IP = 0; index_IP < instrucoesComDados.Count; index_IP++)
                 {
+                    linhaAtual = instrucoesComDados[index_IP];
                     // "name db ..." without a colon takes the path of "name: db ...", and its name
                     // is a label as well.
                     string[] palavras = instrucoesComDados[index_IP].Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -1154,7 +1166,7 @@ namespace ProjetoEstudosAssembly.Main
         }
 
         /// <summary>
-        /// This returns the width of the last token that names a register, or 32 when no token
+        /// This returns the width of the first token that names a register, or 32 when no token
         /// does.
         /// </summary>
         private int GetCapacityBytesByRegistersInInstruction(string[] partes)
@@ -1169,7 +1181,7 @@ namespace ProjetoEstudosAssembly.Main
                     continue;
                 }
 
-                capacidadeEmBits = reg.qtdBitsDoRegister;
+                return reg.qtdBitsDoRegister;
 
             }
 
@@ -1496,22 +1508,27 @@ namespace ProjetoEstudosAssembly.Main
 
             // In "MOV x,n", the value comes from the third token of the whole line, not from
             // parte. Each such operand gets a new uniquely named temporary register.
-            if (cureentInst.Length > 2 && this.isNumber(cureentInst[2]) && cureentInst[0] == "MOV")
+            // A literal may carry a suffix, such as "1Fh" or "101b", which GetData reads.
+            long imediato = 0;
+            if (cureentInst.Length > 2 && this.isImediato(cureentInst[2]) && cureentInst[0] == "MOV")
             {
                 Register regResult = new Register("tmp" + countRegistersAnonimo++.ToString(), qtdBitsRegistador);
-                regResult.valor = int.Parse(cureentInst[2]);
+                this.GetData(ref imediato, cureentInst[2]);
+                regResult.valor = imediato;
                 return regResult;
             }
-            else if (this.isNumber(parte) && cureentInst[0] == "MOV")
+            else if (this.isImediato(parte) && cureentInst[0] == "MOV")
             {
                 Register regResult = new Register(parte, qtdBitsRegistador);
-                regResult.valor = int.Parse(parte);
+                this.GetData(ref imediato, parte);
+                regResult.valor = imediato;
                 return regResult;
             }
-            else if (this.isNumber(parte))
+            else if (this.isImediato(parte))
             {
                 Register regResult = new Register(parte, qtdBitsRegistador);
-                regResult.valor = int.Parse(parte);
+                this.GetData(ref imediato, parte);
+                regResult.valor = imediato;
                 return regResult;
             }
 
@@ -1526,6 +1543,15 @@ namespace ProjetoEstudosAssembly.Main
         public bool isNumber(string str)
         {
             return str.ToLower() == str.ToUpper();
+        }
+
+        /// <summary>
+        /// This is true for a literal: a plain number, or one that starts with a digit and carries
+        /// a suffix, such as "1Fh" or "101b".
+        /// </summary>
+        private bool isImediato(string str)
+        {
+            return this.isNumber(str) || char.IsDigit(str[0]);
         }
 
         /// <summary>
@@ -1581,42 +1607,43 @@ namespace ProjetoEstudosAssembly.Main
         }
 
         /// <summary>
-        /// This writes little-endian, low byte first. For example, 0xFF00 at 16 bits stores 00 then
-        /// FF. Widths other than 8, 16 and 32 write nothing.
+        /// This writes little-endian, low byte first, in two's complement. For example, 0xFF00 at
+        /// 16 bits stores 00 then FF, and -1 stores FF FF. Widths other than 8, 16 and 32 write
+        /// nothing.
         /// </summary>
-        public void SetMemory(long adress, int valor, int qtdBitsRegister)
+        public void SetMemory(long adress, long valor, int qtdBitsRegister)
         {
             switch (qtdBitsRegister)
             {
                 case 8:
-                    VM.memory[adress] = (byte)(valor % 256);
+                    VM.memory[adress] = (byte)(valor & 0xFF);
                     break;
                 case 16:
-                    VM.memory[adress] = (byte)(valor % 256);
-                    valor = valor / 256;
-                    VM.memory[adress + 1] = (byte)(valor % 256);
+                    VM.memory[adress] = (byte)(valor & 0xFF);
+                    valor = valor >> 8;
+                    VM.memory[adress + 1] = (byte)(valor & 0xFF);
                     break;
                 case 32:
-                    VM.memory[adress] = (byte)(valor % 256);
-                    valor = valor / 256;
-                    VM.memory[adress + 1] = (byte)(valor % 256);
-                    valor = valor / 256;
-                    VM.memory[adress + 2] = (byte)(valor % 256);
-                    valor = valor / 256;
-                    VM.memory[adress + 3] = (byte)(valor % 256);
+                    VM.memory[adress] = (byte)(valor & 0xFF);
+                    valor = valor >> 8;
+                    VM.memory[adress + 1] = (byte)(valor & 0xFF);
+                    valor = valor >> 8;
+                    VM.memory[adress + 2] = (byte)(valor & 0xFF);
+                    valor = valor >> 8;
+                    VM.memory[adress + 3] = (byte)(valor & 0xFF);
                     break;
             }
         }
 
         /// <summary>
-        /// This always writes 8 bytes, low byte first, starting at adress.
+        /// This always writes 8 bytes, low byte first, in two's complement, starting at adress.
         /// </summary>
         public void SetMemory64Bits(long adress, long valor)
         {
             for (int i = 0; i < 8; i++)
             {
-                VM.memory[adress + i] = (byte)(valor % 256);
-                valor = valor / 256;
+                VM.memory[adress + i] = (byte)(valor & 0xFF);
+                valor = valor >> 8;
             }
         }
 

@@ -28,9 +28,8 @@ namespace ProjetoEstudosAssembly.Main.Adress_Modes
             // Exectute runs on every access, so a change to a base or segment register between
             // accesses moves the operand to the new address.
             get { Exectute(); return VM.Inst().GetMemory(adress, qtdBitsDoRegister); }
-            // The value is cast to int before storing, so only values that fit in 32 bits can be
-            // written through this property.
-            set { Exectute(); VM.Inst().SetMemory(adress, (int)value, qtdBitsDoRegister); }
+            // Only the low 64 bits are kept, so a 32-bit value of 2^31 or more is stored as it is.
+            set { Exectute(); VM.Inst().SetMemory(adress, (long)(ulong)(value & ulong.MaxValue), qtdBitsDoRegister); }
         }
         public override BigInteger GetValor()
         {
@@ -99,9 +98,9 @@ namespace ProjetoEstudosAssembly.Main.Adress_Modes
                     SetAdress(number);
                     break;
                 case TYPE_20bits_PLUS_BASE_SEGMENT_PLUS_NUMEBER_OFFSET:
-                    // Combines the segmented address with a base register and the constant, e.g.
-                    // segment 0x100, offset 0x10, base 0x4 and number 2 give 0x1016.
-                    BigInteger adress = ((regSegment.valor * 16) + regOffset.valor) + Base1.valor + number;
+                    // Combines the segmented address with a base register and the displacement,
+                    // e.g. segment 0x100, offset 0x10, base 0x4 and offset 2 give 0x1016.
+                    BigInteger adress = ((regSegment.valor * 16) + regOffset.valor) + Base1.valor + offset;
                     SetAdress(adress);
                     break;
             }

@@ -18,10 +18,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             FlagsConfig.ResetsRegisterFlags();
 
             // For example, 6 + 5 with CF = 0 gives 11.
-            BigInteger resultado = registers[0].valor + registers[1].valor + CF;
-
-            registers[0].valor = resultado;
-            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(resultado);
+            BigInteger a = registers[0].valor, b = registers[1].valor;
+            RegistraFlags.RegistraResultadoDeSomaOuSubtracao(registers[0], a, b, a + b + CF);
 
         }
     }

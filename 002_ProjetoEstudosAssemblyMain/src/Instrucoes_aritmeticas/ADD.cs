@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Numerics;
 
 namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 {
@@ -11,11 +12,10 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 
         public override void Execute()
         {
-            // The flags are not reset first, so bits left by earlier instructions stay set unless
-            // the flag update overwrites them.
-            registers[0].valor += registers[1].valor;
-
-            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(registers[0].valor);
+            // The flags are reset first, so no bit left by an earlier instruction survives.
+            FlagsConfig.ResetsRegisterFlags();
+            BigInteger a = registers[0].valor, b = registers[1].valor;
+            RegistraFlags.RegistraResultadoDeSomaOuSubtracao(registers[0], a, b, a + b);
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Numerics;
 
 namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 {
@@ -16,10 +17,9 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
         {
             FlagsConfig.ResetsRegisterFlags();
 
-            registers[0].valor += 1;
-
-            // The value is not wrapped to the register width, so flags see the raw sum.
-            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(registers[0].valor);
+            // A sum that carries out of the register wraps to its low bits: 255 + 1 in AL gives 0.
+            BigInteger a = registers[0].valor;
+            RegistraFlags.RegistraResultadoDeSomaOuSubtracao(registers[0], a, 1, a + 1);
 
         }
     }

@@ -11,6 +11,25 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
     /// </summary>
     public class RegistraFlags
     {
+        /// <summary>
+        /// Stores a sum or difference of a and b in the destination and sets its flags. AF tells
+        /// of a carry or borrow out of the low nibble. A sum that carries out of the register keeps
+        /// its low bits, and ZF is judged on them: 200 + 100 in AL leaves 44 with CF set.
+        /// </summary>
+        public static void RegistraResultadoDeSomaOuSubtracao(Register destino, BigInteger a, BigInteger b, BigInteger resultado)
+        {
+            destino.valor = resultado;
+            RegistraFlagsDeOperacoesMatematicas(resultado);
+            if (((a ^ b ^ resultado) & 0x10) != 0)
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_AUXILIAR_PARITY);
+            if (resultado >= BigInteger.One << destino.qtdBitsDoRegister)
+            {
+                Utils.SetBordersRegister(destino);
+                if (destino.valor == 0)
+                    FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO);
+            }
+        }
+
         
 
 

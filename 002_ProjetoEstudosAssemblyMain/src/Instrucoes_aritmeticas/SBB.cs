@@ -1,3 +1,4 @@
+using System.Numerics;
 
 namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 {
@@ -18,8 +19,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
         {
             int bit = FlagsConfig.GetBitFlag(0);
             FlagsConfig.ResetsRegisterFlags();
-            registers[0].valor -= registers[1].valor + bit;
-            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(registers[0].valor);
+            BigInteger a = registers[0].valor, b = registers[1].valor;
+            RegistraFlags.RegistraResultadoDeSomaOuSubtracao(registers[0], a, b, a - b - bit);
             
         }
     }

@@ -1,3 +1,4 @@
+using System.Numerics;
 
 namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 {
@@ -11,8 +12,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
         public override void Execute()
         {
             FlagsConfig.ResetsRegisterFlags();
-            registers[0].valor = registers[0].valor - registers[1].valor;
-            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(registers[0].valor);
+            BigInteger a = registers[0].valor, b = registers[1].valor;
+            RegistraFlags.RegistraResultadoDeSomaOuSubtracao(registers[0], a, b, a - b);
         }
      }
 

@@ -127,16 +127,16 @@ namespace ProjetoEstudosAssembly.Main.macro_functions
         {
             if (regAdress == null) return 0;
 
-            // Reads a double word and casts it to int, so the upper half of the range comes back
+            // Reads a double word in two's complement, so the upper half of the range comes back
             // negative.
-            return (int)Utils.FromMemoryToDWord((long)regAdress.valor);
+            return (int)Utils.FromMemoryToDWordSigned((long)regAdress.valor);
         }
 
         public static short ExtractWordInMemory(Register regAdress)
         {
             if (regAdress == null) return 0;
-            // Reads a word and casts it to short, so values from 0x8000 upward come back negative.
-            return (short)Utils.FromMemoryToWord((long)regAdress.valor);
+            // Reads a word in two's complement, so values from 0x8000 upward come back negative.
+            return (short)Utils.FromMemoryToWordSigned((long)regAdress.valor);
         }
 
     }

@@ -520,24 +520,23 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                     for (int i = 0; i < 2; i++)
                     {
                         VM.stack[(long)(VM.Inst().SP.valor--)] = (byte)(valor & 0xFF);
-                        // Integer division by 256 shifts the next byte down. Negative BigInteger
-                        // values divide toward zero here, which is not the same as an arithmetic
-                        // shift.
-                        valor = valor / 256;
+                        // The arithmetic shift brings the next byte down and keeps a negative
+                        // value's two's complement bytes.
+                        valor = valor >> 8;
                     }
                     break;
                 case 32:
                     for (int i = 0; i < 4; i++)
                     {
                         VM.stack[(long)(VM.Inst().SP.valor--)] = (byte)(valor & 0xFF);
-                        valor = valor / 256;
+                        valor = valor >> 8;
                     }
                     break;
                 case 64:
                     for (int i = 0; i < 8; i++)
                     {
                         VM.stack[(long)(VM.Inst().SP.valor--)] = (byte)(valor & 0xFF);
-                        valor = valor / 256;
+                        valor = valor >> 8;
                     }
                     break;
             }

@@ -216,12 +216,12 @@ namespace ProjetoEstudosAssembly.Util
                 valor = 129;
                 resultado = (int)OperationSignedSaturation(valor, 8);
 
-                // These asserts record the asymmetric limits of -127 and 128 for 8 bits.
-                assercao.IsTrue(resultado == 128);
+                // The 8-bit limits are -128 and 127.
+                assercao.IsTrue(resultado == 127);
                 valor = -129;
                 resultado = (int)OperationSignedSaturation(valor, 8);
 
-                assercao.IsTrue(resultado == -127);
+                assercao.IsTrue(resultado == -128);
                 valor = 1;
                 resultado = (int)OperationSignedSaturation(valor, 8);
 
@@ -431,10 +431,9 @@ namespace ProjetoEstudosAssembly.Util
 
         public static BigInteger OperationSignedSaturation(BigInteger valor, int qtdBits)
         {
-            // The limits are -(2^(n-1) - 1) and 2^(n-1). For 8 bits that is -127 and 128, which is
-            // what the tests around it assert.
-            BigInteger minimo = -(BigInteger)(Math.Pow(2, qtdBits - 1) - 1);
-            BigInteger maximo = (BigInteger)Math.Pow(2, qtdBits - 1);
+            // The limits are -2^(n-1) and 2^(n-1) - 1. For 8 bits that is -128 and 127.
+            BigInteger minimo = -(BigInteger)Math.Pow(2, qtdBits - 1);
+            BigInteger maximo = (BigInteger)Math.Pow(2, qtdBits - 1) - 1;
             return Clamp(valor, minimo, maximo);
         }
 
@@ -623,10 +622,9 @@ namespace ProjetoEstudosAssembly.Util
         }
         public static BigInteger ConversaoComplementoDe2(BigInteger numero, int qtdBits)
         {
-            // This is the long overload's result minus 2^qtdBits, which simplifies to -numero. For
-            // qtdBits = 64 the shift `2 << 63` is done on int, where the count is taken mod 32, so
-            // it yields 2 << 31 = 0 and 1 << 64 = 1.
-            BigInteger resultado = ((2 << (qtdBits - 1)) - 1) - numero + 1 - (1 << qtdBits);
+            // This is the long overload's result minus 2^qtdBits, which simplifies to -numero. The
+            // shifts are done on BigInteger, so 32 and 64 bits give -numero too.
+            BigInteger resultado = ((BigInteger.One << qtdBits) - 1) - numero + 1 - (BigInteger.One << qtdBits);
             return resultado;
         }
 
@@ -930,15 +928,8 @@ namespace ProjetoEstudosAssembly.Util
 
         public static void FromByteSignedToMemory(BigInteger byt, long adress)
         {
-            // Sign and magnitude: -5 is stored as 0x85, not as the two's complement 0xFB.
-            // FromMemoryToByteSigned decodes that as -(128 - 5) = -123.
-            if (byt < 0)
-            {
-                byt *= -1;
-                byt = SetBit(byt, 7);
-            }
-
-            VM.memory[adress] = (byte)byt;
+            // Two's complement: -5 is stored as 0xFB, which FromMemoryToByteSigned reads as -5.
+            VM.memory[adress] = (byte)(byt & 0xFF);
         }
 
         public static void FromByteUnsignedToMemory(byte byt, BigInteger adress)
@@ -948,72 +939,31 @@ namespace ProjetoEstudosAssembly.Util
 
         public static void FromWordToMemory(BigInteger word, BigInteger adress)
         {
-            if (word < 0)
-            {
-                word *= -1;
-                word = SetBit(word, 15);
-            }
-
-            VM.Inst().SetMemory((long)adress, (int)word, 16);
+            VM.Inst().SetMemory((long)adress, (long)(word & 0xFFFF), 16);
         }
         public static void FromQwordToMemory(BigInteger qword, long adress)
         {
-            bool Overflow = false;
-            if (qword < 0)
-            {
-                // The resulting negative value is written by % and / that truncate toward zero, so
-                // each byte is cast from a negative remainder. Bit 63 is then forced on in the
-                // last byte.
-                qword = ConversaoComplementoDe2(qword, 64);
-                Overflow = true;
-            }
-
+            // Two's complement, low byte first: the arithmetic shift keeps a negative value's sign.
             for (int i = 0; i < 8; i++)
             {
-                VM.memory[adress + i] = (byte)(qword % 256);
-                qword = (BigInteger)((BigInteger)qword / 256);
+                VM.memory[adress + i] = (byte)(qword & 0xFF);
+                qword >>= 8;
             }
-
-            if (Overflow)
-                VM.memory[adress + 7] = (byte)SetBit(VM.memory[adress + 7], 7);
         }
         public static void FromQwordToMemory(BigInteger qword, BigInteger adress)
         {
-            bool Overflow = false;
-            if (qword < 0)
-            {
-                qword = ConversaoComplementoDe2(qword, 64);
-                Overflow = true;
-            }
-
-            for (int i = 0; i < 8; i++)
-            {
-                VM.memory[(long)adress + i] = (byte)(qword % 256);
-                qword = (BigInteger)((BigInteger)qword / 256);
-            }
-
-            if (Overflow)
-                VM.memory[(long)adress + 7] = (byte)SetBit(VM.memory[(long)adress + 7], 7);
+            FromQwordToMemory(qword, (long)adress);
         }
 
 
         public static void FromDoubleQWordToMemory(BigInteger dqword, long adress)
         {
 
-            if (dqword < 0)
-            {
-                dqword *= -1;
-                // Same sign-and-magnitude layout, with bit 127 as the sign.
-                // FromMemoryToDoubleQuadWordSigned ignores that bit and returns the raw 128-bit
-                // value.
-                dqword = SetBit(dqword, 127);
-            }
-
+            // Two's complement, low byte first.
             for (int i = 0; i < 16; i++)
             {
-                byte restoDivisao = (byte)(dqword % 256);
-                VM.memory[adress + i] = restoDivisao;
-                dqword = (BigInteger)((BigInteger)dqword / 256);
+                VM.memory[adress + i] = (byte)(dqword & 0xFF);
+                dqword >>= 8;
             }
         }
 
@@ -1022,36 +972,17 @@ namespace ProjetoEstudosAssembly.Util
         /// </summary>
         public static void FromDWordToMemory(BigInteger dword, long adress)
         {
-            bool Overflow = false;
-            if (dword < 0)
-            {
-                // Negatives are written as magnitude with bit 31 set, which is the format
-                // FromMemoryToDWordSigned and FromMemoryToBigDecimal expect. Magnitudes over 2^31
-                // - 1 collide with the sign bit.
-                dword *= -1;
-                Overflow = true;
-            }
-
-
+            // Two's complement, which FromMemoryToDWordSigned and FromMemoryToBigDecimal read.
             for (int i = 0; i < 4; i++)
             {
-                VM.memory[adress + i] = (byte)(dword % 256);
-                dword = (BigInteger)((BigInteger)dword / 256);
+                VM.memory[adress + i] = (byte)(dword & 0xFF);
+                dword >>= 8;
             }
-
-            if (Overflow)
-                VM.memory[adress + 3] =(byte) SetBit(VM.memory[adress + 3], 7);
         }
 
         public static void FromBytesToMemory(BigInteger valor, long adress)
         {
-            if (valor < 0)
-            {
-                valor *= -1;
-                valor = SetBit(valor, 7);
-            }
-
-            VM.Inst().SetMemory(adress, (int)valor, 8);
+            FromByteSignedToMemory(valor, adress);
         }
 
         public static BigInteger FromMemoryToByteUNSIGNED(long adress)
@@ -1061,134 +992,35 @@ namespace ProjetoEstudosAssembly.Util
 
         public static BigInteger FromMemoryToByteSigned(long adress)
         {
-            BigInteger valor = (BigInteger)VM.memory[adress];
-
-            if (GetBit(valor, 7, 8) == 1)
-            {
-                //removendo a ultima casa binaria , que inverte o sinal do numero!!!! 
-                valor &= 0x7F;
-                //retornar o numero como numero negativo = 8bits = 2^8
-                return -(0x80 - valor);
-            }
-            else
-            {
-                return valor;
-            }
+            // Two's complement: 0xFB reads as -5.
+            return (sbyte)VM.memory[adress];
         }
 
         public static BigInteger FromMemoryToByteSigned(BigInteger adress)
         {
-            BigInteger valor = VM.memory[(long)adress];
-
-            if (GetBit(valor, 7, 8) == 1)
-            {
-                //removendo a ultima casa binaria , que inverte o sinal do numero!!!! 
-                valor &= 0x7F;
-                //retornar o numero como numero negativo = 8bits = 2^8
-                return -(0x80 - valor);
-            }
-            else
-            {
-                return valor;
-            }
+            return (sbyte)VM.memory[(long)adress];
         }
 
         public static BigInteger FromMemoryToDWordSigned(long adress)
         {
-
-            BigInteger bit = 1;
-            BigInteger grau = 1;
-            BigInteger valor = 0;
-
-            grau = 1;
-
-            for (int i = 0; i < 4; i++)
-            {
-                valor += ((BigInteger)VM.memory[(long)adress + i] * grau);
-                grau *= 256;
-            }
-
-            // Bit 31 is read as a sign flag over a 31-bit magnitude: 0x80000005 gives -5.
-            if (GetBit(valor, 31, 32) > 0)
-            {
-                bit = -1;
-                valor = ClearBit(valor, 31, 32);
-            }
-
-
-            // The cast to int throws only on magnitudes above int.MaxValue, which a 31-bit
-            // magnitude never reaches.
-            return (int)((BigInteger)bit * valor);
-
+            // Two's complement: 0xFFFFFFFB reads as -5.
+            return (int)(uint)FromMemoryToDWord(adress);
         }
 
         public static BigInteger FromMemoryToDWordSigned(BigInteger adress)
         {
-
-            BigInteger bit = 1;
-            BigInteger grau = 1;
-            BigInteger valor = 0;
-
-            grau = 1;
-
-            for (int i = 0; i < 4; i++)
-            {
-                valor += ((BigInteger)VM.memory[(long)adress + i] * grau);
-                grau *= 256;
-            }
-
-            if (GetBit(valor, 31, 32) > 0)
-            {
-                bit = -1;
-                valor = ClearBit(valor, 31, 32);
-            }
-
-
-            return (BigInteger)bit * valor;
-
+            return FromMemoryToDWordSigned((long)adress);
         }
 
         public static BigInteger FromMemoryToWordSigned(long adress)
         {
-            BigInteger valor = VM.Inst().GetMemory(adress, 16);
-            if (GetBit(valor, 15, 16) == 1)
-            {
-                valor = ClearBit(valor, 15, 16);
-                // Sign and magnitude over 15 bits: 0x8005 gives -5. This matches FromWordToMemory.
-                return -valor;
-            }
-            else
-            {
-                return valor;
-            }
+            // Two's complement: 0xFFFB reads as -5. This matches FromWordToMemory.
+            return (short)VM.Inst().GetMemory(adress, 16);
         }
 
         public static BigInteger FromMemoryToQwordSigned(long adress)
         {
-
-            BigInteger valor = 0;
-            BigInteger grau = 1;
-            BigInteger bit = 1;
-
-            byte[] fromMemory = new byte[8];
-            for (int i = 0; i < 8; i++)
-            {
-                fromMemory[i] = VM.memory[adress + i];
-            }
-
-            // The sign bit is taken from the last byte only, because the storage is little-endian.
-            if (GetBit(fromMemory[7], 7, 8) == 1)
-            {
-                fromMemory[7] = (byte)ClearBit(fromMemory[7], 7, 8);
-                bit = -1;
-            }
-            for (int i = 0; i < 8; i++)
-            {
-                valor += fromMemory[i] * grau;
-                grau <<= 8;
-            }
-
-            return bit * valor;
+            return (long)(ulong)FromMemoryToQWord(adress);
         }
 
         public static BigInteger FromMemoryToDoubleQuadWordSigned(long adress, int qtdBits)

@@ -45,10 +45,17 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
                 var registersToSave = funcaoCurrent.registersToPush.ToList<Register>();
                 var valoresSalvos = registersToSave.Select(r => r.valor).ToList();
                 var packsSalvos = registersToSave.Select(r => r.pack.ToArray()).ToList();
-                for (int i = 0; i < funcaoCurrent.instrucoesMacro.Count; i++)
+                // The body runs under its own instruction indexes and line widths, following IP
+                // as Run does, so its jumps and loops land inside it; the caller's IP comes back.
+                var ipChamador = VM.Inst().IP.valor;
+                var largurasChamador = VM.Inst().capacityBitsInstrucions;
+                VM.Inst().capacityBitsInstrucions = funcaoCurrent.capacityBitsMacro;
+                for (VM.Inst().IP.valor = 0; VM.Inst().IP.valor < funcaoCurrent.instrucoesMacro.Count; VM.Inst().IP.valor++)
                 {
-                    funcaoCurrent.instrucoesMacro[i].Execute();
+                    funcaoCurrent.instrucoesMacro[(int)VM.Inst().IP.valor].Execute();
                 }
+                VM.Inst().capacityBitsInstrucions = largurasChamador;
+                VM.Inst().IP.valor = ipChamador;
                 if(registersToSave.Count > 0)
                 {
                     for (int i = 0; i < registersToSave.Count; i++)

@@ -16,6 +16,7 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
         public string name = "";
         public string cabecalho = "";
         public List<Instrucao> instrucoesMacro = new List<Instrucao>();
+        public List<int> capacityBitsMacro = new List<int>();
         public List<string> instrucoesACompilar = new List<string>();
         private List<string> registersIN = new List<string>();
         public List<string> registersOUT = new List<string>();
@@ -111,16 +112,21 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
             
             //salvar as intrucoes da VM
             List<Instrucao> instrucoesVM = VM.Inst().codeInstr.ToList();
+            List<int> largurasVM = VM.Inst().capacityBitsInstrucions;
             long cicloIpCounter = VM.Inst().IPCounter;
 
             VM.Inst().codeInstr.Clear();
+            VM.Inst().capacityBitsInstrucions = new List<int>();
             //comilar So o codigo da macro
             VM.Inst().Parser(realCode.ToArray());
             
             instrucoesMacro = VM.Inst().codeInstr.ToList();
+            // The macro's line widths stay with it, for the flags of its own instructions.
+            capacityBitsMacro = VM.Inst().capacityBitsInstrucions;
 
             //devolva as instrucoes para a VM
             VM.Inst().codeInstr = instrucoesVM;
+            VM.Inst().capacityBitsInstrucions = largurasVM;
             VM.Inst().IPCounter = cicloIpCounter;
 
             // Collects each instruction's first register. Registers not named as outputs are added
