@@ -14,13 +14,15 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 
             BigInteger AH = VM.Inst().AH.valor;
             BigInteger AL = VM.Inst().AL.valor;
-            // The adjustment runs when the low nibble is above 9 or flag bit 2 is set. For
-            // example, AL = 0x0B becomes 0x11 after adding 6 and then 0x1 after the mask, and AH
-            // goes up by one.
-            if (((AL & 0xf) > 0x9) || FlagsConfig.GetBitFlag(2) == 1)
+            // The adjustment runs when the low nibble is above 9 or AF (flag bit 4) is set. For
+            // example, AL = 0x0B becomes 0x11 after adding 6 and then 0x1 after the mask, AH goes
+            // up by one, and CF and AF are set.
+            if (((AL & 0xf) > 0x9) || FlagsConfig.GetBitFlag(FlagsConfig.BIT_AUXILIAR_PARITY) == 1)
             {
                 AL += 0x6; // add 6 decimal to AL
                 AH += 0x1; // add 1 decimal to AH
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_AUXILIAR_PARITY, 1);
 
             }
             // Only the low nibble is kept, whether or not the adjustment ran.

@@ -14,14 +14,14 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 
             BigInteger AH = VM.Inst().AH.valor;
             BigInteger AL = VM.Inst().AL.valor;
-            // This is the same test as in AAA. When it passes, AL drops by 6 and AH by 1, and flag
-            // bits 0 and 2 are set.
-            if (((AL & 0xf) > 0x9) || FlagsConfig.GetBitFlag(2) == 1)
+            // This is the same test as in AAA. When it passes, AL drops by 6 and AH by 1, and CF
+            // and AF (flag bits 0 and 4) are set.
+            if (((AL & 0xf) > 0x9) || FlagsConfig.GetBitFlag(FlagsConfig.BIT_AUXILIAR_PARITY) == 1)
             {
                 AL -= 0x6;
                 AH -= 0x1; // subtract 1 from AH
                 FlagsConfig.SetBitFlag(0, 1); // set CF = 1 
-                FlagsConfig.SetBitFlag(2, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_AUXILIAR_PARITY, 1);
             }
             // The result is masked to the low nibble in both cases.
             AL = AL & 0xf; //AND operator in AL

@@ -30,7 +30,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             // value.
             if (hiNibble > 0x9)
             {
-                AL -= 0x6;
+                AL -= 0x60;
                 FlagsConfig.SetBitFlag(0, 1);
             }
             else

@@ -73,7 +73,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             else if (typeDivision == Is16BitsDivision)
             {
                 //armazena em um registro de 32 bits a operação aritmetica dos registradores DX:AX
-                BigInteger DX_AL = (Utils.mascaraTo32BitsFrom16BitsHIGH & VM.Inst().DX.valor << 16) | (Utils.mascaraTo32BitsFrom16BitsLOW & VM.Inst().AX.valor);
+                BigInteger DX_AL = ((VM.Inst().DX.valor & 0xFFFF) << 16) | (VM.Inst().AX.valor & 0xFFFF);
                 // The dividend is DX placed in the high 16 bits and AX in the low 16 bits. For
                 // example, DX = 1 and AX = 0 give 65536.
                 BigInteger divisor = registers[0].valor;
@@ -94,8 +94,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             else if (typeDivision == Is32BitsDivision)
             {
                 //armazena em um registro de 64 bits a operação aritmetica dos registradores EDX:EAX
-                BigInteger EDX_EAX = (VM.Inst().EDX.valor << 32 & Utils.mascaraTo64BitsFrom32BitsHIGH) | (VM.Inst().AX.valor & Utils.mascaraTo64BitsFrom32BitsLOW);
-                // The low half of the dividend is taken from AX, not EAX.
+                BigInteger EDX_EAX = ((VM.Inst().EDX.valor & 0xFFFFFFFF) << 32) | (VM.Inst().EAX.valor & 0xFFFFFFFF);
+                // EDX is the high half of the dividend and EAX the low half.
                 BigInteger divisor = registers[0].valor;
 
                 BigInteger resultDiv = Utils.Abs(EDX_EAX / divisor);

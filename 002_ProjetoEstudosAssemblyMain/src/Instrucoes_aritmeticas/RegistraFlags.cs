@@ -12,6 +12,21 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
     public class RegistraFlags
     {
         /// <summary>
+        /// Flags of a compare of a with b: those of a - b, and CF on an unsigned borrow at the
+        /// width. The status flags are cleared first; the direction flag stays.
+        /// </summary>
+        public static void RegistraFlagsDeComparacao(BigInteger a, BigInteger b, int qtdBits)
+        {
+            int direcao = FlagsConfig.GetBitFlag(FlagsConfig.BIT_DIRECT);
+            FlagsConfig.ResetsRegisterFlags();
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_DIRECT, direcao);
+            RegistraFlagsDeOperacoesMatematicas(a - b);
+            BigInteger mascara = (BigInteger.One << qtdBits) - 1;
+            if ((a & mascara) < (b & mascara))
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY);
+        }
+
+        /// <summary>
         /// Stores a sum or difference of a and b in the destination and sets its flags. AF tells
         /// of a carry or borrow out of the low nibble. A sum that carries out of the register keeps
         /// its low bits, and ZF is judged on them: 200 + 100 in AL leaves 44 with CF set.

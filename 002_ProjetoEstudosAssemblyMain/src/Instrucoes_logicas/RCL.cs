@@ -4,7 +4,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
 {
     /// <summary>
     /// Rotate left through carry. Bit 0 receives the CF value from before execution, and CF
-    /// receives the top bit of the shifted value.
+    /// receives the last bit shifted out.
     /// </summary>
     public class RCL : Instrucao
     {
@@ -28,8 +28,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
             }
             FlagsConfig.ResetsRegisterFlags();
 
-            // The top-bit test runs on the shifted value, before it is trimmed to register width.
-            if (Utils.GetBit(this.registers[0].valor << (int)this.registers[1].valor, this.registers[0].qtdBitsDoRegister - 1, this.registers[0].qtdBitsDoRegister) == 1)
+            // The last bit shifted out is the top bit after shifting by one less.
+            if (Utils.GetBit(this.registers[0].valor << ((int)this.registers[1].valor - 1), this.registers[0].qtdBitsDoRegister - 1, this.registers[0].qtdBitsDoRegister) == 1)
             {
                 CF = true;
             }

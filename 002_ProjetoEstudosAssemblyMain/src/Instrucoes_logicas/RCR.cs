@@ -3,8 +3,8 @@ using ProjetoEstudosAssembly.Util;
 namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
 {
     /// <summary>
-    /// Rotate right through carry. The old CF goes into the top bit, and CF receives bit 0 of the
-    /// shifted value.
+    /// Rotate right through carry. The old CF goes into the top bit, and CF receives the last bit
+    /// shifted out.
     /// </summary>
     public class RCR : Instrucao
     {
@@ -28,7 +28,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
             }
             FlagsConfig.ResetsRegisterFlags();
 
-            if (Utils.GetBit(this.registers[0].valor >> (int)this.registers[1].valor, 0, this.registers[0].qtdBitsDoRegister) == 1)
+            if (Utils.GetBit(this.registers[0].valor >> ((int)this.registers[1].valor - 1), 0, this.registers[0].qtdBitsDoRegister) == 1)
             {
                 CF = true;
             }

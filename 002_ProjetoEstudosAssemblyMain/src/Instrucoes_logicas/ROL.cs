@@ -3,8 +3,8 @@ using ProjetoEstudosAssembly.Util;
 namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
 {
     /// <summary>
-    /// Rotate left. When the top bit of the shifted value is set, it becomes CF and is also copied
-    /// into bit 0.
+    /// Rotate left: the bits shifted out at the top come back in at bit 0, and CF is the last bit
+    /// rotated. For example, 81h rotated left by 1 in 8 bits gives 03h with CF set.
     /// </summary>
     public class ROL : Instrucao
     {
@@ -20,23 +20,17 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
         {
             FlagsConfig.ResetsRegisterFlags();
 
-            bool CF = false;
+            int largura = this.registers[0].qtdBitsDoRegister;
+            int n = (int)(this.registers[1].valor % largura);
+            var valor = this.registers[0].valor & ((System.Numerics.BigInteger.One << largura) - 1);
+            this.registers[0].valor = (valor << n) | (valor >> (largura - n));
+            // The clamp drops the bits that were shifted past the top.
+            Utils.SetBordersRegister(this.registers[0]);
 
-            // The bit is sampled from the unclamped shift result, before SetBordersRegister trims
-            // it.
-            if (Utils.GetBit(this.registers[0].valor << (int)this.registers[1].valor, this.registers[0].qtdBitsDoRegister - 1, this.registers[0].qtdBitsDoRegister) == 1)
-            {
-                CF = true;
-            }
-            this.registers[0].valor = this.registers[0].valor << (int)this.registers[1].valor;
-
-            if (CF)
+            if (Utils.GetBit(this.registers[0].valor, 0, largura) == 1)
             {
                 FlagsConfig.SetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.CF);
-                this.registers[0].valor = Utils.SetBit((int)this.registers[0].valor, 0);
             }
-            // The clamp runs last so the bit-0 copy is already in place.
-            Utils.SetBordersRegister(this.registers[0]);
 
 
         }

@@ -3,8 +3,8 @@ using ProjetoEstudosAssembly.Util;
 namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
 {
     /// <summary>
-    /// Right shift that sets CF from bit 0 of the value before shifting. That bit is not moved into
-    /// the top bit.
+    /// Rotate right: the bits shifted out at bit 0 come back in at the top, and CF is the last bit
+    /// rotated. For example, 1 rotated right by 1 in 8 bits gives 128 with CF set.
     /// </summary>
     public class ROR : Instrucao
     {
@@ -20,23 +20,16 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
         {
             FlagsConfig.ResetsRegisterFlags();
 
-            bool CF = false;
+            int largura = this.registers[0].qtdBitsDoRegister;
+            int n = (int)(this.registers[1].valor % largura);
+            var valor = this.registers[0].valor & ((System.Numerics.BigInteger.One << largura) - 1);
+            this.registers[0].valor = (valor >> n) | (valor << (largura - n));
+            Utils.SetBordersRegister(this.registers[0]);
 
-            // The > 0 guard skips the bit read for zero or negative values, and CF stays clear for
-            // them.
-            if (this.registers[0].valor > 0 && Utils.GetBit(this.registers[0].valor, 0, this.registers[0].qtdBitsDoRegister)==1)
-            {
-                CF = true;
-            }
-            var result = this.registers[0].valor >> (int)this.registers[1].valor;
-
-
-
-            if (CF)
+            if (Utils.GetBit(this.registers[0].valor, largura - 1, largura) == 1)
             {
                 FlagsConfig.SetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.CF);
             }
-            this.registers[0].valor = result;
 
         }
     }

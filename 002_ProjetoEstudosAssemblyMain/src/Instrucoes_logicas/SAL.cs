@@ -3,8 +3,8 @@ using ProjetoEstudosAssembly.Util;
 namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
 {
     /// <summary>
-    /// Arithmetic left shift. CF receives the top bit of the shifted value, then the result is
-    /// trimmed to register width.
+    /// Arithmetic left shift. CF receives the last bit shifted out, then the result is trimmed to
+    /// register width.
     /// </summary>
     public class SAL : Instrucao
     {
@@ -20,8 +20,9 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
         {
             FlagsConfig.ResetsRegisterFlags();
 
-            // The check must come before the assignment, because it reads the original value.
-            if (Utils.GetBit(this.registers[0].valor << (int)this.registers[1].valor, this.registers[0].qtdBitsDoRegister - 1, this.registers[0].qtdBitsDoRegister) == 1)
+            // The check must come before the assignment, because it reads the original value: the
+            // last bit shifted out is the top bit after shifting by one less.
+            if (Utils.GetBit(this.registers[0].valor << ((int)this.registers[1].valor - 1), this.registers[0].qtdBitsDoRegister - 1, this.registers[0].qtdBitsDoRegister) == 1)
             {
                 FlagsConfig.SetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.CF);
             }

@@ -3,8 +3,8 @@ using ProjetoEstudosAssembly.Util;
 namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
 {
     /// <summary>
-    /// Right shift with CF taken from bit 0 after shifting. For example, 255 &gt;&gt; 1 = 127 has
-    /// bit 0 set, so CF = 1.
+    /// Right shift with CF taken from the last bit shifted out, bit 0 after shifting by one less.
+    /// For example, 255 &gt;&gt; 1 = 127 shifts out a set bit, so CF = 1.
     /// </summary>
     public class SAR : Instrucao
     {
@@ -20,7 +20,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
         {
             FlagsConfig.ResetsRegisterFlags();
 
-            if (Utils.GetBit(this.registers[0].valor >> (int)this.registers[1].valor, 0, this.registers[0].qtdBitsDoRegister) == 1)
+            if (Utils.GetBit(this.registers[0].valor >> ((int)this.registers[1].valor - 1), 0, this.registers[0].qtdBitsDoRegister) == 1)
             {
                 FlagsConfig.SetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.CF);
             }

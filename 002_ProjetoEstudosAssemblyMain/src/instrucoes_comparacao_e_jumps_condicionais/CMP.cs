@@ -33,6 +33,12 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
             {
                 FlagsConfig.RegistraFlag(7);
             }
+            // CF tells of an unsigned borrow in registro[1] - registro[0] at the operand's width.
+            BigInteger mascara = (BigInteger.One << registers[0].qtdBitsDoRegister) - 1;
+            if ((registers[1].valor & mascara) < (registers[0].valor & mascara))
+            {
+                FlagsConfig.RegistraFlag(0);
+            }
 
             // Only the first matching width is checked; an 8-bit operand on either side decides,
             // so a 16-bit partner never gets its own range test.

@@ -16,9 +16,11 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
         public void Execute()
         {
             BigInteger valor = VM.Inst().AX.valor;
-            // DX changes only when bit 15 is set; for a non-negative AX it keeps its old value.
+            // DX takes the sign of AX: 65535 when bit 15 is set, 0 otherwise.
             if (Utils.GetBit(valor, 15, 16) == 1)
                 VM.Inst().DX.valor = 65535;
+            else
+                VM.Inst().DX.valor = 0;
             VM.Inst().AX.valor = valor;
 
             return;

@@ -9,10 +9,9 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
 
         /// <summary>
         /// Maps a string-instruction mnemonic to its instruction object and appends it to
-        /// codeInstr. The prefix is the REP/REPE/REPNZ text and is passed through unchanged. STOS*
-        /// are built without it, so a prefix on STOS has no effect here. Returns false for any
-        /// other mnemonic so the caller can try other parsers. The match is exact and
-        /// case-sensitive.
+        /// codeInstr. The prefix is the REP/REPE/REPNZ text and is passed through unchanged.
+        /// Returns false for any other mnemonic so the caller can try other parsers. The match is
+        /// exact and case-sensitive.
         /// </summary>
         public static bool ParserMovimentacaoDeDados(ref List<Instrucao> codeInstr, string nomeInstrucao,string prefix)
         {
@@ -25,9 +24,9 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                 case "LODSB":LODSB lodsb = new LODSB(prefix); codeInstr.Add(lodsb); return true;
                 case "LODSW": LODSW lodsw = new LODSW(prefix); codeInstr.Add(lodsw); return true;
                 case "LODSD": LODSD lodsd = new LODSD(prefix); codeInstr.Add(lodsd); return true;
-                case "STOSB": STOSB stosb = new STOSB(); codeInstr.Add(stosb); return true;
-                case "STOSW": STOSW stosw = new STOSW (); codeInstr.Add(stosw); return true;
-                case "STOSD": STOSD stosd = new STOSD();codeInstr.Add(stosd); return true;
+                case "STOSB": STOSB stosb = new STOSB(prefix); codeInstr.Add(stosb); return true;
+                case "STOSW": STOSW stosw = new STOSW (prefix); codeInstr.Add(stosw); return true;
+                case "STOSD": STOSD stosd = new STOSD(prefix);codeInstr.Add(stosd); return true;
                 case "CMPSB": CMPSB cmpsb = new CMPSB (prefix); codeInstr.Add(cmpsb); return true;
                 case "CMPSW": CMPSW cmpsw = new CMPSW (prefix); codeInstr.Add(cmpsw); return true;
                 case "CMPSD": CMPSD cmpsd = new CMPSD(prefix);codeInstr.Add(cmpsd);return true;
@@ -83,11 +82,11 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                 VM.Inst().SetMemory(1001, 1, 8);
                 VM.Inst().SetMemory(1002, 0, 8);
                 VM.Inst().SetMemory(1003, 0, 8);
-                // SI=1001 and DI=1000 compare the equal bytes 1 and 1 and then 1 and 0. The
-                // assertion expects CX to still be 2 after Run.
+                // SI=1001 and DI=1000 compare the equal bytes 1 and 1 and then 0 and 1, where
+                // REPE stops with CX at 0.
                 VM.Inst().Parser("MOV DS,0", "MOV SI,1001","MOV ES,0", "MOV DI,1000", "MOV CX,2", "REPE CMPSB");
                 VM.Inst().Run();
-                assercao.IsTrue(VM.Inst().CX.valor == 2, "REPE CMPSB");
+                assercao.IsTrue(VM.Inst().CX.valor == 0, "REPE CMPSB");
 
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 1, 8);

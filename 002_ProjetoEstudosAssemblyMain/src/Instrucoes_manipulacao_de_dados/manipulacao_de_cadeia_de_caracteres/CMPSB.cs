@@ -17,44 +17,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
 
         public override void Execute()
         {
-            if (prexixo != null)
-            {
-                // REP and REPNZ run CX times, each pass decrementing CX; REPE loops only while CX
-                // equals zero. Any other prefix runs once.
-                switch (prexixo)
-                {
-                    case "REP":
-                        // With CX already zero or below, nothing is compared and flags stay
-                        // unchanged.
-                        while (VM.Inst().CX.valor > 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    case "REPNZ":
-                        while (VM.Inst().CX.valor != 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    case "REPE":
-                        while (VM.Inst().CX.valor == 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    default:
-                        ComparaValores();
-                        break;
-                }
-            }
-            else
-            {
-                ComparaValores();
-            }
+            PrefixoDeRepeticao.Executa(prexixo, ComparaValores);
         }
 
         private void ComparaValores()
@@ -79,8 +42,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
                 VM.Inst().DI.valor -= 1;
             }
             // Only the difference sets the flags; neither operand is stored.
-            var result = byte1 - byte2;
-            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(result);
+            RegistraFlags.RegistraFlagsDeComparacao(byte1, byte2, 8);
         }
     }
 }

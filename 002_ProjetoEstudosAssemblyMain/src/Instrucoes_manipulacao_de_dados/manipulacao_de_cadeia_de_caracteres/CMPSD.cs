@@ -16,42 +16,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
 
         public override void Execute()
         {
-            if (prexixo != null)
-            {
-                // REP and REPNZ repeat while CX is positive or nonzero; REPE loops while CX is
-                // zero. Other prefixes run once.
-                switch (prexixo)
-                {
-                    case "REP":
-                        while (VM.Inst().CX.valor > 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    case "REPNZ":
-                        while (VM.Inst().CX.valor != 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    case "REPE":
-                        while (VM.Inst().CX.valor == 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    default:
-                        ComparaValores();
-                        break;
-                }
-            }
-            else
-            {
-                ComparaValores();
-            }
+            PrefixoDeRepeticao.Executa(prexixo, ComparaValores);
         }
 
         private void ComparaValores()
@@ -75,8 +40,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
                 VM.Inst().DI.valor -= 4;
             }
             // Flags come from source minus destination; memory is left unchanged.
-            var result = val1 - val2;
-            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(result);
+            RegistraFlags.RegistraFlagsDeComparacao(val1, val2, 32);
         }
     }
 }

@@ -15,42 +15,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
 
         public override void Execute()
         {
-            if (prefixo != null)
-            {
-                // REP and REPNZ loop while CX counts down; REPE loops only while CX is zero. Other
-                // prefixes compare once.
-                switch (prefixo)
-                {
-                    case "REP":
-                        while (VM.Inst().CX.valor > 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    case "REPNZ":
-                        while (VM.Inst().CX.valor != 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    case "REPE":
-                        while (VM.Inst().CX.valor == 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    default:
-                        ComparaValores();
-                        break;
-                }
-            }
-            else
-            {
-                ComparaValores();
-            }
+            PrefixoDeRepeticao.Executa(prefixo, ComparaValores);
         }
 
         private void ComparaValores()
@@ -73,8 +38,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
             }
 
             // Flags reflect source minus destination; neither word is written back.
-            var result = val1 - val2;
-            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(result);
+            RegistraFlags.RegistraFlagsDeComparacao(val1, val2, 16);
         }
     }
 }

@@ -16,44 +16,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
 
         public override void Execute()
         {
-            if (prefixo != null)
-            {
-                // REP and REPNZ repeat while CX is positive or nonzero; REPE loops only while CX
-                // equals zero. Other prefixes scan once.
-                switch (prefixo)
-                {
-                    case "REP":
-                        // CX is decremented after each pass, so a count of three compares three
-                        // bytes.
-                        while (VM.Inst().CX.valor > 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    case "REPNZ":
-                        while (VM.Inst().CX.valor != 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    case "REPE":
-                        while (VM.Inst().CX.valor == 0)
-                        {
-                            ComparaValores();
-                            VM.Inst().CX.valor -= 1;
-                        }
-                        break;
-                    default:
-                        ComparaValores();
-                        break;
-                }
-            }
-            else
-            {
-                ComparaValores();
-            }
+            PrefixoDeRepeticao.Executa(prefixo, ComparaValores);
         }
 
         private void ComparaValores()
@@ -62,21 +25,18 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
             // Address is ES times 16 plus DI, read as one byte.
             var val2 = VM.Inst().GetMemory((long)VM.Inst().ES.valor * 16 + (long)VM.Inst().DI.valor, 8);
 
-            // Bit 10 clear steps DI and SI forward one, set steps them back one.
+            // Bit 10 clear steps DI forward one, set steps it back one.
             var op_direction = FlagsConfig.GetBitFlag(10);
             if (op_direction == 0)
             {
-                VM.Inst().SI.valor += 1;
                 VM.Inst().DI.valor += 1;
             }
             else
             {
-                VM.Inst().SI.valor -= 1;
                 VM.Inst().DI.valor -= 1;
             }
             // Flags come from AL minus the memory byte; AL is not changed.
-            var result = val1 - val2;
-            RegistraFlags.RegistraFlagsDeOperacoesMatematicas(result);
+            RegistraFlags.RegistraFlagsDeComparacao(val1, val2, 8);
         }
     }
 }

@@ -5,11 +5,18 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
     /// </summary>
     public class STOSB : Instrucao
     {
-        public STOSB() : base("STOSB", "armazena AL no endereco ES:DI")
+        private string prefixo = null;
+        public STOSB(string prefix) : base("STOSB", "armazena AL no endereco ES:DI")
         {
+            prefixo = prefix;
         }
 
         public override void Execute()
+        {
+            PrefixoDeRepeticao.Executa(prefixo, Armazena);
+        }
+
+        private void Armazena()
         {
             var endereco = VM.Inst().ES.valor * 16 + VM.Inst().DI.valor;
             int val = (int)VM.Inst().AL.valor;

@@ -5,11 +5,18 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
     /// </summary>
     public class STOSW : Instrucao
     {
-        public STOSW() : base("STOSW", "armazena AX no endereco ES:DI")
+        private string prefixo = null;
+        public STOSW(string prefix) : base("STOSW", "armazena AX no endereco ES:DI")
         {
+            prefixo = prefix;
         }
 
         public override void Execute()
+        {
+            PrefixoDeRepeticao.Executa(prefixo, Armazena);
+        }
+
+        private void Armazena()
         {
             var endereco = VM.Inst().ES.valor * 16 + VM.Inst().DI.valor;
             var val = (int)VM.Inst().AX.valor;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condicional
 {
     /// <summary>
-    /// Copies the second register into the first when carry is clear or zero is clear.
+    /// Copies the second register into the first when carry and zero are both clear.
     /// </summary>
     public class CMOVNBE : Instrucao
     {
@@ -13,8 +13,8 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         }
         public override void Execute()
         {
-            // Moves if either bit 0 or bit 6 is zero, so only carry and zero both set block it.
-            if (FlagsConfig.GetBitFlag(0) == 0 || FlagsConfig.GetBitFlag(6) == 0)
+            // Moves only when bit 0 and bit 6 are both zero; either one set blocks it.
+            if (FlagsConfig.GetBitFlag(0) == 0 && FlagsConfig.GetBitFlag(6) == 0)
             {
                 registers[0].valor = registers[1].valor;
             }

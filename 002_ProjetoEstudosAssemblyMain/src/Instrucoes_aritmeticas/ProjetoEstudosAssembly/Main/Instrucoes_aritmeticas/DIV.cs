@@ -58,14 +58,12 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.ProjetoEstudosAssem
             }
             else if (typeDivision == Is16BitsDivision)
             {
-                // In C#, << binds tighter than &, so DX is shifted before it is masked. Example:
-                // DX = 1 and AX = 4 give 65540.
-                BigInteger DXregister = Utils.mascaraTo32BitsFrom16BitsHIGH & VM.Inst().DX.valor << 16;
-                BigInteger AXregister = Utils.mascaraTo32BitsFrom16BitsLOW & VM.Inst().AX.valor;
+                // DX is the high word and AX the low word. Example: DX = 1 and AX = 4 give 65540.
+                BigInteger DXregister = (VM.Inst().DX.valor & 0xFFFF) << 16;
+                BigInteger AXregister = VM.Inst().AX.valor & 0xFFFF;
                 BigInteger Dividendo = DXregister | AXregister;
-                // The 16-bit and 32-bit forms take the divisor from the second operand, while the
-                // 8-bit form uses the first.
-                BigInteger Divisor = registers[1].valor;
+                // Every form takes the divisor from its one operand.
+                BigInteger Divisor = registers[0].valor;
                 BigInteger Quociente = Dividendo / Divisor;
                 BigInteger Resto = Dividendo % Divisor;
                 VM.Inst().AX.valor = Quociente;
@@ -77,10 +75,10 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.ProjetoEstudosAssem
             {
                 // EDX supplies the upper 32 bits and EAX the lower 32, and the two are joined into
                 // a 64-bit dividend.
-                BigInteger EDXregister = VM.Inst().EDX.valor << 32  & Utils.mascaraTo64BitsFrom32BitsHIGH ;
-                BigInteger EAXregister = VM.Inst().EAX.valor  & Utils.mascaraTo64BitsFrom32BitsLOW ;
+                BigInteger EDXregister = (VM.Inst().EDX.valor & 0xFFFFFFFF) << 32;
+                BigInteger EAXregister = VM.Inst().EAX.valor & 0xFFFFFFFF;
                 BigInteger Dividendo = EDXregister | EAXregister;
-                BigInteger Divisor = registers[1].valor;
+                BigInteger Divisor = registers[0].valor;
                 BigInteger Quociente = Dividendo / Divisor;
                 BigInteger Resto = Dividendo % Divisor;
                 VM.Inst().EAX.valor = Quociente;
