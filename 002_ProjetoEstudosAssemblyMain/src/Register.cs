@@ -487,11 +487,9 @@ namespace ProjetoEstudosAssembly.Main
         {
             if (pointerStack > 0 )
             {
-                // After popping, ST registers are refreshed from the rest, then ST0 is set to the
-                // popped value.
+                // After popping, ST registers are refreshed from the rest, so ST0 shows the new top.
                 BigDecimal n = stack[--pointerStack];;
                 SetRegistersFPU();
-                VM.Inst().ST0.valor8087 = n;
                 return n; 
             } else
                 return stack[pointerStack]; 

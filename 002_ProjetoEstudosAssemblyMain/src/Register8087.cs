@@ -4,7 +4,7 @@ using ExtendedNumerics;
 namespace ProjetoEstudosAssembly.Main
 {
     /// <summary>
-    /// FPU register; each write also pushes the new value onto the shared 8087 stack.
+    /// FPU register ST(i); each write also changes the stack's entry i below the top.
     /// </summary>
     public class Register8087 : Register
     {
@@ -22,7 +22,7 @@ namespace ProjetoEstudosAssembly.Main
         }
 
         /// <summary>
-        /// Clears by assigning zero through the setter, which also pushes that zero.
+        /// Clears by assigning zero through the setter, which also writes that zero to the stack.
         /// </summary>
         public void Empty()
         {
@@ -39,7 +39,13 @@ namespace ProjetoEstudosAssembly.Main
             {
                 Float80bits = value;
 
-                VM.stack8087.PushPeek(value);
+                // A register the stack does not hold yet keeps its value in the slot above the
+                // top, where Peek reads it.
+                int entrada = VM.stack8087.pointerStack - 1 - (Name[3] - '0');
+                if (entrada >= 0)
+                    VM.stack8087.stack[entrada] = value;
+                else
+                    VM.stack8087.PushPeek(value);
 
                 unsafe
                 {

@@ -233,8 +233,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087
                 assercao.IsTrue(VM.Inst().ST1.valor8087 == (BigDecimal)0, "FPTAN");
 
                 VM.Inst().InitMaquinaVirtual();
-                // Pushes 1 and then 0, so ST0 = 0 and ST1 = 1. Since atan(0/1) = 0, ST0 is
-                // expected to read 0.
+                // Pushes 1 and then 0, so ST0 = 0 and ST1 = 1. atan(0/1) = 0 goes to ST1, and the
+                // pop makes it ST0, which is expected to read 0.
                 VM.stack8087.Push((BigDecimal)1);
                 VM.stack8087.Push((BigDecimal)0);
                 VM.Inst().Parser(new string[] { "FPATAN" });

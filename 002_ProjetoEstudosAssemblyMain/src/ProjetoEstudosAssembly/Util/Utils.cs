@@ -788,6 +788,15 @@ namespace ProjetoEstudosAssembly.Util
         }
 
         /// <summary>
+        /// Rounds to the nearest integer, ties to even: 2.5 gives 2, 2.75 gives 3 and -2.75 gives
+        /// -3. The magnitude is rounded, because the library rounds negative values toward zero.
+        /// </summary>
+        public static BigInteger ArredondaParaInteiro(BigDecimal numero)
+        {
+            return numero < 0 ? -BigDecimal.Round(-numero, RoundingStrategy.ToEven) : BigDecimal.Round(numero, RoundingStrategy.ToEven);
+        }
+
+        /// <summary>
         /// read the last value of BigDecimal that was write on QWORD
         /// </summary>
         public static BigDecimal FromMemoryToBigDecimal(long adress)

@@ -22,8 +22,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
 
         public override void Execute() {
             if (registers.Count == 0) {
-                // With no operands, ST0 becomes ST1 + ST0 and no pop occurs.
-                VM.Inst().ST0.valor8087 = VM.Inst().ST1.valor8087 + VM.Inst().ST0.valor8087;
+                // With no operands, ST1 becomes ST1 + ST0, then the pop makes the sum ST0.
+                VM.Inst().ST1.valor8087 = VM.Inst().ST1.valor8087 + VM.Inst().ST0.valor8087;
+                VM.stack8087.Pop();
             } else if (registers.Count == 1) {
                 if (registers[0] is MemoryAsRegister) {
                     regMemory = (MemoryAsRegister)registers[0];

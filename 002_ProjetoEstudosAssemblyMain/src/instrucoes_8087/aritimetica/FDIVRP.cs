@@ -4,7 +4,7 @@ using ProjetoEstudosAssembly.Util;
 
 namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
     /// <summary>
-    /// Division with a pop in the memory form only; the other forms leave the stack unchanged.
+    /// Reversed division followed by a pop, in every form.
     /// </summary>
     public class FDIVRP : Instrucao {
         public FDIVRP(params Register[] regs) : base("FDIVRP", "divid dest operand by src operand and store the quocient in destiny register, and pop stack FPU") {
@@ -22,8 +22,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
         }
         public override void Execute() {
             if (registers.Count == 0) {
-                // Without operands, ST0 = ST0 / ST1 and nothing is popped.
-                VM.Inst().ST0.valor8087 = VM.Inst().ST0.valor8087 / VM.Inst().ST1.valor8087;
+                // Without operands, ST1 = ST0 / ST1, then the pop makes the quotient ST0.
+                VM.Inst().ST1.valor8087 = VM.Inst().ST0.valor8087 / VM.Inst().ST1.valor8087;
+                VM.stack8087.Pop();
             } else if (registers.Count == 1) {
                 if (registers[0] is MemoryAsRegister) {
                     regMemory = (MemoryAsRegister)registers[0];
@@ -40,6 +41,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
                     Register8087 r2 = (Register8087)registers[1];
 
                     r1.valor8087 = r1.valor8087 / r2.valor8087;
+                    VM.stack8087.Pop();
                 }
             }
         }

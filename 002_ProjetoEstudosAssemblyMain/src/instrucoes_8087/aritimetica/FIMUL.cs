@@ -31,13 +31,12 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
             if (registers.Count == 1) {
                 if(registers[0] is MemoryAsRegister) {
                     regMemory = (MemoryAsRegister)registers[0];
-                    // Memory is always read as a dword, whatever qtdBitsDoRegister says.
-                    BigDecimal val1 = (BigDecimal)Utils.FromMemoryToDWord(regMemory.GetAdress());
+                    // The integer is read at the operand's width.
+                    BigDecimal val1 = FISUB.FromMemoryToInteger(regMemory);
                     BigDecimal val2 = VM.Inst().ST0.valor8087;
 
-                    // ST0 is truncated to int before multiplying; for example, mem 3 and ST0 2.5
-                    // give 6.
-                    VM.Inst().ST0.valor8087 = val1 * (int)val2;
+                    // ST0 is multiplied as a real; for example, mem 3 and ST0 2.5 give 7.5.
+                    VM.Inst().ST0.valor8087 = val1 * val2;
                 }
             }
 

@@ -7,8 +7,9 @@ using ProjetoEstudosAssembly.Util;
 
 namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
     /// <summary>
-    /// Emulates FBLD: the operand is passed through NumberHelper.Dec2Bcd and the result is pushed
-    /// as a BigDecimal onto the FPU stack.
+    /// Emulates FBLD: the operand's packed BCD digits, two a byte and lowest first, are decoded
+    /// and the number is pushed onto the FPU stack. A 10-byte operand has its sign in bit 7 of
+    /// byte 9: 12h loads 12.
     /// </summary>
     public class FBLD : Instrucao {
         public FBLD(Register src) : base("FBLD", "Convert BCD value to floating-point and push onto the FPU stack.") {
@@ -16,18 +17,26 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
         }
 
         public override void Execute() {
+            BigInteger bcd;
             if (registers[0] is Register8087) {
-                Register8087 r = (Register8087)registers[0];
-                // WholeValue drops the fraction before the int cast, so only the integer part of
-                // the 8087 value is converted.
-                BigDecimal dec = (BigDecimal)NumberHelper.Dec2Bcd((int)r.valor8087.WholeValue);
-                VM.stack8087.Push(dec);
+                // WholeValue drops the fraction, so only the integer part of the 8087 value is
+                // read as digits.
+                bcd = (BigInteger)((Register8087)registers[0]).valor8087.WholeValue;
+            } else if (registers[0] is MemoryAsRegister) {
+                MemoryAsRegister mem = (MemoryAsRegister)registers[0];
+                bcd = Utils.FromMemoryToDoubleQuadWordSigned(mem.GetAdress(), mem.qtdBitsDoRegister);
             } else {
-                // Non-8087 operands supply their plain valor, which is cast to int before
-                // conversion.
-                BigDecimal dec = (BigDecimal)NumberHelper.Dec2Bcd((int)registers[0].valor);
-                VM.stack8087.Push(dec);
+                bcd = registers[0].valor;
             }
+            BigDecimal dec = 0, potencia = 1;
+            for (int i = 0; i < 18; i++) {
+                dec += (int)((bcd >> (4 * i)) & 0xF) * potencia;
+                potencia *= 10;
+            }
+            if (registers[0].qtdBitsDoRegister == 80 && ((bcd >> 79) & 1) == 1) {
+                dec = -dec;
+            }
+            VM.stack8087.Push(dec);
         }
     }
 }

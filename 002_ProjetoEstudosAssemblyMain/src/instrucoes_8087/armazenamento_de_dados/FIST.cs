@@ -16,13 +16,13 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
             if (registers[0] is MemoryAsRegister) {
                 regMemory = (MemoryAsRegister)registers[0];
                 if (regMemory.qtdBitsDoRegister == 16) {
-                    // The int cast of the BigDecimal feeds a word write, so values beyond 16 bits
+                    // ST0 is rounded to the nearest integer, ties to even; values beyond 16 bits
                     // are left to FromWordToMemory.
-                    Utils.FromWordToMemory((int)VM.Inst().ST0.valor8087, (long)regMemory.GetAdress());
+                    Utils.FromWordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), (long)regMemory.GetAdress());
                 } else if (regMemory.qtdBitsDoRegister == 32) {
-                    Utils.FromDWordToMemory((int)VM.Inst().ST0.valor8087, (int)regMemory.GetAdress());
+                    Utils.FromDWordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), (int)regMemory.GetAdress());
                 } else if(regMemory.qtdBitsDoRegister == 64) {
-                    Utils.FromQwordToMemory(Utils.ConverBigDecimalIntoQWord(VM.Inst().ST0.valor8087), regMemory.GetAdress());
+                    Utils.FromQwordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), regMemory.GetAdress());
                 }
 
             } else if(registers[0] is Register8087) {

@@ -15,16 +15,13 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
             if (registers[0] is MemoryAsRegister) {
                 regMemory = (MemoryAsRegister)registers[0];
                 if (regMemory.qtdBitsDoRegister == 16) {
-                    // Casting through short wraps the value into the signed 16-bit range, for
-                    // example 70000 becomes 4464.
-                    int temp = (short)(int)VM.Inst().ST0.valor8087;
-                    Utils.FromWordToMemory(temp, (long)regMemory.GetAdress());
+                    // ST0 is rounded to the nearest integer, ties to even, and the store keeps the
+                    // bits of the width: 70000 becomes 4464.
+                    Utils.FromWordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), (long)regMemory.GetAdress());
                 } else if (regMemory.qtdBitsDoRegister == 32) {
-                    int temp = (int)VM.Inst().ST0.valor8087;
-                    Utils.FromDWordToMemory(temp, regMemory.GetAdress());
+                    Utils.FromDWordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), regMemory.GetAdress());
                 } else if(regMemory.qtdBitsDoRegister == 64) {
-                    long temp = Utils.ConverBigDecimalIntoQWord(VM.Inst().ST0.valor8087);
-                    Utils.FromQwordToMemory(temp, regMemory.GetAdress());
+                    Utils.FromQwordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), regMemory.GetAdress());
                 }
                 // The pop runs even when the width matched no case, so an unsupported width still
                 // discards ST(0).

@@ -22,19 +22,15 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
                 switch (registers[0].qtdBitsDoRegister) {
                     case 32:
                         float temp = Utils.FromMemoryToNumberFloat(r.GetAdress());
-                        // ST0 is assigned before the push as well as pushed; the order is kept as
-                        // is.
-                        VM.Inst().ST0.valor8087 = temp;
+                        // The push makes the value ST0 and the old top ST1.
                         VM.stack8087.Push(temp);
                         break;
                     case 64:
                         double temp2 = Utils.FromMemoryToNumberDOUBLE(r.GetAdress());
-                        VM.Inst().ST0.valor8087 = temp2;
                         VM.stack8087.Push(temp2);
                         break;
                     case 80:
                         BigDecimal temp3 = Utils.FromMemoryToBigDecimal(r.GetAdress());
-                        VM.Inst().ST0.valor8087 = temp3;
                         VM.stack8087.Push(temp3);
                         break;
                     // Other widths push nothing.
