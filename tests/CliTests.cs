@@ -62,6 +62,22 @@ namespace asmVM.Tests
         }
 
         [Fact]
+        public void MacroComLoopETextoComDefncEChamadaDeSistemaDesconhecida()
+        {
+            string pasta = PastaComPrograma();
+            File.WriteAllText(Path.Combine(pasta, "mac.asm"), "msg: \"defnc demo\"\ndefnc vendas(CX)=>(AX)\nMOV CX,3\nrot: ADD AX,2\nLOOP rot\nend defnc\n"
+                + "res: dd 0\nMOV AX,1\nexec vendas()\nLEA BX, msg\nCALL_SYS writeText (BX)\nLEA DI, res\nMOV word ptr[DI],AX\nCALL_SYS writeInteger (DI)\n");
+            File.WriteAllText(Path.Combine(pasta, "sys.asm"), "msg: \"antes\"\nLEA BX, msg\nCALL_SYS writeText (BX)\nCALL_SYS naoExiste\n");
+            (int codigo, string saida) = AsmVM(pasta, "-fmac");
+            Assert.Equal(0, codigo);
+            Assert.Equal("defnc demo\n7", saida.Replace("\r\n", "\n"));
+            (codigo, saida) = AsmVM(pasta, "-fsys");
+            Assert.Equal(1, codigo);
+            Assert.Contains("instrucao:  CALL_SYS naoExiste", saida);
+            Assert.DoesNotContain("antes", saida);
+        }
+
+        [Fact]
         public void HelpListaComandosEExemplo()
         {
             (int codigo, string saida) = AsmVM(PastaComPrograma(), "-help");

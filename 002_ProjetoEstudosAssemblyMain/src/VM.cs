@@ -503,9 +503,9 @@ namespace ProjetoEstudosAssembly.Main
             List<string> linhasDoPrograma = instructions.ToList();
             for (int i = 0; i < linhasDoPrograma.Count; i++)
             {
-                if (linhasDoPrograma[i].Contains("defnc") && !linhasDoPrograma[i].Contains("end"))
+                if (FncMacro.InicioDeBloco(linhasDoPrograma[i]))
                 {
-                    int fim = linhasDoPrograma.FindIndex(i, l => l.Contains("end") && l.Contains("defnc"));
+                    int fim = linhasDoPrograma.FindIndex(i, FncMacro.FimDeBloco);
                     int quantidade = (fim == -1 ? linhasDoPrograma.Count : fim + 1) - i;
                     new FncMacro(linhasDoPrograma.GetRange(i, quantidade), 0);
                     linhasDoPrograma.RemoveRange(i, quantidade);

@@ -239,9 +239,12 @@ namespace ProjetoEstudosAssembly.Main.macro_functions
                              }
                             else
                             {
-                                    // With no operands the name is stored without checking the
-                                    // table or the parameter count, so an unknown name or a
-                                    // routine that needs parameters is accepted here.
+                                    // With no operands the name must be in the table as a routine
+                                    // without parameters, as the operand branch checks.
+                                    if (!FUNCAOs.Exists(k => k.name == nomeFuncaoSistema && k.quantityParams == 0))
+                                    {
+                                        throw new Exception("call_sys name function not listed without parameters");
+                                    }
                                     this.nomeFuncaoPreDefinida = nomeFuncaoSistema;
                             }
                                

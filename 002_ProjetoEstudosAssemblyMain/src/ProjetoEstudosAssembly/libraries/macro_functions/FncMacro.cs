@@ -8,8 +8,7 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
 {
     /// <summary>
     /// A macro function built from a "defnc name(IN...)=&gt;(OUT...)" header, its body lines and a
-    /// closing line holding both "end" and "defnc". Every constructed instance registers itself in
-    /// functionsCode.
+    /// closing line "end defnc". Every constructed instance registers itself in functionsCode.
     /// </summary>
     public class FncMacro
     {
@@ -29,6 +28,23 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
         /// Clears the parsed state but not registersToPush and not the functionsCode entry, so a
         /// reset macro stays listed.
         /// </summary>
+        /// <summary>
+        /// A block starts at a line whose first word is defnc.
+        /// </summary>
+        public static bool InicioDeBloco(string linha)
+        {
+            string[] palavras = linha.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+            return palavras.Length > 0 && palavras[0] == "defnc";
+        }
+
+        /// <summary>
+        /// A block ends at the line "end defnc".
+        /// </summary>
+        public static bool FimDeBloco(string linha)
+        {
+            return string.Join(" ", linha.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries)) == "end defnc";
+        }
+
         public void Reset(){
             registersIN.Clear();
             registersOUT.Clear();
@@ -50,9 +66,9 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
                 for (int i = ipCounter; i < instrucoes.Count; i++)
                 {
 
-                    // Any line containing "defnc" but not "end" counts as a header; a later such
-                    // line replaces the earlier one.
-                    if (instrucoes[i].Contains("defnc") && !instrucoes[i].Contains("end"))
+                    // Any line whose first word is "defnc" counts as a header; a later such line
+                    // replaces the earlier one.
+                    if (InicioDeBloco(instrucoes[i]))
                     {
                         cabecalho = instrucoes[i];
                     }
@@ -60,7 +76,7 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
                     {
                         // The closing line is kept in instrucoesRAW; FncMacroDefinition cuts it
                         // off again before parsing.
-                        if (instrucoes[i].Contains("end") && instrucoes[i].Contains("defnc"))
+                        if (FimDeBloco(instrucoes[i]))
                         {
                             //last line of macro DEFINITION
                             instrucoesRAW.Add(instrucoes[i]);
@@ -103,7 +119,7 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
             registersOUT = ExtraiTokensDefinicao(2, "(", ")", cabecalho);
 
             // Body ends at the first closing line; without one the whole list is compiled.
-            int finishIndexCode = instrucoesRAW.FindIndex(l => l == "endDefnc" || (l.Contains("end") && l.Contains("defnc")));
+            int finishIndexCode = instrucoesRAW.FindIndex(l => l == "endDefnc" || FimDeBloco(l));
             if (finishIndexCode == -1)
                 finishIndexCode = instrucoesRAW.Count;
             //para NAO fazer parsing na execucao regular
