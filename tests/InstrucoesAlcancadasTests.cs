@@ -77,8 +77,9 @@ namespace asmVM.Tests
             VM.Inst().mm1.SetWord(0, 11);
             VM.Inst().mm1.SetWord(2, 33);
             VM.Inst().Run();
+            // 6 is 00 00 01 10: word 0 takes source word 2, words 2 and 3 take source word 0.
+            Assert.Equal(33, (int)VM.Inst().mm0.GetWord(0));
             Assert.Equal(11, (int)VM.Inst().mm0.GetWord(2));
-            Assert.Equal(33, (int)VM.Inst().mm0.GetWord(1));
 
             VM.Inst().InitMaquinaVirtual();
             VM.Inst().Parser("MOV CX,2", "ADD_SIMD_SS2 qword ptr[1000],qword ptr[2000],CX", "MOV DI,1", "SETFloatSIMDFromChars xmm0,byte ptr[3000]");

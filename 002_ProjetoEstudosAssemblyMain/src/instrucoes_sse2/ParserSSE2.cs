@@ -50,11 +50,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     code.Add(new ProjetoEstudosAssembly.Main.instrucoes_sse2.aritmetica.MULSD(firstReg, secondReg));
                     return true;
         case "SQRTPD":
-                    // SQRT is built from firstReg alone and works in place.
-                    code.Add(new ProjetoEstudosAssembly.Main.instrucoes_sse2.aritmetica.SQRTPD(firstReg));
+                    // Without a source, SQRT works in place.
+                    code.Add(new ProjetoEstudosAssembly.Main.instrucoes_sse2.aritmetica.SQRTPD(firstReg, secondReg));
                     return true;
         case "SQRTSD":
-                    code.Add(new ProjetoEstudosAssembly.Main.instrucoes_sse2.aritmetica.SQRTSD(firstReg));
+                    code.Add(new ProjetoEstudosAssembly.Main.instrucoes_sse2.aritmetica.SQRTSD(firstReg, secondReg));
                     return true;
         case "SUBPD":
                     code.Add(new ProjetoEstudosAssembly.Main.instrucoes_sse2.aritmetica.SUBPD(firstReg, secondReg));

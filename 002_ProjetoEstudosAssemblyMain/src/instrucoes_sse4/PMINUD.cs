@@ -13,11 +13,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
         {
             for (int i = 0; i < registers[0].qtdDWordsPack; i++)
             {
-                // Compares the int values returned by GetDWord for each lane. On a tie the source
-                // value is written, which equals the destination, so the lane is unchanged.
+                // Compares each lane as unsigned. On a tie the source value is written, which equals
+                // the destination, so the lane is unchanged.
                 int val1 = registers[0].GetDWord(i);
                 int val2 = registers[1].GetDWord(i);
-                if (val1 < val2)
+                if ((uint)val1 < (uint)val2)
                     registers[0].SetDWord(i, val1);
                 else
                     registers[0].SetDWord(i, val2);

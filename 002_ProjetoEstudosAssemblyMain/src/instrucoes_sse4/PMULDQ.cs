@@ -26,9 +26,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
                 BigInteger v2;
                 v1 = vs[i];
                 v2 = registers[1].GetQWordSigned(i);
-                // Each product is computed in BigInteger, so it cannot overflow, and is then
-                // masked with Utils.Mask(32, 64) before being stored.
-                registers[0].SetQWordSigned(i, (v1 * v2) & Utils.Mask(32, 64));
+                // Each product is computed in BigInteger, so it cannot overflow, and its low 64
+                // bits are stored as a signed qword.
+                registers[0].SetQWordSigned(i, (long)(ulong)((v1 * v2) & ulong.MaxValue));
             }
         }
     }

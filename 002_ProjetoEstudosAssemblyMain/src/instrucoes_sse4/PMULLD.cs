@@ -26,9 +26,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
                 BigInteger v2;
                 v1 = vs[i]; 
                 v2 = registers[1].GetDWordSigned(i);
-                // The product of two dwords can need 64 bits, e.g. 0x10000 * 0x10000 = 2^32. It is
-                // masked with Utils.Mask(32, 64), then cast to int.
-                registers[0].SetDWordSigned(i,(int)((v1 * v2)& Utils.Mask(32,64)));
+                // The product of two dwords can need 64 bits, e.g. 0x10000 * 0x10000 = 2^32. Its
+                // low 32 bits are kept, as a signed dword.
+                registers[0].SetDWordSigned(i,(int)(uint)((v1 * v2) & 0xFFFFFFFF));
             }
         }
     }

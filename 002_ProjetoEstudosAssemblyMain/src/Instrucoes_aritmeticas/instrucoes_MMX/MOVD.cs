@@ -8,11 +8,11 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
         }
 
         /// <summary>
-        /// Copies only word lane 0 of the source into word lane 0 of the destination.
+        /// Copies dword lane 0 of the source into dword lane 0 of the destination.
         /// </summary>
         public override void Execute()
         {
-            registers[0].SetWord(0, (int)registers[1].GetWord(0));
+            registers[0].SetDWord(0, registers[1].GetDWord(0));
         }
     }
 

@@ -20,9 +20,9 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
             int half = registers[0].qtdDWordsPack;
             for (int i = 0; i < half; i++)
             {
-                // Saturation is at width 32, applied to each signed dword.
-                registers[0].SetWordSigned(i, Utils.OperationSignedSaturation(registers[0].GetDWordSigned(i), 32));
-                registers[0].SetWordSigned(i + half, Utils.OperationSignedSaturation(registers[1].GetDWordSigned(i), 32));
+                // Each signed dword saturates to the signed word range.
+                registers[0].SetWordSigned(i, Utils.OperationSignedSaturation(registers[0].GetDWordSigned(i), 16));
+                registers[0].SetWordSigned(i + half, Utils.OperationSignedSaturation(registers[1].GetDWordSigned(i), 16));
             }
         }
     }

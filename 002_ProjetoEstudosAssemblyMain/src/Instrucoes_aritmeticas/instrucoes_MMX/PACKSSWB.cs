@@ -3,8 +3,8 @@ using ProjetoEstudosAssembly.Util;
 namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
 {
     /// <summary>
-    /// Packs destination words into bytes 0 to 3 and source words into bytes 4 onward, saturating
-    /// at width 8.
+    /// Packs destination words into the low bytes and source words into the bytes that follow,
+    /// saturating at width 8.
     /// </summary>
     public class PACKSSWB : Instrucao
     {
@@ -17,8 +17,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
             for (int i = 0; i < registers[0].qtdWordsPack; i++)
             {
                 registers[0].SetByte(i, Utils.OperationSignedSaturation(registers[0].GetWord(i), 8));
-                // The fixed offset of 4 assumes four word lanes.
-                registers[0].SetByte(i + 4, Utils.OperationSignedSaturation(registers[1].GetWord(i), 8));
+                // The source words follow the destination's: from byte 4 on mm, from byte 8 on xmm.
+                registers[0].SetByte(i + registers[0].qtdWordsPack, Utils.OperationSignedSaturation(registers[1].GetWord(i), 8));
             }
         }
     }

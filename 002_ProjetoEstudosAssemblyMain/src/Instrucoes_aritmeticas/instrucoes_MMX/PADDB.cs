@@ -1,7 +1,7 @@
 namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
 {
     /// <summary>
-    /// Byte-lane addition without saturation. The sum is passed to SetByte unclamped.
+    /// Byte-lane addition without saturation: each lane wraps, so 200 + 100 gives 44.
     /// </summary>
     public class PADDB : Instrucao
     {
@@ -17,7 +17,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
         {
             for (int i = 0; i < registers[0].qtdBytesPack; i++)
             {
-                registers[0].SetByte(i, registers[0].GetByte(i) + registers[1].GetByte(i));
+                registers[0].SetByte(i, (registers[0].GetByte(i) + registers[1].GetByte(i)) & 0xFF);
             }
         }
     }

@@ -3,7 +3,7 @@ using ProjetoEstudosAssembly.Util;
 namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
 {
     /// <summary>
-    /// Multiplies word lanes and keeps the product bits selected by mascaraTo32BitsFrom8BitsHIGH.
+    /// Multiplies word lanes and keeps the low 16 bits of each product.
     /// </summary>
     public class PMULLW : Instrucao
     {
@@ -17,8 +17,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
             for (int i = 0; i < registers[0].qtdWordsPack; i++)
             {
                 // In C#, & binds tighter than the cast, so the mask is applied before truncation
-                // to int.
-                registers[0].SetWord(i, (int)(registers[0].GetWord(i) * registers[1].GetWord(i) & Utils.mascaraTo32BitsFrom8BitsHIGH));
+                // to int: 1000 * 1000 keeps 16960.
+                registers[0].SetWord(i, (int)(registers[0].GetWord(i) * registers[1].GetWord(i) & 0xFFFF));
             }
         }
     }

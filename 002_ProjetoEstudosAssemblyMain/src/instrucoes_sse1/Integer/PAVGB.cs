@@ -20,9 +20,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.Integer
                 byte valor0 = (byte)registers[0].GetByte(i);
                 byte valor1 = (byte)registers[1].GetByte(i);
 
-                // The sum is taken as int, so 255 and 255 give 510 and then 255 without overflow;
-                // the halving rounds down.
-                registers[0].SetByte(i, (valor0 + valor1) >> 1);
+                // The sum is taken as int, so 255 and 255 give 511 and then 255 without overflow;
+                // the + 1 makes the halving round up.
+                registers[0].SetByte(i, (valor0 + valor1 + 1) >> 1);
             }
         }
     }

@@ -20,9 +20,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.Integer
                 int valor0 = (int)registers[0].GetWord(i);
                 int valor1 = (int)registers[1].GetWord(i);
 
-                // The int sum cannot overflow for words; the shift halves and rounds down, so 3
-                // and 4 give 3.
-                registers[0].SetWord(i, (valor0 + valor1) >> 1);
+                // The int sum cannot overflow for words; the + 1 makes the halving round up, so 3
+                // and 4 give 4.
+                registers[0].SetWord(i, (valor0 + valor1 + 1) >> 1);
             }
         }
     }

@@ -5,7 +5,8 @@ using System.Collections.Generic;
 namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.Integer
 {
     /// <summary>
-    /// Sums the absolute byte differences of both registers into the destination's first word.
+    /// Sums the absolute byte differences of each 8-byte half of both registers into the first
+    /// word of that half of the destination: word 0, and word 4 on xmm.
     /// </summary>
     public class PSADBW : Instrucao
     {
@@ -16,14 +17,17 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.Integer
 
         public override void Execute()
         {
-            // Starts at zero; the sum of sixteen bytes is at most 16 times 255, which is 4080.
-            int valor = 0;
-            for (int i = 0; i < registers[0].qtdBytesPack; i++)
+            for (int metade = 0; metade < registers[0].qtdBytesPack / 8; metade++)
             {
-                // Each difference is cast to byte after Abs, so it stays in 0 to 255.
-                valor += (byte)Utils.Abs(registers[1].GetByte(i) - registers[0].GetByte(i));
+                // Starts at zero; the sum of eight bytes is at most 8 times 255, which is 2040.
+                int valor = 0;
+                for (int i = 8 * metade; i < 8 * metade + 8; i++)
+                {
+                    // Each difference is cast to byte after Abs, so it stays in 0 to 255.
+                    valor += (byte)Utils.Abs(registers[1].GetByte(i) - registers[0].GetByte(i));
+                }
+                registers[0].SetWord(4 * metade, valor);
             }
-            registers[0].SetWord(0, valor);
         }
     }
 }

@@ -4,7 +4,8 @@ using ProjetoEstudosAssembly.Util;
 namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 {
     /// <summary>
-    /// Moves source words to destination positions chosen by two-bit fields of the third register.
+    /// Word j of the destination takes the source word chosen by the two-bit field j of the third
+    /// register: (imm &gt;&gt; 2j) &amp; 3.
     /// </summary>
     public class PSHUFW : Instrucao
     {
@@ -17,18 +18,16 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 
         public override void Execute()
         {
-            // Only every second word, starting at 0, is moved; the step is 2.
-            for (int i = 0; i < registers[0].qtdWordsPack; i += 2)
+            // The source words are read before any is written, so one register can be both.
+            int seletor = (int)registers[2].valor;
+            int[] origem = new int[registers[1].qtdWordsPack];
+            for (int i = 0; i < origem.Length; i++)
             {
-                // The two bits at positions i and i+1 form the target slot: bits 1 and 0 give slot
-                // 1, bits 0 and 1 give slot 2.
-                int res = Utils.GetBit(registers[2].valor, i, 32);
-                int res1 = Utils.GetBit(registers[2].valor, i+1, 32);
-
-                int saida = res+(2 * res1);
-
-                // Two source words landing on the same slot leave the later one.
-                registers[0].SetWord(saida, (int)(registers[1].GetWord(i)));
+                origem[i] = (int)registers[1].GetWord(i);
+            }
+            for (int j = 0; j < registers[0].qtdWordsPack; j++)
+            {
+                registers[0].SetWord(j, origem[(seletor >> (2 * j)) & 3]);
             }
         }
     }

@@ -4,7 +4,8 @@ using System.Collections.Generic;
 namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 {
     /// <summary>
-    /// Replaces each float of the destination with its exact reciprocal.
+    /// Replaces each float of the destination with the exact reciprocal of the source's float, or
+    /// of its own without a source.
     /// </summary>
     public class RCPPS : Instrucao
     {
@@ -17,9 +18,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
         {
             for (int i = 0; i < registers[0].qtdFloatsPack; i++)
             {
-                // A zero lane gives infinity; the input is the destination itself, not the second
-                // register.
-                float value = 1/registers[0].GetFloat(i);
+                // A zero lane gives infinity.
+                float value = 1/(registers[1] ?? registers[0]).GetFloat(i);
 
                 registers[0].SetFloat(i, value);
 

@@ -6,7 +6,8 @@ using System.Numerics;
 namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 {
     /// <summary>
-    /// Replaces each float of the destination with the reciprocal of its square root.
+    /// Replaces each float of the destination with the reciprocal of the square root of the
+    /// source's float, or of its own without a source.
     /// </summary>
     public class RSQRTPS : Instrucao
     {
@@ -19,9 +20,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
         {
             for (int i = 0; i < registers[0].qtdFloatsPack; i++)
             {
-                // Zero gives infinity and a negative value gives NaN; the input is the destination
-                // itself.
-                registers[0].SetFloat(i, (1 / (float)Math.Sqrt(registers[0].GetFloat(i))));
+                // Zero gives infinity and a negative value gives NaN.
+                registers[0].SetFloat(i, (1 / (float)Math.Sqrt((registers[1] ?? registers[0]).GetFloat(i))));
             }
         }
     }

@@ -5,7 +5,8 @@ using System.Collections.Generic;
 namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 {
     /// <summary>
-    /// Replaces each float of the destination with its square root.
+    /// Replaces each float of the destination with the square root of the source's float, or of
+    /// its own without a source.
     /// </summary>
     public class SQRTPS : Instrucao
     {
@@ -20,7 +21,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
             {
                 // Math.Sqrt works in double and the result is narrowed back to float; negatives
                 // give NaN.
-                registers[0].SetFloat(i, (float)Math.Sqrt(registers[0].GetFloat(i)));
+                registers[0].SetFloat(i, (float)Math.Sqrt((registers[1] ?? registers[0]).GetFloat(i)));
             }
         }
     }

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.movimento_de_dados
 {
     /// <summary>
-    /// Copies the source's upper floats into the destination's lower floats, the same steps as
-    /// MOVHLPS.
+    /// Stores the register's upper floats into memory's lower floats, the same steps as MOVHLPS; a
+    /// memory source loads its lower floats into the register's upper floats.
     /// </summary>
     public class MOVHPS : Instrucao
     {
@@ -21,7 +21,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.movimento_de_dados
             // 1 receive it.
             int towFloat = qtdFloatDestin / 2;
             int j = 0;
-            
+            if (registers[1] is Adress_Modes.MemoryAsRegister)
+            {
+                j = towFloat;
+                towFloat = 0;
+            }
 
             for (int i = 0; i < (registers[0].qtdFloatsPack / 2); i++)
             {

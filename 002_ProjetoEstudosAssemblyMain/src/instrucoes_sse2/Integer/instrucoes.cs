@@ -65,9 +65,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.Integer
 
         public override void Execute()
         {
-            // Every quadword lane is copied, with the count taken from the destination.
-            for (int i = 0; i < this.registers[0].qtdQWordsPack; i++)
-                this.registers[0].SetQWord(i, this.registers[1].GetQWord(i));
+            // The mm quadword goes to xmm quadword 0, and quadword 1 is cleared.
+            this.registers[0].SetQWord(0, this.registers[1].GetQWord(0));
+            this.registers[0].SetQWord(1, 0);
         }
     }
     public class PADDQ : Instrucao
@@ -95,10 +95,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.Integer
 
         public override void Execute()
         {
-            // Quadword i takes the product of dword i of each operand, so dwords 0 and 1 feed the
-            // result. The multiply happens in GetDWord's type before the widening to long.
+            // Quadword i takes the unsigned 64-bit product of the even dwords 2i of each operand.
             for (int i = 0; i < this.registers[0].qtdQWordsPack; i++)
-                this.registers[0].SetQWord(i, (long)(this.registers[0].GetDWord(i) * this.registers[1].GetDWord(i)));
+                this.registers[0].SetQWord(i, (BigInteger)((ulong)(uint)this.registers[0].GetDWord(2 * i) * (uint)this.registers[1].GetDWord(2 * i)));
         }
     }
     public class PSHUFD : Instrucao
@@ -120,20 +119,21 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.Integer
             int value = (int)this.registers[2].valor;
             
             int position = 0;
-            // The destination is written lane by lane while the source is still being read. If
-            // both are one register, later picks can see already shuffled values.
+            // The source dwords are read before the destination is written, so one register can
+            // be both.
+            int[] origem = Enumerable.Range(0, 4).Select(k => this.registers[1].GetDWord(k)).ToArray();
             this.registers[0].SetQWord(1, this.registers[1].GetQWord(1));
             position = GetBits(value, 0, 1);
-            this.registers[0].SetDWord(0, this.registers[1].GetDWord(position));
+            this.registers[0].SetDWord(0, origem[position]);
 
             position = GetBits(value, 2, 3);
-            this.registers[0].SetDWord(1, this.registers[1].GetDWord(position));
+            this.registers[0].SetDWord(1, origem[position]);
 
             position = GetBits(value, 4, 5);
-            this.registers[0].SetDWord(2, this.registers[1].GetDWord(position));
+            this.registers[0].SetDWord(2, origem[position]);
 
             position = GetBits(value, 6, 7);
-            this.registers[0].SetDWord(3, this.registers[1].GetDWord(position));
+            this.registers[0].SetDWord(3, origem[position]);
             
         }
         private int GetBits(int valor, int bit0, int bit1)
@@ -163,21 +163,23 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.Integer
 
             int position = 0;
             
-            // The low quadword is copied unchanged. Only words 4 to 7 are shuffled below.
+            // The low quadword is copied unchanged. Only words 4 to 7 are shuffled below, from
+            // source words read before any is written.
+            BigInteger[] origem = Enumerable.Range(0, 8).Select(k => this.registers[1].GetWord(k)).ToArray();
             this.registers[0].SetQWord(0, this.registers[1].GetQWord(0));
             // Adding 4 maps the field value 0 to 3 onto the high words 4 to 7. For example,
             // selector 0x1B reverses words 4 to 7.
             position = GetBits(value, 0, 1)+4;
-            this.registers[0].SetWord(4, ((int)this.registers[1].GetWord(position)));
+            this.registers[0].SetWord(4, ((int)origem[position]));
 
             position = GetBits(value, 2, 3)+4;
-            this.registers[0].SetWord(5, ((int)this.registers[1].GetWord(position)));
+            this.registers[0].SetWord(5, ((int)origem[position]));
 
             position = GetBits(value, 4, 5)+4;
-            this.registers[0].SetWord(6, ((int)this.registers[1].GetWord(position)));
+            this.registers[0].SetWord(6, ((int)origem[position]));
 
             position = GetBits(value, 6, 7)+4;
-            this.registers[0].SetWord(7, ((int)this.registers[1].GetWord(position)));
+            this.registers[0].SetWord(7, ((int)origem[position]));
             
         }
         private int GetBits(int valor, int bit0, int bit1)
@@ -206,21 +208,23 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.Integer
             int position = 0;
 
             // Since position is still 0, this copies the low quadword as it is. The four low words
-            // are then overwritten, and the high quadword is untouched.
+            // are then overwritten, from source words read before any is written, and the high
+            // quadword is untouched.
+            BigInteger[] origem = Enumerable.Range(0, 4).Select(k => this.registers[1].GetWord(k)).ToArray();
             this.registers[0].SetQWord(0, this.registers[1].GetQWord(position));
             // Fields choose among source words 0 to 3. For example, selector 0xE4 (11 10 01 00)
             // leaves the order unchanged.
             position = GetBits(value, 0, 1);
-            this.registers[0].SetWord(0, ((int)this.registers[1].GetWord(position)));
+            this.registers[0].SetWord(0, ((int)origem[position]));
 
             position = GetBits(value, 2, 3);
-            this.registers[0].SetWord(1, ((int)this.registers[1].GetWord(position)));
+            this.registers[0].SetWord(1, ((int)origem[position]));
 
             position = GetBits(value, 4, 5);
-            this.registers[0].SetWord(2, ((int)this.registers[1].GetWord(position)));
+            this.registers[0].SetWord(2, ((int)origem[position]));
 
             position = GetBits(value, 6, 7);
-            this.registers[0].SetWord(3, ((int)this.registers[1].GetWord(position)));
+            this.registers[0].SetWord(3, ((int)origem[position]));
             
         }
         private int GetBits(int valor, int bit0, int bit1)

@@ -200,11 +200,12 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.aritmetica
     public class SQRTPD : Instrucao
     {
         /// <summary>
-        /// Takes a single operand that is both read and written.
+        /// Reads the source, or the destination itself when no source is given.
         /// </summary>
-        public SQRTPD(Register r1) : base("SQRTPD", "compute square roots of packed double precision floating-point values")
+        public SQRTPD(Register r1, Register r2) : base("SQRTPD", "compute square roots of packed double precision floating-point values")
         {
             this.registers.Add(r1);
+            this.registers.Add(r2 ?? r1);
 
         }
 
@@ -213,22 +214,24 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.aritmetica
             for (int i = 0; i < this.registers[0].qtdDoublePack; i++)
             {
                 // A negative lane gives NaN, and -0.0 stays -0.0.
-                this.registers[0].SetDouble(i, Math.Sqrt(this.registers[0].GetDouble(i)));
+                this.registers[0].SetDouble(i, Math.Sqrt(this.registers[1].GetDouble(i)));
             }
         }
     }
     public class SQRTSD : Instrucao
     {
-        public SQRTSD(Register r1) : base("SQRTSD", "compute square root of scalar double precision floating-point values")
+        public SQRTSD(Register r1, Register r2) : base("SQRTSD", "compute square root of scalar double precision floating-point values")
         {
             this.registers.Add(r1);
+            this.registers.Add(r2 ?? r1);
 
         }
 
         public override void Execute()
         {
-            // Only lane 0 is replaced with its square root. The upper lane is untouched.
-            this.registers[0].SetDouble(0, Math.Sqrt(this.registers[0].GetDouble(0)));
+            // Only lane 0 is replaced with the square root of the source's lane 0 (the destination's
+            // without a source). The upper lane is untouched.
+            this.registers[0].SetDouble(0, Math.Sqrt(this.registers[1].GetDouble(0)));
         }
     }
     public class SUBPD : Instrucao

@@ -23,24 +23,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.shufle
             int seletor = (int)registers[2].valor;
             seletor = (int)registers[2].valor;
 
-            // Lane 0 is written before lane 1 reads the source. If both operands are the same
-            // register, lane 1 can therefore see the new lane 0.
-            if (Utils.GetBit(seletor, 0, 32) == 0)
-            {
-                registers[0].SetDouble(0, registers[0].GetDouble(0));
-            }
-            else
-            {
-                registers[0].SetDouble(0, registers[0].GetDouble(1));
-            }
-            if (Utils.GetBit(seletor, 1, 32) == 0)
-            {
-                registers[0].SetDouble(1, registers[1].GetDouble(0));
-            }
-            else
-            {
-                registers[0].SetDouble(1, registers[1].GetDouble(1));
-            }
+            // Both operands are read before lane 0 is written, so one register can be both.
+            double[] destino = { registers[0].GetDouble(0), registers[0].GetDouble(1) };
+            double[] origem = { registers[1].GetDouble(0), registers[1].GetDouble(1) };
+            registers[0].SetDouble(0, destino[Utils.GetBit(seletor, 0, 32)]);
+            registers[0].SetDouble(1, origem[Utils.GetBit(seletor, 1, 32)]);
             
         }
     }

@@ -14,17 +14,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse3.aritmetica
 
         public override void Execute()
         {
-            // Destination pairs come from the low dwords. Source pairs are read from offset
-            // tamanho and stored at that same offset.
-            int tamanho = registers[0].qtdDWordsPack / 2;
-            // Example with 4 dwords: tamanho 2, one pass. Dword 0 = d0+d1, dword 2 = s2+s3.
-            for (int i = 0; i < tamanho; i += 2)
-            {
-                registers[0].SetDWord(i, registers[0].GetDWord(i) + registers[0].GetDWord(i + 1));
-                registers[0].SetDWord(i + tamanho,
-                registers[1].GetDWord(i + tamanho) +
-                registers[1].GetDWord(i + tamanho + 1));
-            }
+            OperacaoHorizontal.Executa(registers[0].qtdDWordsPack, registers[0].GetDWord, registers[1].GetDWord, (a, b) => a + b, registers[0].SetDWord);
         }
     }
 }

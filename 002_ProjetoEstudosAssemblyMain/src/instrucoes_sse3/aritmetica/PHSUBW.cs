@@ -14,18 +14,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse3.aritmetica
 
         public override void Execute()
         {
-            // Each result is the lower word minus the upper. Source pairs are read and written
-            // from offset tamanho.
-            int tamanho = registers[0].qtdWordsPack / 2;
-            // Example with 8 words: tamanho 4, passes i = 0 and 2. Word 4 = s4-s5.
-            for (int i = 0; i < tamanho; i += 2)
-            {
-                // The difference is formed in int, and the setter decides how it fits in 16 bits.
-                registers[0].SetWordSigned(i, (int)(registers[0].GetWordSigned(i) -
-                registers[0].GetWordSigned(i + 1)));
-                registers[0].SetWordSigned(i + tamanho, (int)(registers[1].GetWordSigned(i + tamanho) -
-                registers[1].GetWordSigned(i + tamanho + 1)));
-            }
+            // Each result is the lower word minus the upper; the setter decides how it fits in 16
+            // bits.
+            OperacaoHorizontal.Executa(registers[0].qtdWordsPack, registers[0].GetWordSigned, registers[1].GetWordSigned, (a, b) => a - b, registers[0].SetWordSigned);
         }
     }
 }

@@ -24,7 +24,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse3.aritmetica
             for (int i = 0; i < qtdbyte; i++)
             {
                 int destino = destin[i];
-                int source = (int)registers[1].GetByte(i);
+                // The source byte is signed: FFh counts as -1.
+                int source = (sbyte)(byte)(registers[1].GetByte(i) & 0xFF);
                 result_intermediario[i] = destino * source;
 
             }

@@ -20,9 +20,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse3.aritmetica
             BigInteger[] backup = new BigInteger[registers[0].qtdWordsPack];
             for (int i = 0; i < registers[0].qtdWordsPack; i++)
             {
-                // The 32-bit product is shifted right by 15 and masked. For example 16384*16384 =
-                // 268435456, which becomes 8192.
-                BigInteger resultado = ((registers[0].GetWordSigned(i) * registers[1].GetWordSigned(i)) >> 15) & (int)Utils.Mask(16, 33);
+                // The 32-bit product is shifted right by 14, rounded by adding 1 and shifted once
+                // more, then masked. For example 16384*16384 = 268435456, which becomes 8192.
+                BigInteger resultado = ((((registers[0].GetWordSigned(i) * registers[1].GetWordSigned(i)) >> 14) + 1) >> 1) & (int)Utils.Mask(16, 33);
                 backup[i] = resultado;
             }
             for (int i = 0; i < registers[0].qtdWordsPack; i++)

@@ -13,19 +13,19 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse3.aritmetica
 
         public override void Execute()
         {
-            // Writes go into the same register that is being read, so a later byte can read a
-            // value an earlier pass already moved.
-            for (int i = 0; i < registers[0].qtdBytesPack; i++)
+            // The original bytes are read before any is written.
+            int qtdBytes = registers[0].qtdBytesPack;
+            int[] original = new int[qtdBytes];
+            for (int i = 0; i < qtdBytes; i++)
             {
-                // Control byte i selects which byte position receives byte i of the first
-                // register.
-                registers[0].SetByte((int)registers[1].GetByte(i), (int)registers[0].GetByte(i));
-                // Bit 7 of the control byte decides whether that position is overwritten with
-                // zero.
-                if (Utils.GetBit(registers[1].GetByte(i), 7, 32) == 0)
-                {
-                    registers[0].SetByte((int)registers[1].GetByte(i), (int)0);
-                }
+                original[i] = (int)registers[0].GetByte(i);
+            }
+            for (int i = 0; i < qtdBytes; i++)
+            {
+                // Byte i takes the original byte that control byte i selects, or 0 when bit 7 of
+                // the control byte is set.
+                int controle = (int)(registers[1].GetByte(i) & 0xFF);
+                registers[0].SetByte(i, Utils.GetBit(controle, 7, 32) == 1 ? 0 : original[controle & (qtdBytes - 1)]);
             }
         }
     }

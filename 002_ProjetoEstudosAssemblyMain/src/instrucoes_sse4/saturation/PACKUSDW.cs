@@ -20,13 +20,13 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4.saturation
             int dif = registers[0].qtdDWordsPack;
             for (int i = 0; i < registers[0].qtdDWordsPack; i++)
             {
-                // Dwords are read as signed and passed through Utils.OperationUnsignedSaturation
-                // before they are buffered.
-                resultados[i] = Utils.OperationUnsignedSaturation(registers[0].GetDWordSigned(i), Utils.intSize);
+                // Dwords are read as signed and saturated to the unsigned word range before they
+                // are buffered.
+                resultados[i] = Utils.OperationUnsignedSaturation(registers[0].GetDWordSigned(i), 16);
             }
             for (int i = 0; i < registers[0].qtdDWordsPack; i++)
             {
-                resultados[i + dif] = Utils.OperationUnsignedSaturation(registers[1].GetDWordSigned(i), Utils.intSize);
+                resultados[i + dif] = Utils.OperationUnsignedSaturation(registers[1].GetDWordSigned(i), 16);
             }
             // Writing waits until both operands are read, because the destination is also an input
             // and an earlier write would corrupt its unread dwords.

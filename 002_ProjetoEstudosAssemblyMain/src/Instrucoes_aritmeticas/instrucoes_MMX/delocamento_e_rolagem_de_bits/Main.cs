@@ -158,9 +158,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.delo
 
             for (int i = 0; i < this.registers[0].qtdDWordsPack; i++)
             {
-                // The int cast makes this >> sign-extending, so a lane with its top bit set gets
-                // ones shifted in when the int value is negative.
-                this.registers[0].SetDWord(i, (int)this.registers[0].GetDWord(i) >> bits);
+                // The lane is read as unsigned, so the logical shift brings in zeros.
+                this.registers[0].SetDWord(i, (int)((uint)this.registers[0].GetDWord(i) >> bits));
             }
 
         }
@@ -197,9 +196,9 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.delo
 
             for (int i = 0; i < this.registers[0].qtdWordsPack; i++)
             {
-                // GetWord is cast to int before the shift, so the result depends on whether
-                // GetWord returns the word as signed or unsigned.
-                this.registers[0].SetWord(i, (int)this.registers[0].GetWord(i) >> bits);
+                // The lane is masked to its 16 bits first, so the shift brings in zeros: FFFEh
+                // gives 7FFFh.
+                this.registers[0].SetWord(i, (int)((this.registers[0].GetWord(i) & 0xFFFF) >> bits));
             }
         }
     }

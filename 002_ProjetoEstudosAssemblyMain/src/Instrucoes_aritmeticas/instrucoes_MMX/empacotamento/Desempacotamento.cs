@@ -198,8 +198,9 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.empa
             }
 
             int a = 0;
-            // With 2 dwords, a = 0 and b = 1, so auxTemp = { dest[0], source[0] }.
-            int b = this.registers[0].qtdDWordsPack - 1;
+            // With 2 dwords, a = 0 and b = 1, so auxTemp = { dest[0], source[0] }; with 4, the
+            // source dwords go to the upper half as in the other unpacks.
+            int b = this.registers[0].qtdDWordsPack / 2;
             int[] auxTemp = new int[this.registers[0].qtdDWordsPack];
 
             for (int i = 0; i < this.registers[0].qtdDWordsPack / 2; i++)

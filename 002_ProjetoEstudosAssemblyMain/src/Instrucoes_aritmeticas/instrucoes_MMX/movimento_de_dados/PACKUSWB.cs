@@ -30,10 +30,10 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.movi
 
             for (int i = 0; i < valorUltrapassou; i++)
             {
-                this.registers[0].SetByte(i, (int)Util.Utils.OperationUnsignedSaturation(words[i], 16));
+                this.registers[0].SetByte(i, (int)Util.Utils.OperationUnsignedSaturation(words[i], 8));
                 // registers[1] is read on each pass, so if it is the same register as
                 // registers[0], bytes written earlier change the words read later.
-                this.registers[0].SetByte(i + valorUltrapassou, (int)Util.Utils.OperationUnsignedSaturation((int)this.registers[1].GetWord(i), 16));
+                this.registers[0].SetByte(i + valorUltrapassou, (int)Util.Utils.OperationUnsignedSaturation((int)this.registers[1].GetWord(i), 8));
             }
 
         }
