@@ -107,16 +107,12 @@ namespace ProjetoEstudosAssembly.Main.Adress_Modes
         }
         public override void SetByte(int indexByte, BigInteger value)
         {
-            // C# remainder keeps the sign of the dividend, so -1 stays -1 here and is turned into
-            // its 8-bit two's-complement form below.
+            // C# remainder keeps the sign of the dividend, so -1 stays -1 here and is stored in
+            // its 8-bit two's-complement form, FFh.
             value = value % 256;
-            if (value < 0)
-            {
-                value = (int)Utils.ConversaoComplementoDe2(value, 8);
-            }
             // Byte offsets are added directly; the wider accessors below scale their index by the
             // element size.
-            Utils.FromByteSignedToMemory((byte)value, GetAdress() + indexByte);
+            Utils.FromByteSignedToMemory(value, GetAdress() + indexByte);
         }
         public override BigInteger GetByteSigned(int index)
         {
