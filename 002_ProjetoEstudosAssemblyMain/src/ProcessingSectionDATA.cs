@@ -293,6 +293,7 @@ namespace ProjetoEstudosAssembly.Main
 
 						VM.Inst().SetMemory(adressSectionData + offsetData, (int)dados[j], 8);
 						offsetData += 1;
+						read = true;
 					}
 
 					if (partes[0].Contains(aspas.ToString()))

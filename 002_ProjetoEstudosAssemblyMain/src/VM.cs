@@ -1040,9 +1040,10 @@ namespace ProjetoEstudosAssembly.Main
                         string[] partesInstrucao = instrucoesComDados[index_IP].Split(' ');
 
                         // A colon that is not in the first word, as in "MOV AX,[DS:SI]", means
-                        // there is no label. The line is left alone.
+                        // there is no label. The line is left alone, and counted as an instruction.
                         if (partesInstrucao.Length != 0 && partesInstrucao[0].Contains(":") == false)
                         {
+                            IPCounter++;
                             continue;
                         }
                         else if (partesInstrucao.Length == 1 && index_IP + 1 < instrucoesComDados.Count)
@@ -1069,9 +1070,10 @@ namespace ProjetoEstudosAssembly.Main
 
 
                                 // index_IP was increased to the data line, so removing at it drops
-                                // the data line, and the decrement lets the label line be handled
-                                // as a plain label on the next pass.
+                                // the data line; the label line before it is dropped too, and the
+                                // next pass reads the line that follows them.
                                 instrucoesComDados.RemoveAt(index_IP);
+                                instrucoesComDados.RemoveAt(--index_IP);
 
                                 backupIndexMemoryBeforeAppendData = targetMemoryAddress;
                                 index_IP--;
@@ -1136,7 +1138,7 @@ namespace ProjetoEstudosAssembly.Main
                             // "name: MOV AX,1" keeps "MOV AX,1" as the instruction line, at the
                             // index just recorded for the label.
                             instrucoesComDados[index_IP] = instrucoesComDados[index_IP].Remove(0, instrucoesComDados[index_IP].IndexOf(':') + 1);
-                            instrucoesComDados[index_IP] = instrucoesComDados[index_IP].Replace(":", "");
+                            instrucoesComDados[index_IP] = instrucoesComDados[index_IP].TrimStart(':');
                         }
                         else if (partesInstrucao.Length == 1)
                         {

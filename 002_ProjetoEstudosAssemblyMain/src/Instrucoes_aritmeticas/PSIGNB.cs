@@ -24,11 +24,15 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 
             for (int i = 0; i < registers[0].qtdBytesPack; i++)
             {
-                // Only lanes whose source byte is negative are replaced. Lanes with a zero or
-                // positive source keep their value.
+                // Lanes whose source byte is negative are replaced, lanes with a zero source are
+                // cleared, and lanes with a positive source keep their value.
                 if(registers[1].GetByteSigned(i) < 0)
                 {
                     registers[0].SetByte(i, negativeComplement[i]);
+                }
+                else if (registers[1].GetByteSigned(i) == 0)
+                {
+                    registers[0].SetByte(i, 0);
                 }
             }
         }

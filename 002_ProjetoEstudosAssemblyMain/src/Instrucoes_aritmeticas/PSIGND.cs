@@ -22,10 +22,15 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 
             for (int i = 0; i < registers[0].qtdDWordsPack; i++)
             {
-                // A lane is replaced only when the signed source dword is below zero.
+                // A lane is replaced when the signed source dword is below zero, and cleared when it
+                // is zero.
                 if (registers[1].GetDWordSigned(i) < 0)
                 {
                     registers[0].SetDWordSigned(i, negativeComplement[i]);
+                }
+                else if (registers[1].GetDWordSigned(i) == 0)
+                {
+                    registers[0].SetDWordSigned(i, 0);
                 }
             }
         }

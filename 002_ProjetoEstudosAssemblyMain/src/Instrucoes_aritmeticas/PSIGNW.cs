@@ -22,10 +22,15 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 
             for (int i = 0; i < registers[0].qtdWordsPack; i++)
             {
-                // A lane is replaced only when the signed source word is below zero.
+                // A lane is replaced when the signed source word is below zero, and cleared when it
+                // is zero.
                 if (registers[1].GetWordSigned(i) < 0)
                 {
                     registers[0].SetWordSigned(i, negativeComplement[i]);
+                }
+                else if (registers[1].GetWordSigned(i) == 0)
+                {
+                    registers[0].SetWordSigned(i, 0);
                 }
             }
         }

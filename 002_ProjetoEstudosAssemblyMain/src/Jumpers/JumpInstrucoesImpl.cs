@@ -414,7 +414,7 @@ namespace ProjetoEstudosAssembly.Main.Jumpers
     }
 
     /// <summary>
-    /// Jumps only when SF = 0 and ZF = 0. OF is not consulted.
+    /// Jumps only when ZF = 0 and SF = OF, which is signed greater-than.
     /// </summary>
     public class JG:Instrucao
     {
@@ -427,7 +427,7 @@ namespace ProjetoEstudosAssembly.Main.Jumpers
         public override void Execute()
         {
 
-            if (FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.SF) == 0 && FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.ZF)
+            if (FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.SF) == FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.OF) && FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.ZF)
                 == 0)
             {
                 VM.Inst().IP.valor = lblToJump.ipAdress - 1;
@@ -437,7 +437,7 @@ namespace ProjetoEstudosAssembly.Main.Jumpers
     }
 
     /// <summary>
-    /// Jumps when SF = 1. OF is not consulted.
+    /// Jumps when SF differs from OF, which is signed less-than.
     /// </summary>
     public class JL : Instrucao
     {
@@ -449,7 +449,7 @@ namespace ProjetoEstudosAssembly.Main.Jumpers
 
         public override void Execute()
         {
-            if (FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.SF) == 1)
+            if (FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.SF) != FlagsConfig.GetBitFlag((int)FLAGS_REGISTER8086_FROM_LSB_TO_MSB.OF))
             {
                 VM.Inst().IP.valor = lblToJump.ipAdress - 1;
                 VM.Inst().IPCounter = lblToJump.ipAdress - 1;

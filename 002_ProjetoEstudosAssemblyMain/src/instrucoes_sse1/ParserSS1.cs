@@ -354,8 +354,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1
                 VM.Inst().Parser("PMULHUW xmm0,xmm1");
                 VM.Inst().Run();
 
-                // The check expects word 0 to hold the 3 × 5 product, 15.
-                assercao.IsTrue(((VM.Inst().xmm0.GetWord(0) == 3 * 5)),
+                // The check expects word 0 to hold the high word of the 3 × 5 product, 0.
+                assercao.IsTrue(((VM.Inst().xmm0.GetWord(0) == (3 * 5) >> 16)),
                     "PMULHUW xmm0,xmm1");
 
 
@@ -984,7 +984,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1
 
                 VM.Inst().InitMaquinaVirtual();
 
-                // The expected value is 1.5 = 3 / 2, with 2 at [1000] and 3 in xmm0.
+                // The expected value is 2 / 3, the destination 2 at [1000] divided by 3 in xmm0.
                 Utils.FromNumberFloatToMemory(2, 1000);
                 loadSingleFlutuantPoints("xmm0", 3);
 
@@ -993,7 +993,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1
 
                 float result10 = Utils.FromMemoryToNumberFloat(1000);
 
-                assercao.IsTrue(result10 == 1.5f,
+                assercao.IsTrue(result10 == 2f / 3f,
                     "DIVSS");
 
                 code.Clear();
@@ -1107,8 +1107,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1
 
 
 
-                // 1.1f + 1.5f is compared exactly with the 2.6f literal. Lane 1 is checked too,
-                // and both registers were filled in every lane.
+                // 1.1f + 1.5f is compared exactly with the 2.6f literal. Both registers were filled
+                // in every lane, and lane 1 keeps its 1.1f.
                 loadSingleFlutuantPoints("xmm0", 1.1f);
                 loadSingleFlutuantPoints("xmm1", 1.5f);
 
@@ -1119,7 +1119,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1
 
                 assercao.IsTrue(
                   VM.Inst().xmm0.GetFloat(0) == 2.6f &&
-                  VM.Inst().xmm0.GetFloat(1) == 2.6f,
+                  VM.Inst().xmm0.GetFloat(1) == 1.1f,
                   "ADDSS xmm0,xmm1");
 
             }

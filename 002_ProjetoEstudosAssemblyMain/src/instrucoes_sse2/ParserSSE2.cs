@@ -1254,8 +1254,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     this.SetAllDouble("xmm0", 5);
                     Main.VM.Inst().Parser("MOVHPD [1000],xmm0");
                     Main.VM.Inst().Run();
-                    // The high double goes to the 8 bytes at 1000, so the check reads 1000 + 8.
-                    assercao.IsTrue(ProjetoEstudosAssembly.Util.Utils.FromMemoryToNumberDOUBLE(1000+8) == 5, "MOVHPD [1000],xmm0");
+                    // The high double goes to the 8 bytes at 1000, so the check reads 1000.
+                    assercao.IsTrue(ProjetoEstudosAssembly.Util.Utils.FromMemoryToNumberDOUBLE(1000) == 5, "MOVHPD [1000],xmm0");
 
 
 

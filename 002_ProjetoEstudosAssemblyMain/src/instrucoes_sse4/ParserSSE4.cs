@@ -491,9 +491,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 VM.Inst().AX.valor = 1;
                 VM.Inst().Parser(new string[] { "PEXTRB [1000],xmm1, AX" });
                 VM.Inst().Run();
-                // Here memory is the destination. The check expects byte 1000 to be written as 0
-                // while 1001 keeps the 5 set before the run.
-                assercao.IsTrue(Util.Utils.FromMemoryToByteUNSIGNED(1000) == 0 && Util.Utils.FromMemoryToByteUNSIGNED(1001)==5 , "PEXTRB [1000],xmm1, AX");
+                // Here memory is the destination. The check expects byte 1000 to get the extracted
+                // 5 while 1001 keeps the 5 set before the run.
+                assercao.IsTrue(Util.Utils.FromMemoryToByteUNSIGNED(1000) == 5 && Util.Utils.FromMemoryToByteUNSIGNED(1001)==5 , "PEXTRB [1000],xmm1, AX");
 
 
                 VM.Inst().InitMaquinaVirtual();
@@ -720,7 +720,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 VM.Inst().InitMaquinaVirtual();
                 instrucoes.Clear();
                 this.SetAllDwordsSignedPack("xmm0", 5);
-                this.SetAllBytesToMemory(1000, 3);
+                this.SetAll_WORD_ToMemory(1000, 3);
                 VM.Inst().Parser(new string[] { "PMOVZXWD xmm0,[1000]" });
                 VM.Inst().Run();
                 assercao.IsTrue(VM.Inst().xmm0.GetDWord(0) == 3 && VM.Inst().xmm0.GetDWord(1) == 3, "PMOVZXWD xmm0,[1000]");
@@ -728,7 +728,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 VM.Inst().InitMaquinaVirtual();
                 instrucoes.Clear();
                 this.SetAllDwordsSignedPack("xmm0", 5);
-                this.SetAllBytesPack("xmm1", 3);
+                this.SetAll_WORD_UNSIGNEDPack("xmm1", 3);
                 VM.Inst().Parser(new string[] { "PMOVZXWD xmm0,xmm1" });
                 VM.Inst().Run();
                 assercao.IsTrue(VM.Inst().xmm0.GetDWord(0) == 3 && VM.Inst().xmm0.GetDWord(1) == 3, "PMOVZXWD xmm0,xmm1");
@@ -739,7 +739,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 VM.Inst().InitMaquinaVirtual();
                 instrucoes.Clear();
                 this.SetAll_QWORD_SignedPack("xmm0", 5);
-                this.SetAll_WORD_ToMemory(1000, 3);
+                this.SetAllDWORDToMemory(1000, 3);
                 VM.Inst().Parser(new string[] { "PMOVZXDQ xmm0,[1000]" });
                 VM.Inst().Run();
                 assercao.IsTrue(VM.Inst().xmm0.GetQWord(0) == 3 && VM.Inst().xmm0.GetQWord(1) == 3, "PMOVZXDQ xmm0,[1000]");
@@ -747,7 +747,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 VM.Inst().InitMaquinaVirtual();
                 instrucoes.Clear();
                 this.SetAll_QWORD_SignedPack("xmm0", 5);
-                this.SetAll_WORD_UNSIGNEDPack("xmm1", 3);
+                this.SetAllDwordsSignedPack("xmm1", 3);
                 VM.Inst().Parser(new string[] { "PMOVZXDQ xmm0,xmm1" });
                 VM.Inst().Run();
                 assercao.IsTrue(VM.Inst().xmm0.GetQWord(0) == 3 && VM.Inst().xmm0.GetQWord(1) == 3, "PMOVZXDQ xmm0,xmm1");
@@ -833,8 +833,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 VM.Inst().InitMaquinaVirtual();
                 instrucoes.Clear();
                 this.SetAllDwordsSignedPack("xmm0", 3);
-                // 120 is below 128, so the byte is positive and sign extension leaves 120.
-                this.SetAllBytesToMemory(1000, 120);
+                // 120 is below 32768, so the word is positive and sign extension leaves 120.
+                this.SetAll_WORD_signed_ToMemory(1000, 120);
                 VM.Inst().Parser(new string[] { "PMOVSXWD xmm0,[1000]" });
                 VM.Inst().Run();
                 assercao.IsTrue(VM.Inst().xmm0.GetDWordSigned(0) == 120 && VM.Inst().xmm0.GetDWordSigned(1) == 120, "PMOVSXWD xmm0,[1000]");
@@ -842,7 +842,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 VM.Inst().InitMaquinaVirtual();
                 instrucoes.Clear();
                 this.SetAllDwordsSignedPack("xmm0", 3);
-                this.SetAllBytesPack("xmm1", 120);
+                this.SetAll_WORD_SignedPack("xmm1", 120);
                 VM.Inst().Parser(new string[] { "PMOVSXWD xmm0,xmm1" });
                 VM.Inst().Run();
                 assercao.IsTrue(VM.Inst().xmm0.GetDWordSigned(0) == 120 && VM.Inst().xmm0.GetDWordSigned(1) == 120, "PMOVSXWD xmm0,xmm1");

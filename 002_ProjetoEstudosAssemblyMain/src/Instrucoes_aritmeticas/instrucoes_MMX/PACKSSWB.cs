@@ -16,9 +16,9 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
         {
             for (int i = 0; i < registers[0].qtdWordsPack; i++)
             {
-                registers[0].SetByte(i, Utils.OperationSignedSaturation(registers[0].GetWord(i), 8));
+                registers[0].SetByte(i, Utils.OperationSignedSaturation(registers[0].GetWordSigned(i), 8));
                 // The source words follow the destination's: from byte 4 on mm, from byte 8 on xmm.
-                registers[0].SetByte(i + registers[0].qtdWordsPack, Utils.OperationSignedSaturation(registers[1].GetWord(i), 8));
+                registers[0].SetByte(i + registers[0].qtdWordsPack, Utils.OperationSignedSaturation(registers[1].GetWordSigned(i), 8));
             }
         }
     }

@@ -39,7 +39,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
                 float value = 0f;
 
                 // If parsing fails, nothing is written and DI is never read.
-                if (float.TryParse(chars, out value))
+                if (float.TryParse(chars, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
                 {
                     int index = (int)VM.Inst().DI.valor;
                     this.registers[0].SetFloat(index, value);

@@ -761,13 +761,13 @@ namespace ProjetoEstudosAssembly.Util
             if (numero < 0)
             { negativo = true; numero *= -1; }
 
-            // Only the mantissa is stored, as 8 little-endian bytes. A mantissa over 2^63 loses
-            // its upper part, and the (int) cast below throws once it no longer fits.
+            // Only the mantissa is stored, as 8 little-endian bytes. A mantissa of 2^64 or more
+            // loses its upper part.
             numero = (BigInteger)numero.Mantissa;
 
             for (int i = 0; i < 8; i++)
             {
-                byte restoDivisao = (byte)((int)numero % 256);
+                byte restoDivisao = (byte)(int)(numero % 256);
                 VM.memory[(long)adress + i] = restoDivisao;
                 // The division can leave a fraction, so WholeValue is applied a second time on the
                 // next line to drop it before the next byte.
@@ -859,9 +859,8 @@ namespace ProjetoEstudosAssembly.Util
             qword = qword.WholeValue;
             for (int i = 0; i < 8; i++)
             {
-                // The (int) cast is applied to the BigDecimal before the modulo, so a value over
-                // int.MaxValue throws here.
-                VM.memory[adress + i] = (byte)((int)qword % 256);
+                // The modulo comes before the (int) cast, so any 64-bit value fits.
+                VM.memory[adress + i] = (byte)(int)(qword % 256);
                 qword = qword.WholeValue / 256;
                 qword = qword.WholeValue;
             }

@@ -7,7 +7,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
     /// Reversed division followed by a pop, in every form.
     /// </summary>
     public class FDIVRP : Instrucao {
-        public FDIVRP(params Register[] regs) : base("FDIVRP", "divid dest operand by src operand and store the quocient in destiny register, and pop stack FPU") {
+        public FDIVRP(params Register[] regs) : base("FDIVRP", "divid src operand by dest operand and store the quocient in destiny register, and pop stack FPU") {
             if (regs != null && regs.Length != 0) {
                 if (regs.Length != 0 && regs[0] != null) {
                     registers.Add(regs[0]);
@@ -40,7 +40,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
                     Register8087 r1 = (Register8087)registers[0];
                     Register8087 r2 = (Register8087)registers[1];
 
-                    r1.valor8087 = r1.valor8087 / r2.valor8087;
+                    // As in FDIVR, the second register is divided by the first, into the first.
+                    r1.valor8087 = r2.valor8087 / r1.valor8087;
                     VM.stack8087.Pop();
                 }
             }

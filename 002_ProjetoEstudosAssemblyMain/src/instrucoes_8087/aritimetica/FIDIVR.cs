@@ -7,7 +7,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
     /// Reversed integer divide: the memory form stores the integer operand / ST0 in ST0.
     /// </summary>
     public class FIDIVR : Instrucao {
-        public FIDIVR(params Register[] regs) : base("FIDIVR", "divid dest operand by src operand, with values in intergers 16,32,or 64, and store in register dest") {
+        public FIDIVR(params Register[] regs) : base("FIDIVR", "divid src operand by dest operand, with values in intergers 16,32,or 64, and store in register dest") {
             if (regs != null && regs.Length != 0) {
                 if (regs.Length != 0 && regs[0] != null) {
                     registers.Add(regs[0]);
@@ -34,8 +34,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
             if(registers.Count == 2 && registers[0] is Register8087 && registers[1] is Register8087) {
                 Register8087 r1 = (Register8087) registers[0];
                 Register8087 r2 = (Register8087) registers[1];
-                // The register form divides the first register by the second.
-                r1.valor8087 = r1.valor8087 / r2.valor8087;
+                // The register form divides the second register by the first, as FDIVR does.
+                r1.valor8087 = r2.valor8087 / r1.valor8087;
             }
         }
     }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 {
     /// <summary>
-    /// Adds every float lane pair, not just the low lane, into the destination.
+    /// Adds the low float lane pair into the destination; the other lanes keep their values.
     /// </summary>
     public class ADDSS : Instrucao
     {
@@ -15,12 +15,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 
         public override void Execute()
         {
-            // The loop runs over all lanes of the destination, so the source must hold at least as
-            // many floats.
-            for (int i = 0; i < registers[0].qtdFloatsPack; i++)
-            {
-                registers[0].SetFloat(i, registers[0].GetFloat(i) + registers[1].GetFloat(i));
-            }
+            registers[0].SetFloat(0, registers[0].GetFloat(0) + registers[1].GetFloat(0));
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 {
     /// <summary>
-    /// Divides the source by the destination, in that order, for the lower half of the lanes.
+    /// Divides the destination by the source, in that order, for the lower half of the lanes.
     /// </summary>
     public class DIVSS : Instrucao
     {
@@ -15,11 +15,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 
         public override void Execute()
         {
-            // With four floats per pack this changes lanes 0 and 1; a zero in the destination
-            // yields infinity or NaN.
+            // With four floats per pack this changes lanes 0 and 1; a zero in the source yields
+            // infinity or NaN.
             for (int i = 0; i < registers[0].qtdFloatsPack / 2; i++)
             {
-                float value = registers[1].GetFloat(i) / registers[0].GetFloat(i);
+                float value = registers[0].GetFloat(i) / registers[1].GetFloat(i);
                 registers[0].SetFloat(i, value);
             }
         }

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 {
     /// <summary>
-    /// Writes the square root of each source lane into the destination.
+    /// Writes the square root of the low source lanes into the destination.
     /// </summary>
     public class SQRTSS : Instrucao
     {
@@ -16,9 +16,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.aritmeticas
 
         public override void Execute()
         {
-            // The loop covers every lane the source holds, not only the low one, so the
-            // destination must hold as many floats.
-            for (int i = 0; i < registers[1].qtdFloatsPack; i++)
+            // With four floats per pack lanes 0 and 1 change and lanes 2 and 3 stay, as in the
+            // other scalar forms.
+            for (int i = 0; i < registers[1].qtdFloatsPack / 2; i++)
             {
                 registers[0].SetFloat(i, (float)Math.Sqrt(registers[1].GetFloat(i)));
             }

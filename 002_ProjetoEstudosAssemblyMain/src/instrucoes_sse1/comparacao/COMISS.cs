@@ -100,10 +100,10 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
                 case 4:
                     {
                         ret = (valor0 != valor1);
-                        // Only bit 6 changes, and only when the values turn out equal.
+                        // Only bit 6 changes, and only when the values turn out equal, as case 0 sets it.
                         if (!ret)
                         {
-                            FlagsConfig.SetBitFlag(6, 0);
+                            FlagsConfig.SetBitFlag(6, 1);
                         }
                     }
                     break;
@@ -124,11 +124,13 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
                 case 6:
                     {
                         ret = (valor0 >= valor1);
-                        // These flags are set whatever the comparison gives, unlike the other
-                        // cases.
-                        FlagsConfig.SetBitFlag(6, 1);
-                        FlagsConfig.SetBitFlag(2, 0);
-                        FlagsConfig.SetBitFlag(0, 0);
+                        // As in the other cases, the flags change only when the comparison holds.
+                        if (ret)
+                        {
+                            FlagsConfig.SetBitFlag(6, 1);
+                            FlagsConfig.SetBitFlag(2, 0);
+                            FlagsConfig.SetBitFlag(0, 0);
+                        }
                     }
                     break;
 

@@ -16,9 +16,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.movimento_de_dados
 
         public override void Execute()
         {
-            // The loop count comes from the destination, so the source must hold at least as many
-            // floats.
-            for (int i = 0; i < (registers[0].qtdFloatsPack); i++)
+            // The low half of the destination's floats, so the upper floats keep their values.
+            for (int i = 0; i < (registers[0].qtdFloatsPack / 2); i++)
             {
                 registers[0].SetFloat(i, registers[1].GetFloat(i));
             }

@@ -207,11 +207,10 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.Integer
 
             int position = 0;
 
-            // Since position is still 0, this copies the low quadword as it is. The four low words
-            // are then overwritten, from source words read before any is written, and the high
-            // quadword is untouched.
+            // The high quadword is copied unchanged. Only words 0 to 3 are shuffled below, from
+            // source words read before any is written.
             BigInteger[] origem = Enumerable.Range(0, 4).Select(k => this.registers[1].GetWord(k)).ToArray();
-            this.registers[0].SetQWord(0, this.registers[1].GetQWord(position));
+            this.registers[0].SetQWord(1, this.registers[1].GetQWord(1));
             // Fields choose among source words 0 to 3. For example, selector 0xE4 (11 10 01 00)
             // leaves the order unchanged.
             position = GetBits(value, 0, 1);

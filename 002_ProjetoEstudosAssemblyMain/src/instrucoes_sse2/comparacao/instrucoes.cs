@@ -164,12 +164,13 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.comparacao
                 FlagsConfig.SetBitFlag(2, 0);
                 FlagsConfig.SetBitFlag(0, 0);
             }
+            // Less sets the carry, bit 0.
             else if(n1 < n2)
             {
                 FlagsConfig.SetBitFlag(6, 0);
                 FlagsConfig.SetBitFlag(2, 0);
-                FlagsConfig.SetBitFlag(0, 0);
-                FlagsConfig.SetBitFlag(7, 1);
+                FlagsConfig.SetBitFlag(0, 1);
+                FlagsConfig.SetBitFlag(7, 0);
             }
             else if(n1<=n2)
             {
@@ -185,9 +186,12 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.comparacao
                 FlagsConfig.SetBitFlag(0, 0);
                 FlagsConfig.SetBitFlag(7, 0);
             }
+            // Only a NaN on either side gets here: the unordered result sets bits 6, 2 and 0.
             else if (n1 != n2)
             {
-                FlagsConfig.SetBitFlag(6, 0);
+                FlagsConfig.SetBitFlag(6, 1);
+                FlagsConfig.SetBitFlag(2, 1);
+                FlagsConfig.SetBitFlag(0, 1);
             }
             else if (n1 > n2)
             {

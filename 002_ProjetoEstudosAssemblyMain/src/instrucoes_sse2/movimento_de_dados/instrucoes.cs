@@ -32,8 +32,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.movimento_de_dados
 
         public override void Execute()
         {
-            // Only the high lane is written. The destination's low lane keeps its value.
-            this.registers[0].SetDouble(1, this.registers[1].GetDouble(1));
+            // Only the high lane is written. The destination's low lane keeps its value. A memory
+            // operand holds the one double at its own address.
+            int destino = this.registers[0] is Adress_Modes.MemoryAsRegister ? 0 : 1;
+            int origem = this.registers[1] is Adress_Modes.MemoryAsRegister ? 0 : 1;
+            this.registers[0].SetDouble(destino, this.registers[1].GetDouble(origem));
         }
     }
     public class MOVLPD : Instrucao

@@ -16,23 +16,14 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4.insertions_and_extrations
         public override void Execute()
         {
             int pos = (int)registers[2].valor;
-            // For a memory destination, bytes are written to memory instead of to a register.
+            // For a memory destination, the one selected byte is written to memory at the
+            // operand's address, and the bytes after it keep their values.
             if (registers[0] is MemoryAsRegister) 
             {
                 MemoryAsRegister test = (MemoryAsRegister) registers[0];
-                // The operand is evaluated first so that its address is set before any write.
+                // The operand is evaluated first so that its address is set before the write.
                 test.Exectute();
-                long address = test.adress;
-                long mAdress = address;
-                // Zeros go to consecutive addresses, skipping only the pos iteration, and the
-                // selected byte then lands at base + pos. With pos 2, zeros fill base..base+14 and
-                // the byte overwrites base+2.
-                for(int i = 0; i < registers[1].qtdBytesPack; i++) 
-                {
-                    if(i != pos)
-                        Utils.FromBytesToMemory(0, address++);
-				}
-                Utils.FromBytesToMemory(registers[1].GetByte(pos), mAdress + pos);
+                Utils.FromBytesToMemory(registers[1].GetByte(pos), test.adress);
             }
             else 
             {

@@ -22,11 +22,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4.saturation
             {
                 // Each dword is read as signed and passed through Utils.OperationSignedSaturation
                 // before it is buffered.
-                resultados[i] = (int)Utils.OperationSignedSaturation(registers[0].GetDWordSigned(i), Utils.intSize);
+                resultados[i] = (int)Utils.OperationSignedSaturation(registers[0].GetDWordSigned(i), 16);
             }
             for (int i = 0; i < registers[1].qtdDWordsPack; i++)
             {
-                resultados[i + dif] = (int)Utils.OperationSignedSaturation(registers[1].GetDWordSigned(i), Utils.intSize);
+                resultados[i + dif] = (int)Utils.OperationSignedSaturation(registers[1].GetDWordSigned(i), 16);
             }
             // Writing starts only after both operands are fully read, because the destination is
             // also an input and would otherwise be overwritten too early.

@@ -29,9 +29,9 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.empa
             int b = this.registers[0].qtdBytesPack / 2;
             int[] auxTemp = new int[this.registers[0].qtdBytesPack];
 
-            // Copies dest bytes 0..n/2-1 into the low half and source bytes 0..n/2-1 into the high
-            // half. With 8 bytes, auxTemp = d0 d1 d2 d3 s0 s1 s2 s3.
-            for (int i = 0; i < this.registers[0].qtdBytesPack / 2; i++)
+            // Copies the high dest bytes n/2..n-1 into the low half and the high source bytes into
+            // the high half. With 8 bytes, auxTemp = d4 d5 d6 d7 s4 s5 s6 s7.
+            for (int i = this.registers[0].qtdBytesPack / 2; i < this.registers[0].qtdBytesPack; i++)
             {
                 auxTemp[a] = dest[i];
                 auxTemp[b] = source[i];
@@ -113,9 +113,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.empa
             int[] auxTemp = new int[this.registers[0].qtdWordsPack];
 
 
-            // The start index 2 is fixed, so it is the upper half only when qtdWordsPack is 4. In
-            // that case auxTemp = d2 d3 s2 s3.
-            for (int i = 2; i < this.registers[0].qtdWordsPack; i++)
+            // The upper half of each operand: with 4 words, auxTemp = d2 d3 s2 s3.
+            for (int i = this.registers[0].qtdWordsPack / 2; i < this.registers[0].qtdWordsPack; i++)
             {
                 auxTemp[a] = dest[i];
                 auxTemp[b] = source[i];
@@ -153,9 +152,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.empa
             //in
 
             int a = 0;
-            // With 8 bytes, b starts at 3, so source bytes go to slots 3..6, and writing source[0]
-            // to slot 3 replaces dest[3]. Slot 7 stays 0.
-            int b = this.registers[0].qtdBytesPack / 2 - 1;
+            // With 8 bytes, b starts at 4, so source bytes go to slots 4..7 after dest bytes 0..3.
+            int b = this.registers[0].qtdBytesPack / 2;
             int[] auxTemp = new int[this.registers[0].qtdBytesPack];
 
 
@@ -239,9 +237,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.empa
             }
 
             int a = 0;
-            // With 4 words, b = 1, so the source words go to slots 1..2 after dest[0], which
-            // replaces dest[1]. Slot 3 stays 0.
-            int b = this.registers[0].qtdWordsPack / 2 - 1;
+            // With 4 words, b = 2, so the source words go to slots 2..3 after dest words 0..1.
+            int b = this.registers[0].qtdWordsPack / 2;
             int[] auxTemp = new int[this.registers[0].qtdWordsPack];
 
             for (int i = 0; i < this.registers[0].qtdWordsPack / 2; i++)
