@@ -15,7 +15,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
         private const int Is16BitsDivision = 1;
         private const int Is32BitsDivision = 2;
         int typeDivision = Is8BitsDivision;
-        public IDIV(params Register[] regs) : base("IDIV", "divisão sem sinal, registradores Ax, DX:AX, ou EDX:EAX por um registrador divisor")
+        public IDIV(params Register[] regs) : base("IDIV", "divisão com sinal, registradores Ax, DX:AX, ou EDX:EAX por um registrador divisor")
         {
 
             if (regs != null)
@@ -47,15 +47,15 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             //o resto da divisão é armazenado em AH
             if (typeDivision == Is8BitsDivision)
             {
-                BigInteger AX = VM.Inst().AX.valor;
+                // AX is read as a signed 16-bit dividend.
+                BigInteger AX = (short)(ushort)(VM.Inst().AX.valor & 0xFFFF);
                 // A zero divisor is not checked before dividing.
                 BigInteger divisor = registers[0].valor;
  
-                // Both quotient and remainder are stored as absolute values, so any negative sign
-                // is lost.
-                BigInteger resultDiv = Utils.Abs(AX / divisor);
+                // The quotient rounds toward zero and the remainder keeps the dividend's sign.
+                BigInteger resultDiv = AX / divisor;
 
-                BigInteger resultRest = Utils.Abs(AX % divisor);
+                BigInteger resultRest = AX % divisor;
 
                 VM.Inst().AL.valor = resultDiv;
 
@@ -73,13 +73,13 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             else if (typeDivision == Is16BitsDivision)
             {
                 //armazena em um registro de 32 bits a operação aritmetica dos registradores DX:AX
-                BigInteger DX_AL = ((VM.Inst().DX.valor & 0xFFFF) << 16) | (VM.Inst().AX.valor & 0xFFFF);
-                // The dividend is DX placed in the high 16 bits and AX in the low 16 bits. For
-                // example, DX = 1 and AX = 0 give 65536.
+                BigInteger DX_AL = (int)(uint)(((VM.Inst().DX.valor & 0xFFFF) << 16) | (VM.Inst().AX.valor & 0xFFFF));
+                // The dividend is DX placed in the high 16 bits and AX in the low 16 bits, read as
+                // signed. For example, DX = 1 and AX = 0 give 65536.
                 BigInteger divisor = registers[0].valor;
 
-                BigInteger resultDiv = Utils.Abs(DX_AL / divisor);
-                BigInteger resultRest = Utils.Abs(DX_AL % divisor);
+                BigInteger resultDiv = DX_AL / divisor;
+                BigInteger resultRest = DX_AL % divisor;
 
                 VM.Inst().AX.valor = resultDiv;
                 VM.Inst().DX.valor = resultRest;
@@ -94,12 +94,12 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             else if (typeDivision == Is32BitsDivision)
             {
                 //armazena em um registro de 64 bits a operação aritmetica dos registradores EDX:EAX
-                BigInteger EDX_EAX = ((VM.Inst().EDX.valor & 0xFFFFFFFF) << 32) | (VM.Inst().EAX.valor & 0xFFFFFFFF);
-                // EDX is the high half of the dividend and EAX the low half.
+                BigInteger EDX_EAX = (long)(ulong)(((VM.Inst().EDX.valor & 0xFFFFFFFF) << 32) | (VM.Inst().EAX.valor & 0xFFFFFFFF));
+                // EDX is the high half of the dividend and EAX the low half, read as signed.
                 BigInteger divisor = registers[0].valor;
 
-                BigInteger resultDiv = Utils.Abs(EDX_EAX / divisor);
-                BigInteger resultRest = Utils.Abs(EDX_EAX % divisor);
+                BigInteger resultDiv = EDX_EAX / divisor;
+                BigInteger resultRest = EDX_EAX % divisor;
 
                 VM.Inst().EAX.valor = resultDiv;
                 VM.Inst().EDX.valor = resultRest;

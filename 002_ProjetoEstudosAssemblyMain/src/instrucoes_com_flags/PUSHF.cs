@@ -12,8 +12,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
 
         public override void Execute()
         {
-            // Only bits 0, 2, 4, 6 and 7 of the flags are copied, each to the same position, and
-            // then pushed as an 8-bit value.
+            // Bits 0, 2, 4, 6, 7 and 8 to 11 of the flags are copied, each to the same position,
+            // and then pushed as a 16-bit value.
             int toStack = 0;
 
             if (FlagsConfig.GetBitFlag(7) == 1)
@@ -36,9 +36,17 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
             {
                 toStack = Utils.SetBit(toStack, 0);
             }
+            // The trap, interrupt, direction and overflow flags, bits 8 to 11.
+            for (int bit = 8; bit <= 11; bit++)
+            {
+                if (FlagsConfig.GetBitFlag(bit) == 1)
+                {
+                    toStack = Utils.SetBit(toStack, bit);
+                }
+            }
 
-            // The value is pushed with a size of 8.
-            PUSH.PushData(toStack, 8);//salva na pilha os bits
+            // The value is pushed with a size of 16.
+            PUSH.PushData(toStack, 16);//salva na pilha os bits
 
         }
     }

@@ -5,7 +5,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
 {
     /// <summary>
     /// Multiplies pairs of doubles from destination and source under immediate bits 4 and 5, then
-    /// writes the products to lanes controlled by the immediate.
+    /// writes their sum to lanes controlled by the immediate.
     /// </summary>
     public class DPPD : Instrucao
     {
@@ -54,17 +54,18 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
                     tmp2[i] = 0;
             }
 
+            // The two enabled products are summed, and the dot product goes to each selected lane.
             // A lane whose selecting bit is 0 is set to 0 instead of keeping its old value.
             for (int i = 0; i < (registers[0].qtdDoublePack); i += 2)
             {
                 if (Utils.GetBit(registers[2].valor, 4 + i, 64) == 1)
                 {
-                    registers[0].SetDouble(i, tmp1[i]);
+                    registers[0].SetDouble(i, tmp1[i] + tmp2[i]);
                 }
                 else registers[0].SetDouble(i, 0);
                 if (Utils.GetBit(registers[2].valor, 4 + i + 1, 64) == 1)
                 {
-                    registers[0].SetDouble(i + 1, tmp2[i]);
+                    registers[0].SetDouble(i + 1, tmp1[i] + tmp2[i]);
                 }
                 else
                     registers[0].SetDouble(i + 1, 0);

@@ -5,7 +5,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
 {
     /// <summary>
     /// Multiplies pairs of floats from destination and source under immediate bits, then stores the
-    /// products into lanes chosen by the immediate.
+    /// sum of the products into lanes chosen by the immediate.
     /// </summary>
     public class DPPS : Instrucao
     {
@@ -53,18 +53,25 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
                     tmp2[i] = 0;
             }
 
+            // The enabled products are summed, and the dot product goes to every selected lane.
+            float soma = 0;
+            for (int i = 0; i < (registers[0].qtdFloatsPack); i += 2)
+            {
+                soma += tmp1[i] + tmp2[i];
+            }
+
             // Unselected lanes are forced to 0 rather than preserved.
             for (int i = 0; i < (registers[0].qtdFloatsPack); i += 2)
             {
                 if (Utils.GetBit(registers[2].valor, 4 + i, 64) == 1)
                 {
-                    registers[0].SetFloat(i, tmp1[i]);
+                    registers[0].SetFloat(i, soma);
                 }
                 else registers[0].SetFloat(i, 0);
                 // This check passes width 32 to GetBit while the others pass 64.
                 if (Utils.GetBit(registers[2].valor, 4 + i + 1, 32) == 1)
                 {
-                    registers[0].SetFloat(i + 1, tmp2[i]);
+                    registers[0].SetFloat(i + 1, soma);
                 }
                 else
                     registers[0].SetFloat(i + 1, 0);

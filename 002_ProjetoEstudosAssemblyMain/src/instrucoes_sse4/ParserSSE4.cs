@@ -678,7 +678,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 VM.Inst().Parser(new string[] { "PCMPEQQ xmm0,[1000]" });
                 VM.Inst().Run();
                 // Unequal qword lanes (5 vs 1) give 0. Equal lanes below are expected to read as
-                // 1, not all ones.
+                // all ones.
                 assercao.IsTrue(VM.Inst().xmm0.GetQWord(0) == 0 && VM.Inst().xmm0.GetQWord(1) == 0, "PCMPEQQ xmm0,[1000]");
 
 
@@ -688,7 +688,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 this.SetAll_QWORD_SignedPack("xmm1", 5);
                 VM.Inst().Parser(new string[] { "PCMPEQQ xmm0,xmm1" });
                 VM.Inst().Run();
-                assercao.IsTrue(VM.Inst().xmm0.GetQWord(0) == 1 && VM.Inst().xmm0.GetQWord(1) == 1, "PCMPEQQ xmm0,xmm1");
+                assercao.IsTrue(VM.Inst().xmm0.GetQWord(0) == ulong.MaxValue && VM.Inst().xmm0.GetQWord(1) == ulong.MaxValue, "PCMPEQQ xmm0,xmm1");
             }
 
             /// <summary>
@@ -1081,8 +1081,8 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 this.SetAllBytesToMemory(1000, 1 );
                 VM.Inst().Parser(new string[] { "MPSADBW xmm0, [1000], AX" });
                 VM.Inst().Run();
-                // |3 - 1| is 2, and the check reads only byte 0 of the result.
-                assercao.IsTrue(VM.Inst().xmm0.GetByte(0) == 2 , "MPSADBW xmm0, [1000], AX");
+                // |3 - 1| is 2, and word 0 of the result sums four of them.
+                assercao.IsTrue(VM.Inst().xmm0.GetWord(0) == 8 , "MPSADBW xmm0, [1000], AX");
 
 
 
@@ -1094,7 +1094,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 this.SetAllBytesPack("xmm1", 1);
                 VM.Inst().Parser(new string[] { "MPSADBW xmm0, xmm1, AX" });
                 VM.Inst().Run();
-                assercao.IsTrue(VM.Inst().xmm0.GetByte(0) == 2 , "MPSADBW xmm0, xmm1, AX");
+                assercao.IsTrue(VM.Inst().xmm0.GetWord(0) == 8 , "MPSADBW xmm0, xmm1, AX");
             }
 
             ////////////////////////////////////////////////////////////////////////////////////

@@ -14,9 +14,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
         {
             for(int i = 0; i < registers[0].qtdDoublePack; i++)
             {
-                // Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4. The long cast
-                // keeps only the integral value.
-                registers[0].SetDouble(i, (long)Math.Round(registers[1].GetDouble(i)));
+                // Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4; the result stays
+                // a double, so values beyond the integer ranges keep their size.
+                registers[0].SetDouble(i, Math.Round(registers[1].GetDouble(i)));
             }
         }
     }

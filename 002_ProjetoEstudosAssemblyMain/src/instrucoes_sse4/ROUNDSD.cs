@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
         {
             // Only double 0 is written, and it is rounded half to even. The upper double of the
             // destination is left untouched.
-            registers[0].SetDouble(0, (int)Math.Round(registers[1].GetDouble(0)));
+            registers[0].SetDouble(0, Math.Round(registers[1].GetDouble(0)));
         }
     }
 }

@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
         {
             // Only float 0 is written, and it is rounded half to even. The other floats of the
             // destination are left untouched.
-            registers[0].SetFloat(0, (int)Math.Round(registers[1].GetFloat(0)));
+            registers[0].SetFloat(0, MathF.Round(registers[1].GetFloat(0)));
         }
     }
 }

@@ -16,8 +16,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.comparacao
         {
             for (int i = 0; i < registers[0].qtdWordsPack; i++)
             {
-                // Compares through GetWord rather than a signed getter.
-                if (registers[1].GetWord(i) > registers[0].GetWord(i))
+                // The operands are read as signed, as in PCMPGTB.
+                if (registers[1].GetWordSigned(i) > registers[0].GetWordSigned(i))
                 {
                     registers[0].SetWord(i, 255);
                 }

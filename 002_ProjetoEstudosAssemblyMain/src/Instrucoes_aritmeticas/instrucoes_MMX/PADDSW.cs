@@ -16,7 +16,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
             for (int i = 0; i < registers[0].qtdWordsPack; i++)
             {
                 // Example: 30000 + 10000 = 40000, which saturates at the 16-bit limit.
-                registers[0].SetWord(i, Utils.OperationSignedSaturation(registers[0].GetWord(i) + registers[1].GetWord(i), 16));
+                registers[0].SetWord(i, Utils.OperationSignedSaturation(registers[0].GetWordSigned(i) + registers[1].GetWordSigned(i), 16));
             }
         }
     }

@@ -362,12 +362,7 @@ namespace ProjetoEstudosAssembly.Util
 
         public static int SetBitSigned(int valor, int numberBit)
         {
-            if (valor < 0)
-            {
-                // A negative value becomes its magnitude here, so -3 with bit 0 set returns 3.
-                valor = (int)ConversaoComplementoDe2((BigInteger)valor);
-            }
-
+            // The two's complement bits are set as they are, so -4 with bit 0 set returns -3.
             return valor | (int)Math.Pow(2, numberBit);
         }
 

@@ -13,11 +13,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4.equality_comprasions
         {
             for (int i = 0; i < registers[0].qtdQWordsPack; i++)
             {
-                // Each lane is compared before it is overwritten in place. Equal lanes become 1
-                // and unequal lanes become 0.
+                // Each lane is compared before it is overwritten in place. Equal lanes become all
+                // ones and unequal lanes become 0.
                 if(registers[0].GetQWord(i) == registers[1].GetQWord(i)) 
                 {
-                    registers[0].SetQWord(i, 1);
+                    registers[0].SetQWord(i, ulong.MaxValue);
                 }
                 else
                 {
