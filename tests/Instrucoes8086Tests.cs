@@ -54,5 +54,19 @@ namespace asmVM.Tests
             Assert.Equal(2, (int)vm.BX.valor);
             Assert.Equal(new byte[] { 113, 113, 113, 0 }, VM.memory[100..104]);
         }
+
+        [Fact]
+        public void DivisaoComSinalIncMantemCarryEPushfGuardaFlagsAltas()
+        {
+            VM vm = VM.Inst();
+            // -250 / 7 gives -35 (DDh) rest -5 (FBh); DX:AX = -100 over 7 gives -14 rest -2.
+            Programa.Executa("MOV AX,-250", "MOV BH,7", "IDIV BH", "MOV CX,AX", "MOV DX,-1", "MOV AX,-100", "MOV BX,7", "IDIV BX",
+                "STC", "INC SI", "STD", "PUSHF");
+            Assert.Equal(0xFBDD, (int)vm.CX.valor);
+            Assert.Equal(-14, (int)vm.AX.valor);
+            Assert.Equal(-2, (int)vm.DX.valor);
+            // CF survives the INC and DF (bit 10) is pushed with it, in 16 bits.
+            Assert.Equal(0x401, VM.stack[vm.QuantityStack - 1] + 256 * VM.stack[vm.QuantityStack - 2]);
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using ExtendedNumerics;
 using ProjetoEstudosAssembly.Main;
 using Xunit;
 
@@ -44,6 +46,15 @@ namespace asmVM.Tests
             // untouched.
             Assert.Equal(new byte[] { 3, 0, 0, 0, 3, 0, 2, 0, 4, 0, 3, 0, 0x12, 0x12, 0, 0, 0, 0, 0, 0, 0, 0, 0, 77 }, VM.memory[0..24]);
             Assert.Equal(0, VM.stack8087.GetQtdValues());
+
+            // 2 in ST0 and 6 in ST2: FIDIVR gives 6 / 2 = 3 in ST0, FDIVRP 3 / 6 in ST2, which the pop
+            // makes ST1.
+            Programa.Executa("i: dw 6", "FILD word ptr[i]", "FLD1", "FLD1", "FADD ST(0),ST(1)", "FIDIVR ST(0),ST(2)", "FDIVRP ST(2),ST(0)");
+            Assert.Equal((BigDecimal)0.5, VM.Inst().ST1.valor8087);
+
+            // FADD's memory form stores a mantissa wider than an int.
+            Programa.Executa("m: dq 1234567890123", "FLD1", "FADD [0]");
+            Assert.Equal(BitConverter.GetBytes(1234567890124L), VM.memory[0..8]);
         }
     }
 }

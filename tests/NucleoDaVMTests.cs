@@ -89,5 +89,18 @@ namespace asmVM.Tests
             Assert.Equal(0x5E00, (int)VM.Inst().AX.valor);
             Assert.Equal(1, FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO));
         }
+
+        [Fact]
+        public void RotulosDepoisDeRotuloSozinhoEDeOperandoComSegmento()
+        {
+            // A bare label over its data line and a segment colon in an operand keep every later
+            // label on its line, and the colon inside a labelled line stays.
+            Programa.Executa("a:", "db 5,9,1", "MOV DS,0", "MOV SI,1", "MOV AX,[DS:SI]", "JUMP fim", "MOV BX,2", "fim: MOV CX,AX",
+                "l: MOV DX,[DS:SI]");
+            VM vm = VM.Inst();
+            Assert.Equal(0, (int)vm.BX.valor);
+            Assert.Equal(0x0109, (int)vm.CX.valor);
+            Assert.Equal(0x0109, (int)vm.DX.valor);
+        }
     }
 }

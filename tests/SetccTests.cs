@@ -1,3 +1,4 @@
+using System.Linq;
 using ProjetoEstudosAssembly.Main;
 using Xunit;
 
@@ -16,6 +17,19 @@ namespace asmVM.Tests
             Assert.Equal(0, (int)VM.Inst().DL.valor);
             Assert.Equal(1, (int)VM.Inst().DH.valor);
             Assert.Equal(1, (int)VM.Inst().BH.valor);
+        }
+
+        [Fact]
+        public void CondicoesCompostasDosSetccEDosSaltosComSinal()
+        {
+            VM vm = VM.Inst();
+            // CF clear and ZF set: not above, but not below, not parity even, not less.
+            Programa.Executa("STZ", "SETNA AL", "SETNBE AH", "SETNAE BL", "SETPE BH", "SETNGE CL", "CLZ", "SETNG CH", "SETNLE DL",
+                "STS", "STO", "JL l1", "MOV DH,1", "l1: JG l2", "MOV SI,1", "l2: NOP");
+            Assert.Equal(new[] { 1, 0, 0, 0, 0, 0, 1 }, new[] { vm.AL, vm.AH, vm.BL, vm.BH, vm.CL, vm.CH, vm.DL }.Select(r => (int)r.valor));
+            // SF and OF both set: signed greater, not less.
+            Assert.Equal(1, (int)vm.DH.valor);
+            Assert.Equal(0, (int)vm.SI.valor);
         }
     }
 }

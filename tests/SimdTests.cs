@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using ProjetoEstudosAssembly.Main;
 using ProjetoEstudosAssembly.Util;
@@ -160,6 +161,161 @@ namespace asmVM.Tests
             Assert.Equal(new[] { 65535, 0, 100, 0, 1 }, new[] { 0, 1, 2, 3, 4 }.Select(i => (int)vm.xmm13.GetWord(i)));
             Assert.Equal(6, (int)vm.xmm15.GetWord(0));
             Assert.Equal(34, (int)vm.xmm15.GetWord(7));
+        }
+
+        [Fact]
+        public void MmxDesempacotaMetadesELeSinalDaMemoria()
+        {
+            VM vm = Prepara("PUNPCKHBW mm0,mm1", "PUNPCKLBW mm2,mm3", "PUNPCKLWD mm4,mm5", "PUNPCKHWD xmm0,xmm1", "PSUBSW mm6,[100]",
+                "PACKSSWB mm7,[100]", "PADDSW xmm2,[100]", "PSIGNB xmm3,xmm4", "PCMPGTW xmm5,[100]", "SETFloatSIMDFromChars xmm6,[200]");
+            for (int i = 0; i < 8; i++)
+            {
+                Utils.FromWordToMemory(-10000, 100 + 2 * i);
+                vm.mm0.SetByte(i, i + 1);
+                vm.mm1.SetByte(i, 10 + i);
+                vm.mm2.SetByte(i, i + 1);
+                vm.mm3.SetByte(i, 10 + i);
+                vm.xmm0.SetWord(i, i + 1);
+                vm.xmm1.SetWord(i, 10 + i);
+                vm.xmm2.SetWord(i, -30000);
+                vm.xmm5.SetWord(i, 5);
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                vm.mm4.SetWord(i, i + 1);
+                vm.mm5.SetWord(i, 10 + i);
+                vm.mm6.SetWord(i, 30000);
+                vm.mm7.SetWord(i, 5);
+            }
+            for (int i = 0; i < 16; i++)
+            {
+                vm.xmm3.SetByte(i, 7);
+                vm.xmm4.SetByte(i, 0);
+            }
+            Utils.FromStringToMemory("3.5", 200);
+            VM.memory[203] = 0;
+            CultureInfo cultura = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("pt-BR");
+            try
+            {
+                vm.Run();
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = cultura;
+            }
+            // The unpacks keep this VM's layout, destination half then source half.
+            Assert.Equal(new[] { 5, 6, 7, 8, 14, 15, 16, 17 }, Enumerable.Range(0, 8).Select(i => (int)vm.mm0.GetByte(i)));
+            Assert.Equal(new[] { 1, 2, 3, 4, 10, 11, 12, 13 }, Enumerable.Range(0, 8).Select(i => (int)vm.mm2.GetByte(i)));
+            Assert.Equal(new[] { 1, 2, 10, 11 }, Enumerable.Range(0, 4).Select(i => (int)vm.mm4.GetWord(i)));
+            Assert.Equal(new[] { 5, 6, 7, 8, 14, 15, 16, 17 }, Enumerable.Range(0, 8).Select(i => (int)vm.xmm0.GetWord(i)));
+            // A memory word of -10000 is negative: -10000 - 30000 and -30000 - 10000 saturate.
+            Assert.Equal(-32768, (int)vm.mm6.GetWordSigned(0));
+            Assert.Equal(-128, (int)vm.mm7.GetByteSigned(4));
+            Assert.Equal(-32768, (int)vm.xmm2.GetWordSigned(0));
+            Assert.Equal(0, (int)vm.xmm3.GetByte(0));
+            Assert.Equal(0, (int)vm.xmm5.GetWord(0));
+            Assert.Equal(3.5f, vm.xmm6.GetFloat(0));
+        }
+
+        [Fact]
+        public void Sse1E2LanesEscalaresMemoriaEFlagsDeComparacao()
+        {
+            VM vm = Prepara("MOV AL,0E4h", "PMULHUW xmm0,xmm1", "ADDSS xmm2,xmm3", "DIVSS xmm4,xmm5", "SQRTSS xmm6,xmm7", "MOVLPS xmm8,xmm9",
+                "PSHUFLW xmm10,xmm11,AL", "MOVHPD [300],xmm12");
+            for (int i = 0; i < 8; i++)
+            {
+                vm.xmm0.SetWord(i, 300);
+                vm.xmm1.SetWord(i, 300);
+            }
+            for (int i = 0; i < 4; i++)
+            {
+                vm.xmm2.SetFloat(i, 1);
+                vm.xmm3.SetFloat(i, 2);
+                vm.xmm4.SetFloat(i, 6);
+                vm.xmm5.SetFloat(i, 2);
+                vm.xmm6.SetFloat(i, 1);
+                vm.xmm7.SetFloat(i, 16);
+                vm.xmm8.SetFloat(i, 1);
+                vm.xmm9.SetFloat(i, 5);
+            }
+            vm.xmm10.SetQWord(1, 0L);
+            vm.xmm11.SetQWord(1, 77L);
+            vm.xmm12.SetDouble(1, 2.5);
+            Utils.FromNumberDOUBLEToMemory(0, 300);
+            vm.Run();
+            // 300 * 300 = 90000, whose high word is 1.
+            Assert.Equal(1, (int)vm.xmm0.GetWord(0));
+            Assert.Equal(new[] { 3f, 1f, 1f, 1f }, Enumerable.Range(0, 4).Select(i => vm.xmm2.GetFloat(i)));
+            Assert.Equal(3f, vm.xmm4.GetFloat(0));
+            Assert.Equal(new[] { 4f, 4f, 1f, 1f }, Enumerable.Range(0, 4).Select(i => vm.xmm6.GetFloat(i)));
+            Assert.Equal(new[] { 5f, 5f, 1f, 1f }, Enumerable.Range(0, 4).Select(i => vm.xmm8.GetFloat(i)));
+            Assert.Equal(77, (int)vm.xmm10.GetQWord(1));
+            Assert.Equal(2.5, Utils.FromMemoryToNumberDOUBLE(300));
+
+            // COMISS with AH 4 on equal values sets ZF as AH 0 does; with AH 6 and 2 < 3 it keeps CF.
+            vm = Prepara("MOV AH,4", "COMISS xmm13,xmm14", "JNZ fim", "STC", "MOV AH,6", "COMISS xmm13,xmm15", "fim: NOP");
+            vm.xmm13.SetFloat(0, 2);
+            vm.xmm14.SetFloat(0, 2);
+            vm.xmm15.SetFloat(0, 3);
+            vm.Run();
+            Assert.Equal(1, FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY));
+            // COMISD: 1 below 2 sets CF; a NaN sets ZF, PF and CF.
+            vm = Prepara("COMISD xmm15,xmm14", "SETNC BL", "COMISD xmm14,xmm13");
+            vm.xmm15.SetDouble(0, 1);
+            vm.xmm14.SetDouble(0, 2);
+            vm.xmm13.SetDouble(0, double.NaN);
+            vm.Run();
+            Assert.Equal(0, (int)vm.BL.valor);
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { FlagsConfig.BIT_ZERO, FlagsConfig.BIT_PARITY, FlagsConfig.BIT_CARRY }.Select(FlagsConfig.GetBitFlag));
+        }
+
+        [Fact]
+        public void Sse4ExtensoesPorLarguraProdutosEscalaresEMascaras()
+        {
+            VM vm = Prepara("MOV AL,2", "MOV BX,30h", "MOV CX,0F0h", "MOV DX,0", "PMOVZXBD xmm0,[400]", "PMOVZXBW xmm1,[400]", "PMOVZXWQ xmm2,[400]",
+                "PMOVZXWD xmm3,[400]", "PMOVZXDQ xmm4,[400]", "PMOVSXWD xmm5,[400]", "PEXTRB [420],xmm6,AL", "DPPD xmm7,xmm8,BX",
+                "DPPS xmm9,xmm10,CX", "PCMPEQQ xmm11,xmm12", "MPSADBW xmm13,xmm14,DX", "ROUNDSD xmm15,xmm9", "ROUNDSS xmm15,xmm14");
+            for (int i = 0; i < 16; i++)
+            {
+                VM.memory[400 + i] = 0xC8;
+                vm.xmm6.SetByte(i, i);
+                vm.xmm13.SetByte(i, 3);
+                vm.xmm14.SetByte(i, 1);
+            }
+            VM.memory[420] = 9;
+            VM.memory[421] = 9;
+            VM.memory[422] = 9;
+            for (int i = 0; i < 4; i++)
+            {
+                vm.xmm9.SetFloat(i, i + 1);
+                vm.xmm10.SetFloat(i, 1);
+            }
+            vm.xmm7.SetDouble(0, 2);
+            vm.xmm7.SetDouble(1, 3);
+            vm.xmm8.SetDouble(0, 4);
+            vm.xmm8.SetDouble(1, 5);
+            vm.xmm11.SetQWord(0, 5L);
+            vm.xmm12.SetQWord(0, 5L);
+            vm.xmm9.SetDouble(0, 3e10 + 0.25);
+            vm.xmm14.SetFloat(0, 3e10f);
+            vm.Run();
+            // Every memory byte is C8h: zero extension gives 200, C8C8h and C8C8C8C8h.
+            Assert.Equal(200, vm.xmm0.GetDWord(0));
+            Assert.Equal(200, (int)vm.xmm1.GetWord(0));
+            Assert.Equal(0xC8C8, (long)vm.xmm2.GetQWord(0));
+            Assert.Equal(0xC8C8, vm.xmm3.GetDWord(0));
+            Assert.Equal(0xC8C8C8C8, (long)vm.xmm4.GetQWord(0));
+            Assert.Equal(unchecked((short)0xC8C8), (int)vm.xmm5.GetDWordSigned(0));
+            Assert.Equal(new byte[] { 2, 9, 9 }, VM.memory[420..423]);
+            // The enabled products are summed: 2*4 + 3*5 and 1+2+3+4.
+            Assert.Equal(new[] { 23.0, 23.0 }, new[] { vm.xmm7.GetDouble(0), vm.xmm7.GetDouble(1) });
+            Assert.Equal(new[] { 10f, 10f, 10f, 10f }, Enumerable.Range(0, 4).Select(i => vm.xmm9.GetFloat(i)));
+            Assert.Equal(ulong.MaxValue, (ulong)vm.xmm11.GetQWord(0));
+            Assert.Equal(8, (int)vm.xmm13.GetWord(0));
+            Assert.Equal(3, (int)vm.xmm13.GetByte(0));
+            Assert.Equal(3e10, vm.xmm15.GetDouble(0));
+            Assert.Equal(3e10f, vm.xmm15.GetFloat(0));
         }
     }
 }

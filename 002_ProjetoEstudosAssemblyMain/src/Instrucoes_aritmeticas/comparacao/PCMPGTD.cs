@@ -16,8 +16,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.comparacao
         {
             for (int i = 0; i < registers[0].qtdDWordsPack; i++)
             {
-                // The operands are read as signed, as in PCMPGTB.
-                if (registers[1].GetDWordSigned(i) > registers[0].GetDWordSigned(i))
+                // Compares through GetDWord rather than a signed getter.
+                if (registers[1].GetDWord(i) > registers[0].GetDWord(i))
                 {
                     registers[0].SetDWord(i, 255);
                 }
