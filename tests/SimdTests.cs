@@ -167,7 +167,8 @@ namespace asmVM.Tests
         public void MmxDesempacotaMetadesELeSinalDaMemoria()
         {
             VM vm = Prepara("PUNPCKHBW mm0,mm1", "PUNPCKLBW mm2,mm3", "PUNPCKLWD mm4,mm5", "PUNPCKHWD xmm0,xmm1", "PSUBSW mm6,[100]",
-                "PACKSSWB mm7,[100]", "PADDSW xmm2,[100]", "PSIGNB xmm3,xmm4", "PCMPGTW xmm5,[100]", "SETFloatSIMDFromChars xmm6,[200]");
+                "PACKSSWB mm7,[100]", "PADDSW xmm2,[100]", "PSIGNB xmm3,xmm4", "PSIGNW xmm7,xmm4", "PSIGND xmm8,xmm4", "PCMPGTW xmm5,[100]",
+                "SETFloatSIMDFromChars xmm6,[200]");
             for (int i = 0; i < 8; i++)
             {
                 Utils.FromWordToMemory(-10000, 100 + 2 * i);
@@ -179,6 +180,8 @@ namespace asmVM.Tests
                 vm.xmm1.SetWord(i, 10 + i);
                 vm.xmm2.SetWord(i, -30000);
                 vm.xmm5.SetWord(i, 5);
+                vm.xmm4.SetWord(i, 0);
+                vm.xmm7.SetWord(i, 7);
             }
             for (int i = 0; i < 4; i++)
             {
@@ -186,6 +189,8 @@ namespace asmVM.Tests
                 vm.mm5.SetWord(i, 10 + i);
                 vm.mm6.SetWord(i, 30000);
                 vm.mm7.SetWord(i, 5);
+                vm.xmm4.SetDWord(i, 0);
+                vm.xmm8.SetDWord(i, 7);
             }
             for (int i = 0; i < 16; i++)
             {
@@ -213,7 +218,7 @@ namespace asmVM.Tests
             Assert.Equal(-32768, (int)vm.mm6.GetWordSigned(0));
             Assert.Equal(-128, (int)vm.mm7.GetByteSigned(4));
             Assert.Equal(-32768, (int)vm.xmm2.GetWordSigned(0));
-            Assert.Equal(0, (int)vm.xmm3.GetByte(0));
+            Assert.Equal(new[] { 0, 0, 0 }, new[] { (int)vm.xmm3.GetByte(0), (int)vm.xmm7.GetWord(0), vm.xmm8.GetDWord(0) });
             Assert.Equal(0, (int)vm.xmm5.GetWord(0));
             Assert.Equal(3.5f, vm.xmm6.GetFloat(0));
         }
@@ -275,7 +280,8 @@ namespace asmVM.Tests
         {
             VM vm = Prepara("MOV AL,2", "MOV BX,30h", "MOV CX,0F0h", "MOV DX,0", "PMOVZXBD xmm0,[400]", "PMOVZXBW xmm1,[400]", "PMOVZXWQ xmm2,[400]",
                 "PMOVZXWD xmm3,[400]", "PMOVZXDQ xmm4,[400]", "PMOVSXWD xmm5,[400]", "PEXTRB [420],xmm6,AL", "DPPD xmm7,xmm8,BX",
-                "DPPS xmm9,xmm10,CX", "PCMPEQQ xmm11,xmm12", "MPSADBW xmm13,xmm14,DX", "ROUNDSD xmm15,xmm9", "ROUNDSS xmm15,xmm14");
+                "DPPS xmm9,xmm10,CX", "PCMPEQQ xmm11,xmm12", "MPSADBW xmm13,xmm14,DX", "ROUNDSD xmm15,xmm9", "ROUNDSS xmm15,xmm14",
+                "ROUNDPD xmm14,xmm9");
             for (int i = 0; i < 16; i++)
             {
                 VM.memory[400 + i] = 0xC8;
@@ -298,6 +304,7 @@ namespace asmVM.Tests
             vm.xmm11.SetQWord(0, 5L);
             vm.xmm12.SetQWord(0, 5L);
             vm.xmm9.SetDouble(0, 3e10 + 0.25);
+            vm.xmm9.SetDouble(1, 1e19);
             vm.xmm14.SetFloat(0, 3e10f);
             vm.Run();
             // Every memory byte is C8h: zero extension gives 200, C8C8h and C8C8C8C8h.
@@ -316,6 +323,7 @@ namespace asmVM.Tests
             Assert.Equal(3, (int)vm.xmm13.GetByte(0));
             Assert.Equal(3e10, vm.xmm15.GetDouble(0));
             Assert.Equal(3e10f, vm.xmm15.GetFloat(0));
+            Assert.Equal(1e19, vm.xmm14.GetDouble(1));
         }
     }
 }
