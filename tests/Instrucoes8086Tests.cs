@@ -61,12 +61,13 @@ namespace asmVM.Tests
             VM vm = VM.Inst();
             // -250 / 7 gives -35 (DDh) rest -5 (FBh); DX:AX = -100 over 7 gives -14 rest -2.
             Programa.Executa("MOV AX,-250", "MOV BH,7", "IDIV BH", "MOV CX,AX", "MOV DX,-1", "MOV AX,-100", "MOV BX,7", "IDIV BX",
-                "STC", "INC SI", "STD", "PUSHF");
+                "STC", "INC SI", "DEC SI", "STD", "PUSHF");
             Assert.Equal(0xFBDD, (int)vm.CX.valor);
             Assert.Equal(-14, (int)vm.AX.valor);
             Assert.Equal(-2, (int)vm.DX.valor);
-            // CF survives the INC and DF (bit 10) is pushed with it, in 16 bits.
-            Assert.Equal(0x401, VM.stack[vm.QuantityStack - 1] + 256 * VM.stack[vm.QuantityStack - 2]);
+            // CF survives INC and DEC, and is pushed with the ZF of SI back at 0 and DF (bit 10), in
+            // 16 bits.
+            Assert.Equal(0x441, VM.stack[vm.QuantityStack - 1] + 256 * VM.stack[vm.QuantityStack - 2]);
         }
     }
 }
