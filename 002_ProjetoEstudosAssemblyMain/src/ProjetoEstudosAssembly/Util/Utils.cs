@@ -363,7 +363,7 @@ namespace ProjetoEstudosAssembly.Util
         public static int SetBitSigned(int valor, int numberBit)
         {
             // The two's complement bits are set as they are, so -4 with bit 0 set returns -3.
-            return valor | (int)Math.Pow(2, numberBit);
+            return SetBit(valor, numberBit);
         }
 
         public static int SetBit(int valor, int numberBit)
