@@ -31,5 +31,18 @@ namespace asmVM.Tests
             Assert.Equal(1, (int)vm.DH.valor);
             Assert.Equal(0, (int)vm.SI.valor);
         }
+
+        [Fact]
+        public void SaltosComSinalDepoisDeComparacaoQueTransborda()
+        {
+            VM vm = VM.Inst();
+            // AL - BL is -129, then 128: beyond 8 bits, yet -128 is less than 1 and 127 greater than -1.
+            Programa.Executa("MOV BL,1", "MOV AL,-128", "CMP BL,AL", "JL l1", "MOV CL,1", "l1: JG l2", "MOV CH,1",
+                "l2: MOV BL,-1", "MOV AL,127", "CMP BL,AL", "JG l3", "MOV DL,1", "l3: JL l4", "MOV DH,1",
+                // CMPSD of -2^31 with 1 overflows 32 bits.
+                "l4: MOV DS,0", "MOV ES,0", "MOV SI,100", "MOV DI,200", "MOV EAX,-2147483648", "MOV dword ptr [100],EAX",
+                "MOV EAX,1", "MOV dword ptr [200],EAX", "CMPSD", "JL l5", "MOV BL,7", "l5: NOP");
+            Assert.Equal(new[] { 0, 1, 0, 1, -1 }, new[] { vm.CL, vm.CH, vm.DL, vm.DH, vm.BL }.Select(r => (int)r.valor));
+        }
     }
 }

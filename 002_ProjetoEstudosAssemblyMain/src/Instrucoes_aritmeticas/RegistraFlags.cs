@@ -12,8 +12,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
     public class RegistraFlags
     {
         /// <summary>
-        /// Flags of a compare of a with b: those of a - b, and CF on an unsigned borrow at the
-        /// width. The status flags are cleared first; the direction flag stays.
+        /// Flags of a compare of a with b: those of a - b, with SF, OF and CF (an unsigned borrow)
+        /// at the width. The status flags are cleared first; the direction flag stays.
         /// </summary>
         public static void RegistraFlagsDeComparacao(BigInteger a, BigInteger b, int qtdBits)
         {
@@ -24,6 +24,12 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             BigInteger mascara = (BigInteger.One << qtdBits) - 1;
             if ((a & mascara) < (b & mascara))
                 FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY);
+            // SF is the sign bit of the difference at the width, and OF tells that a and b, read
+            // with sign at the width, differ beyond its range, so SF xor OF tells signed less.
+            BigInteger metade = BigInteger.One << (qtdBits - 1);
+            BigInteger diferenca = ((a + metade) & mascara) - ((b + metade) & mascara);
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL, (diferenca & metade) != 0 ? 1 : 0);
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_OVERFLOW, diferenca < -metade || diferenca >= metade ? 1 : 0);
         }
 
         /// <summary>

@@ -24,12 +24,18 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
             // The operand order is reversed against the usual assembly reading: registers[1] minus
             // registers[0], so "CMP AX,[1000]" computes memory minus AX.
             BigInteger result = registers[1].valor - registers[0].valor;
+            // The same difference of the operands read with sign at the operand's width, where
+            // 255 and -1 are the same byte; OF is judged on it.
+            BigInteger metade = BigInteger.One << (registers[0].qtdBitsDoRegister - 1);
+            BigInteger diferenca = ((registers[1].valor + metade) & (2 * metade - 1)) - ((registers[0].valor + metade) & (2 * metade - 1));
 
             if (result == 0)
             {
                 FlagsConfig.RegistraFlag(6);
             }
-            if (result < 0)
+            // SF is the sign bit of the difference cut to the operand's width, so on overflow it
+            // differs from OF and SF xor OF still tells signed less.
+            if ((result & metade) != 0)
             {
                 FlagsConfig.RegistraFlag(7);
             }
@@ -42,13 +48,13 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
 
             // Only the first matching width is checked; an 8-bit operand on either side decides,
             // so a 16-bit partner never gets its own range test.
-            if((registers[0].qtdBitsDoRegister == 8 || registers[1].qtdBitsDoRegister ==8) && (result > Utils.MaiorNumero8BitsComplementoDe2 || result < Utils.MenorNumero8bitsComplementoDe2))
+            if((registers[0].qtdBitsDoRegister == 8 || registers[1].qtdBitsDoRegister ==8) && (diferenca > Utils.MaiorNumero8BitsComplementoDe2 || diferenca < Utils.MenorNumero8bitsComplementoDe2))
             {
                 FlagsConfig.RegistraFlag(11);
-            }else if((registers[0].qtdBitsDoRegister == 16 || registers[1].qtdBitsDoRegister == 16) && (result > Utils.MaiorNumero16BitsComplementoDe2 || result < Utils.MenorNumero16bitsComplementoDe2))
+            }else if((registers[0].qtdBitsDoRegister == 16 || registers[1].qtdBitsDoRegister == 16) && (diferenca > Utils.MaiorNumero16BitsComplementoDe2 || diferenca < Utils.MenorNumero16bitsComplementoDe2))
             {
                 FlagsConfig.RegistraFlag(11);
-            }else if((registers[0].qtdBitsDoRegister == 32 || registers[1].qtdBitsDoRegister ==32) && (result > Utils.MaiorNumero32BitsComplementoDe2 || result < Utils.MenorNumero32bitsComplementoDe2))
+            }else if((registers[0].qtdBitsDoRegister == 32 || registers[1].qtdBitsDoRegister ==32) && (diferenca > Utils.MaiorNumero32BitsComplementoDe2 || diferenca < Utils.MenorNumero32bitsComplementoDe2))
             {
                 FlagsConfig.RegistraFlag(11);
             }
