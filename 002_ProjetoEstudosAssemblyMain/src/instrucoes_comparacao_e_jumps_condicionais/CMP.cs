@@ -26,8 +26,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
             BigInteger result = registers[1].valor - registers[0].valor;
             // The same difference of the operands read with sign at the operand's width, where
             // 255 and -1 are the same byte; OF is judged on it.
+            BigInteger mascara = (BigInteger.One << registers[0].qtdBitsDoRegister) - 1;
             BigInteger metade = BigInteger.One << (registers[0].qtdBitsDoRegister - 1);
-            BigInteger diferenca = ((registers[1].valor + metade) & (2 * metade - 1)) - ((registers[0].valor + metade) & (2 * metade - 1));
+            BigInteger diferenca = ((registers[1].valor + metade) & mascara) - ((registers[0].valor + metade) & mascara);
 
             if (result == 0)
             {
@@ -40,7 +41,6 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
                 FlagsConfig.RegistraFlag(7);
             }
             // CF tells of an unsigned borrow in registro[1] - registro[0] at the operand's width.
-            BigInteger mascara = (BigInteger.One << registers[0].qtdBitsDoRegister) - 1;
             if ((registers[1].valor & mascara) < (registers[0].valor & mascara))
             {
                 FlagsConfig.RegistraFlag(0);
