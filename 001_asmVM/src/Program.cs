@@ -10,11 +10,11 @@ namespace asmVM
         {
             // The self-test branch runs only when this flag is set to true; as written it is
             // false, so the normal CLI path always runs.
-            bool plausible = false;
-            if (plausible==true)
+            bool modoDepuracao = false;
+            if (modoDepuracao==true)
             {
                 Console.WriteLine("ATENÇÃO! Este cli está em modo de depuração.");
-                testes.TestesCLIAsmVM cliAsmVMTeste=new testes.TestesCLIAsmVM();
+                new testes.TestesCLIAsmVM();
             }
             else
             {
@@ -22,9 +22,9 @@ namespace asmVM
                 {
                     // GetCommandLineArgs includes the executable path as its first element, unlike
                     // args, so the arguments are passed through Utils.AdjustArguments before use.
-                    string[] arraryArgs = Environment.GetCommandLineArgs();
-                    arraryArgs = Utils.AdjustArguments(arraryArgs);
-                    asmVMMain cliAsmVm = new asmVMMain(arraryArgs);
+                    string[] arrayArgs = Environment.GetCommandLineArgs();
+                    arrayArgs = Utils.AdjustArguments(arrayArgs);
+                    new asmVMMain(arrayArgs);
                 }
                 catch (Exception e)
                 {

@@ -15,12 +15,12 @@ namespace asmVM.testes
         private void TesteRegisterCLI()
         {
             string commandText="-register";
-            asmVMMain cliAsmVM=new asmVMMain(commandText.Split(' '));
+            new asmVMMain(commandText.Split(' '));
         }
         private void TesteHelpComand()
         {
             string commandText = "-help";
-            asmVMMain cliAsmVM = new asmVMMain(commandText.Split(' '));
+            new asmVMMain(commandText.Split(' '));
         }
     }
 }
