@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using ProjetoEstudosAssembly.Main;
 using ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas;
 using ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados;
-using DIV = ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.DIV;
 
 namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 {

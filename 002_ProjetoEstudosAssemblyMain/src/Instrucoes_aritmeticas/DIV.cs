@@ -1,7 +1,7 @@
 using ProjetoEstudosAssembly.Util;
 using System.Numerics;
 
-namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
+namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
 {
     public class DIV : Instrucao
     {
