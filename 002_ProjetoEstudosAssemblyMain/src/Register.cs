@@ -267,7 +267,7 @@ namespace ProjetoEstudosAssembly.Main
             BigInteger valor = this.valor;
             for (int k = 0; k < qtdBitsRegistrador / 8; k++)
             {
-                VM.memory[adress++] = (byte)0;
+                VM.memory[adress++] = 0;
             }
 
             adress = HEAP_address;

@@ -357,7 +357,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
             ProjetoEstudosAssembly.Util.Utils.FromNumberDOUBLEToMemory(3.0, 1008);
                     // AH is set in the UNPCK cases too, but those instructions take no third
                     // operand, so it has no effect on them.
-                    Main.VM.Inst().AH.valor = (Int32)0x2;
+                    Main.VM.Inst().AH.valor = 0x2;
 
                     Main.VM.Inst().Parser("UNPCKLPD  xmm0,[1000]");
 
@@ -373,7 +373,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     Main.VM.Inst().xmm0.SetDouble(1, 2.0);
                     Main.VM.Inst().xmm1.SetDouble(0, 3.0);
                     Main.VM.Inst().xmm1.SetDouble(1, 3.0);
-                    Main.VM.Inst().AH.valor = (Int32)0x2;
+                    Main.VM.Inst().AH.valor = 0x2;
 
                     Main.VM.Inst().Parser("UNPCKLPD  xmm0,xmm1");
 
@@ -387,7 +387,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     Main.VM.Inst().xmm0.SetDouble(1, 2.0);
             ProjetoEstudosAssembly.Util.Utils.FromNumberDOUBLEToMemory(3.0, 1000);
             ProjetoEstudosAssembly.Util.Utils.FromNumberDOUBLEToMemory(3.0, 1008);
-                    Main.VM.Inst().AH.valor = (Int32)0x2;
+                    Main.VM.Inst().AH.valor = 0x2;
 
                     Main.VM.Inst().Parser("UNPCKHPD  xmm0,[1000]");
 
@@ -403,7 +403,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     Main.VM.Inst().xmm0.SetDouble(1, 2.0);
                     Main.VM.Inst().xmm1.SetDouble(0, 3.0);
                     Main.VM.Inst().xmm1.SetDouble(1, 3.0);
-                    Main.VM.Inst().AH.valor = (Int32)0x2;
+                    Main.VM.Inst().AH.valor = 0x2;
 
                     Main.VM.Inst().Parser("UNPCKHPD  xmm0,xmm1");
 
@@ -417,7 +417,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     Main.VM.Inst().xmm0.SetDouble(1, 2.0);
             ProjetoEstudosAssembly.Util.Utils.FromNumberDOUBLEToMemory(3.0, 1000);
             ProjetoEstudosAssembly.Util.Utils.FromNumberDOUBLEToMemory(3.0, 1008);
-                    Main.VM.Inst().AH.valor = (Int32)0x2;
+                    Main.VM.Inst().AH.valor = 0x2;
 
                     Main.VM.Inst().Parser("SHUFPD  xmm0,[1000], AH");
 
@@ -433,7 +433,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                     Main.VM.Inst().xmm0.SetDouble(1, 2.0);
                     Main.VM.Inst().xmm1.SetDouble(0, 3.0);
                     Main.VM.Inst().xmm1.SetDouble(1, 3.0);
-                    Main.VM.Inst().AH.valor = (Int32)0x2;
+                    Main.VM.Inst().AH.valor = 0x2;
 
                     Main.VM.Inst().Parser("SHUFPD  xmm0,xmm1, AH");
 

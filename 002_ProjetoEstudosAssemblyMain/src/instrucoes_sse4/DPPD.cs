@@ -43,12 +43,12 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
                 // index.
                 if (Utils.GetBit(registers[2].valor, 4, 64) == 1)
                 {
-                    tmp1[i] = x[i] * (double)y[i];
+                    tmp1[i] = x[i] * y[i];
                 }
                 else tmp1[i] = 0;
                 if (Utils.GetBit(registers[2].valor, 5, 64) == 1)
                 {
-                    tmp2[i] = x[i + 1] * (double)y[i + 1];
+                    tmp2[i] = x[i + 1] * y[i + 1];
                 }
                 else
                     tmp2[i] = 0;

@@ -42,12 +42,12 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
                 // consults bits 6 and 7.
                 if (Utils.GetBit(registers[2].valor, 4 + i, 64) == 1)
                 {
-                    tmp1[i] = x[i] * (float)y[i];
+                    tmp1[i] = x[i] * y[i];
                 }
                 else tmp1[i] = 0;
                 if (Utils.GetBit(registers[2].valor, 5 + i, 64) == 1)
                 {
-                    tmp2[i] = x[i + 1] * (float)y[i + 1];
+                    tmp2[i] = x[i + 1] * y[i + 1];
                 }
                 else
                     tmp2[i] = 0;

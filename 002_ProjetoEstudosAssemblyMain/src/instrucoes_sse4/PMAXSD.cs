@@ -17,9 +17,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
                 int val1 = (int)registers[0].GetDWordSigned(i);
                 int val2 = (int)registers[1].GetDWordSigned(i);
                 if (val1 > val2)
-                    registers[0].SetDWordSigned(i, (int)val1);
+                    registers[0].SetDWordSigned(i, val1);
                 else
-                    registers[0].SetDWordSigned(i, (int)val2);
+                    registers[0].SetDWordSigned(i, val2);
                 
             }
         }

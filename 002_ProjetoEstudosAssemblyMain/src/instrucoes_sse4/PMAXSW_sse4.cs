@@ -19,9 +19,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
                 int val1 = (int)registers[0].GetWordSigned(i);
                 int val2 = (int)registers[1].GetWordSigned(i);
                 if (val1 > val2)
-                    registers[0].SetWordSigned(i, (int)val1);
+                    registers[0].SetWordSigned(i, val1);
                 else
-                    registers[0].SetWordSigned(i, (int)val2);
+                    registers[0].SetWordSigned(i, val2);
 
             }
         }

@@ -20,9 +20,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
                 int val1 = (int)registers[0].GetWord(i);
                 int val2 = (int)registers[1].GetWord(i);
                 if (val1 > val2)
-                    registers[0].SetWord(i, (int)val1);
+                    registers[0].SetWord(i, val1);
                 else
-                    registers[0].SetWord(i, (int)val2);
+                    registers[0].SetWord(i, val2);
                
             }
         }

@@ -18,9 +18,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4
                 int val1 = (int)registers[0].GetByte(i);
                 int val2 = (int)registers[1].GetByte(i);
                 if (val1 < val2)
-                    registers[0].SetByte(i, (int)val1);
+                    registers[0].SetByte(i, val1);
                 else
-                    registers[0].SetByte(i, (int)val2);
+                    registers[0].SetByte(i, val2);
 
             }
         }

@@ -758,7 +758,7 @@ namespace ProjetoEstudosAssembly.Util
 
             // Only the mantissa is stored, as 8 little-endian bytes. A mantissa of 2^64 or more
             // loses its upper part.
-            numero = (BigInteger)numero.Mantissa;
+            numero = numero.Mantissa;
 
             for (int i = 0; i < 8; i++)
             {

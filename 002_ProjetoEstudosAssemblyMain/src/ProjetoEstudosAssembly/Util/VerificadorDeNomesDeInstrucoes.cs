@@ -102,7 +102,7 @@ namespace ProjetoEstudosAssembly.Util
                                 if (parms[i].ParameterType == typeof(long)) valus.Add(0);
                                 if (parms[i].ParameterType == typeof(long[])) valus.Add(new long[2]);
 
-                                if (parms[i].ParameterType == typeof(string)) valus.Add((string)"");
+                                if (parms[i].ParameterType == typeof(string)) valus.Add("");
                                 if (parms[i].ParameterType == typeof(Label)) valus.Add(new Label(100, ".data"));
                                 
                             }

@@ -38,11 +38,11 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.aritimetica {
                             break;
                         case 32:
                             int temp1 = (int)Utils.FromMemoryToDWordSigned(regMemory.GetAdress());
-                            VM.Inst().ST0.valor8087 += (int)temp1;
+                            VM.Inst().ST0.valor8087 += temp1;
                             break;
                         case 64:
                             long temp2 = (long)Utils.FromMemoryToQwordSigned(regMemory.GetAdress());
-                            VM.Inst().ST0.valor8087 += (long)temp2;
+                            VM.Inst().ST0.valor8087 += temp2;
                             break;
                     }
                 }

@@ -21,7 +21,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
             if (registers[0] is Register8087) {
                 // WholeValue drops the fraction, so only the integer part of the 8087 value is
                 // read as digits.
-                bcd = (BigInteger)((Register8087)registers[0]).valor8087.WholeValue;
+                bcd = ((Register8087)registers[0]).valor8087.WholeValue;
             } else if (registers[0] is MemoryAsRegister) {
                 MemoryAsRegister mem = (MemoryAsRegister)registers[0];
                 bcd = Utils.FromMemoryToDoubleQuadWordSigned(mem.GetAdress(), mem.qtdBitsDoRegister);

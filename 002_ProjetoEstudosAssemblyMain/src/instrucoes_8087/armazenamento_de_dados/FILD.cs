@@ -25,18 +25,18 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
                     VM.stack8087.Push(temp2);
                 } else if (regMemory.qtdBitsDoRegister == 32) {
                     int temp = (int)Utils.FromMemoryToDWordSigned(regMemory.GetAdress());
-                    BigDecimal temp2 = (BigDecimal)(int)temp;
+                    BigDecimal temp2 = (BigDecimal)temp;
                     VM.stack8087.Push(temp2);
                 } else if (regMemory.qtdBitsDoRegister == 64) {
                     long temp = (long)Utils.FromMemoryToQwordSigned(regMemory.GetAdress());
-                    BigDecimal temp2 = (BigDecimal)(long)temp;
+                    BigDecimal temp2 = (BigDecimal)temp;
                     VM.stack8087.Push(temp2);
 
                 }
 
             } else if (registers[0] is Register8087) {
                 Register8087 r = (Register8087)registers[0];
-                VM.stack8087.Push((BigDecimal)r.valor8087);
+                VM.stack8087.Push(r.valor8087);
             }
         }
     }

@@ -18,7 +18,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
                 if (regMemory.qtdBitsDoRegister == 16) {
                     // ST0 is rounded to the nearest integer, ties to even; values beyond 16 bits
                     // are left to FromWordToMemory.
-                    Utils.FromWordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), (long)regMemory.GetAdress());
+                    Utils.FromWordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), regMemory.GetAdress());
                 } else if (regMemory.qtdBitsDoRegister == 32) {
                     Utils.FromDWordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), (int)regMemory.GetAdress());
                 } else if(regMemory.qtdBitsDoRegister == 64) {

@@ -17,7 +17,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
                 if (regMemory.qtdBitsDoRegister == 16) {
                     // ST0 is rounded to the nearest integer, ties to even, and the store keeps the
                     // bits of the width: 70000 becomes 4464.
-                    Utils.FromWordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), (long)regMemory.GetAdress());
+                    Utils.FromWordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), regMemory.GetAdress());
                 } else if (regMemory.qtdBitsDoRegister == 32) {
                     Utils.FromDWordToMemory(Utils.ArredondaParaInteiro(VM.Inst().ST0.valor8087), regMemory.GetAdress());
                 } else if(regMemory.qtdBitsDoRegister == 64) {

@@ -19,13 +19,13 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
                 switch (regMemory.qtdBitsDoRegister) {
                     case 16:
                         // For example, ST(0) = -2.7 is stored as -2.
-                        Utils.FromWordToMemory((int)VM.Inst().ST0.valor8087.WholeValue, (long)regMemory.GetAdress());
+                        Utils.FromWordToMemory((int)VM.Inst().ST0.valor8087.WholeValue, regMemory.GetAdress());
                         break;
                     case 32:
                         Utils.FromDWordToMemory((int)VM.Inst().ST0.valor8087.WholeValue, regMemory.GetAdress());
                         break;
                     case 64:
-                        Utils.FromQwordToMemory((long)Utils.ConverBigDecimalIntoQWord((BigDecimal)VM.Inst().ST0.valor8087.WholeValue), regMemory.GetAdress());
+                        Utils.FromQwordToMemory(Utils.ConverBigDecimalIntoQWord((BigDecimal)VM.Inst().ST0.valor8087.WholeValue), regMemory.GetAdress());
                         break;
                 }
                 // The pop happens for every memory width, including unmatched ones.

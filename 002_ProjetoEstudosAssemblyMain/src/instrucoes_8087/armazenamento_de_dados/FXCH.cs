@@ -22,7 +22,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087.armazenamento_de_dados {
 
                 VM.stack8087.Push(temp1);
                 // Memory receives the former ST(0) in the BigDecimal memory format.
-                Utils.FromBigDecimalToMemory(temp2, (long)regMemory.GetAdress());
+                Utils.FromBigDecimalToMemory(temp2, regMemory.GetAdress());
             } else if (registers[0] is Register8087) {
                 Register8087 r = (Register8087)registers[0];
                 BigDecimal temp1 = r.valor8087;

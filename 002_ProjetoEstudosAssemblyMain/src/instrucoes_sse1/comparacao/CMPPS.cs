@@ -80,7 +80,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
 
                 if (ret)
                 {
-                    mask = Utils.SetBit((int)mask, i);
+                    mask = Utils.SetBit(mask, i);
                 }
             }
 

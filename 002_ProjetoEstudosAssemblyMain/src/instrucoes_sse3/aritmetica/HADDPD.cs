@@ -13,7 +13,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse3.aritmetica
         {
             // The destination's pair sums go to the low half and the source's to the half starting
             // at tamanho.
-            int tamanho = (int)(registers[0].qtdDoublePack / 2);
+            int tamanho = registers[0].qtdDoublePack / 2;
             // Example with 4 lanes: tamanho is 2 and one pass runs, giving lane 0 = d0+d1 and lane
             // 2 = s0+s1.
             for (int i = 0; i < tamanho; i += 2)

@@ -13,7 +13,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse3.aritmetica
         {
             // Differences are lower lane minus upper lane. The destination's results go to the low
             // half, the source's from tamanho on.
-            int tamanho = (int)(registers[0].qtdDoublePack / 2);
+            int tamanho = registers[0].qtdDoublePack / 2;
             // Example with 4 lanes: tamanho 2, one pass, lane 0 = d0-d1, lane 2 = s0-s1.
             for (int i = 0; i < tamanho; i += 2)
             {

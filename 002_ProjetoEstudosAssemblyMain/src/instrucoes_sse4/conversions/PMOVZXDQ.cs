@@ -21,7 +21,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4.conversions
             // dwords of the source are read.
             for (int i = 0; i < registers[0].qtdQWordsPack; i++)
             {
-                registers[0].SetQWord(i,(long)(uint)registers[1].GetDWord(i));
+                registers[0].SetQWord(i, (uint)registers[1].GetDWord(i));
             }
         }
     }

@@ -61,8 +61,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.empa
 
             for (int i = 0; i < this.registers[0].qtdDWordsPack; i++)
             {
-                dest[i] = (int)(this.registers[0].GetDWord(i));
-                source[i] = (int)(this.registers[1].GetDWord(i));
+                dest[i] = this.registers[0].GetDWord(i);
+                source[i] = this.registers[1].GetDWord(i);
             }
 
             int a = 0;
@@ -145,8 +145,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.empa
             for (int i = 0; i < this.registers[0].qtdBytesPack; i++)
             {
                 // The byte cast keeps each lane at 0..255 before it is copied.
-                dest[i] = (int)((byte)(this.registers[0].GetByte(i)));
-                source[i] = (int)((byte)(this.registers[1].GetByte(i)));
+                dest[i] = (byte)(this.registers[0].GetByte(i));
+                source[i] = (byte)(this.registers[1].GetByte(i));
             }
 
             //in
@@ -191,8 +191,8 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.empa
 
             for (int i = 0; i < this.registers[0].qtdDWordsPack; i++)
             {
-                dest[i] = (int)(this.registers[0].GetDWord(i));
-                source[i] = (int)(this.registers[1].GetDWord(i));
+                dest[i] = this.registers[0].GetDWord(i);
+                source[i] = this.registers[1].GetDWord(i);
             }
 
             int a = 0;

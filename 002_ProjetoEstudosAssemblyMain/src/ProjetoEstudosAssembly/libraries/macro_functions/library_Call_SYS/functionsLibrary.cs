@@ -87,10 +87,10 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions.library_Call_SYS
         }
 
         public static void CallSYS_PromptPrintByte(params Register[] reg) {
-            Console.Write((int)UtilFunctionsAUXtoCall_SYSFunctions.ExtractNumber8BtisInMemory(reg[0]));
+            Console.Write(UtilFunctionsAUXtoCall_SYSFunctions.ExtractNumber8BtisInMemory(reg[0]));
         }
         public static void CallSYS_PromptPrintWord(params Register[] reg) {
-            Console.Write((int)UtilFunctionsAUXtoCall_SYSFunctions.ExtractWordInMemory(reg[0]));
+            Console.Write(UtilFunctionsAUXtoCall_SYSFunctions.ExtractWordInMemory(reg[0]));
         }
         public static void CallSYS_PromptPrintDouble(params Register[] reg) {
             Console.Write( UtilFunctionsAUXtoCall_SYSFunctions.ExtractDoubleNumberInMemory(reg[0]) );
