@@ -20,7 +20,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             {
                 AL -= 0x6;
                 AH -= 0x1; // subtract 1 from AH
-                FlagsConfig.SetBitFlag(0, 1); // set CF = 1 
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 1); // set CF = 1 
                 FlagsConfig.SetBitFlag(FlagsConfig.BIT_AUXILIAR_PARITY, 1);
             }
             // The result is masked to the low nibble in both cases.

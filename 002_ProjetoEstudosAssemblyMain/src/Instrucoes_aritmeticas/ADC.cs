@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
         {
             // CF must be read before ResetsRegisterFlags, otherwise the reset would lose the carry
             // that is being added.
-            int CF = FlagsConfig.GetBitFlag(0);
+            int CF = FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY);
             FlagsConfig.ResetsRegisterFlags();
 
             // For example, 6 + 5 with CF = 0 gives 11.

@@ -19,11 +19,11 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             if (loNibble > 0x9)
             {
                 AL -= 0x6;
-                FlagsConfig.SetBitFlag(0, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 1);
             }
             else
             {
-                FlagsConfig.SetBitFlag(0, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
             }
 
             // The carry flag is written again here, so only the high nibble test decides its final
@@ -31,11 +31,11 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             if (hiNibble > 0x9)
             {
                 AL -= 0x60;
-                FlagsConfig.SetBitFlag(0, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 1);
             }
             else
             {
-                FlagsConfig.SetBitFlag(0, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
             }
 
             VM.Inst().AL.valor = AL;

@@ -94,27 +94,27 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             // sets it and 255 does not.
             if (valorResultadoOperacaoMatematica >= Math.Pow(2, sizeOfInstrucaoAux))
             {
-                FlagsConfig.SetBitFlag(0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY);
             }
             // Overflow is set when the result leaves the signed range of that width, above the
             // maximum or below the minimum.
             if (valorResultadoOperacaoMatematica > maiorNumero)
             {
-                FlagsConfig.SetBitFlag(11);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_OVERFLOW);
             }
             if (valorResultadoOperacaoMatematica < menorNumero)
             {
-                FlagsConfig.SetBitFlag(11);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_OVERFLOW);
             }
             // Zero and sign are checked independently of carry and overflow, so several flags can
             // be set at once.
             if (valorResultadoOperacaoMatematica == 0)
             {
-                FlagsConfig.SetBitFlag(6);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO);
             }
             if (valorResultadoOperacaoMatematica < 0)
             {
-                FlagsConfig.SetBitFlag(7);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL);
             }
         }
 
@@ -158,23 +158,23 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
             // up to 53.
             if (valorResultadoOperacaoMatematica >= (BigInteger) Math.Pow(2, sizeOfInstrucaoAux))
             {
-                FlagsConfig.SetBitFlag(0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY);
             }
             if (valorResultadoOperacaoMatematica > maiorNumero)
             {
-                FlagsConfig.SetBitFlag(11);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_OVERFLOW);
             }
             if (valorResultadoOperacaoMatematica < menorNumero)
             {
-                FlagsConfig.SetBitFlag(11);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_OVERFLOW);
             }
             if (valorResultadoOperacaoMatematica == 0)
             {
-                FlagsConfig.SetBitFlag(6);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO);
             }
             if (valorResultadoOperacaoMatematica < 0)
             {
-                FlagsConfig.SetBitFlag(7);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL);
             }
         }
     }

@@ -17,7 +17,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas
         /// </summary>
         public override void Execute()
         {
-            int bit = FlagsConfig.GetBitFlag(0);
+            int bit = FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY);
             FlagsConfig.ResetsRegisterFlags();
             BigInteger a = registers[0].valor, b = registers[1].valor;
             RegistraFlags.RegistraResultadoDeSomaOuSubtracao(registers[0], a, b, a - b - bit);

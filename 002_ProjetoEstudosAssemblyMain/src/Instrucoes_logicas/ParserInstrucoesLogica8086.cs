@@ -85,7 +85,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
                 // position) to be 1.
                 VM.Inst().Parser(new string[] { "MOV AH, 255", "MOV AL,0", "TEST AH,AL" });
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 1, "TEST AH,AL");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1, "TEST AH,AL");
 
 
                 VM.Inst().InitMaquinaVirtual();
@@ -170,7 +170,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
                 // 2 << 1 = 4 with a clear top bit, so CF is expected to stay 0.
                 VM.Inst().Parser(new string[] { "MOV AH,[1000]", "SAL AH,[1002]"});
                 VM.Inst().Run();
-                assercao.IsTrue(VM.Inst().AH.valor == 4 && FlagsConfig.GetBitFlag(0) == 0, "SAL instrucao");
+                assercao.IsTrue(VM.Inst().AH.valor == 4 && FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 0, "SAL instrucao");
 
 
                 VM.Inst().InitMaquinaVirtual();
@@ -181,7 +181,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
                 // shift.
                 VM.Inst().Parser(new string[] { "MOV AH,[1000]", "SAR AH,[1002]" });
                 VM.Inst().Run();
-                assercao.IsTrue(VM.Inst().AH.valor == 127 && FlagsConfig.GetBitFlag(0) == 1, "SAR instrucao");
+                assercao.IsTrue(VM.Inst().AH.valor == 127 && FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 1, "SAR instrucao");
 
                 VM.Inst().InitMaquinaVirtual();
                 VM.memory[1000] = 255;
@@ -189,7 +189,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_logicas
                 VM.memory[1002] = 1;
                 // CF is set before the program runs so RCL has an incoming carry to feed into bit
                 // 0.
-                FlagsConfig.SetBitFlag(0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY);
                 VM.Inst().Parser(new string[] { "MOV AH,[1000]", "RCL AH,[1002]" });
                 VM.Inst().Run();
                 assercao.IsTrue(VM.Inst().AH.valor == 255, "RCL instrucao");

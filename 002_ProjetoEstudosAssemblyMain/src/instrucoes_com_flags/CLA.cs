@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
              // Bit 4 is the one that SAHF and LAHF treat as the auxiliary carry flag.
-             FlagsConfig.ClearBitFlag(4);
+             FlagsConfig.ClearBitFlag(FlagsConfig.BIT_AUXILIAR_PARITY);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // Bit 0 is the carry flag, which ADC adds into its sum.
-            FlagsConfig.ClearBitFlag(0);
+            FlagsConfig.ClearBitFlag(FlagsConfig.BIT_CARRY);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // Bit 10 is the same bit that STD sets.
-            FlagsConfig.ClearBitFlag(10);
+            FlagsConfig.ClearBitFlag(FlagsConfig.BIT_DIRECT);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // Bit 9 is the same bit that STI sets.
-            FlagsConfig.ClearBitFlag(9);
+            FlagsConfig.ClearBitFlag(FlagsConfig.BIT_INTERRUPT);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
              // Bit 11 is the overflow flag position that SAHF and LAHF use.
-             FlagsConfig.ClearBitFlag(11);
+             FlagsConfig.ClearBitFlag(FlagsConfig.BIT_OVERFLOW);
         }
     }
 }

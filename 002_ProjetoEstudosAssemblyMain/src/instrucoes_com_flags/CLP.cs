@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
              // Bit 2 is the parity flag position.
-             FlagsConfig.ClearBitFlag(2);
+             FlagsConfig.ClearBitFlag(FlagsConfig.BIT_PARITY);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
              // Bit 7 is the sign flag position.
-             FlagsConfig.ClearBitFlag(7);
+             FlagsConfig.ClearBitFlag(FlagsConfig.BIT_SIGNAL);
         }
     }
 }

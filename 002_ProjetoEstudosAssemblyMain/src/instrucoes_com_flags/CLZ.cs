@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
              // Bit 6 is the zero flag position.
-             FlagsConfig.ClearBitFlag(6);
+             FlagsConfig.ClearBitFlag(FlagsConfig.BIT_ZERO);
         }
     }
 }

@@ -16,23 +16,23 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
             // and then pushed as a 16-bit value.
             int toStack = 0;
 
-            if (FlagsConfig.GetBitFlag(7) == 1)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_SIGNAL) == 1)
             {
                 toStack = Utils.SetBit(toStack, 7);
             }
-            if (FlagsConfig.GetBitFlag(6) == 1)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1)
             {
                 toStack = Utils.SetBit(toStack, 6);
             }
-            if (FlagsConfig.GetBitFlag(4) == 1)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_AUXILIAR_PARITY) == 1)
             {
                 toStack = Utils.SetBit(toStack, 4);
             }
-            if (FlagsConfig.GetBitFlag(2) == 1)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_PARITY) == 1)
             {
                 toStack = Utils.SetBit(toStack, 2);
             }
-            if (FlagsConfig.GetBitFlag(0) == 1)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 1)
             {
                 toStack = Utils.SetBit(toStack, 0);
             }

@@ -44,7 +44,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().Parser(new string[] { "STC", "STD", "STI" });
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(0) == 1 && FlagsConfig.GetBitFlag(10) == 1 && FlagsConfig.GetBitFlag(9) == 1, "instrucoes STC, STD, STI");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 1 && FlagsConfig.GetBitFlag(FlagsConfig.BIT_DIRECT) == 1 && FlagsConfig.GetBitFlag(FlagsConfig.BIT_INTERRUPT) == 1, "instrucoes STC, STD, STI");
                 FlagsConfig.PrintFlags();
                 Console.WriteLine("PRESIONE ENTER PARA CONTINUAR O CENARIO DE TESTES");
                 Console.ReadLine();
@@ -54,7 +54,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
                 // The machine is not reset before this run, so the clear instructions start from
                 // the flags that were just set.
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(0) == 0 && FlagsConfig.GetBitFlag(10) == 0 && FlagsConfig.GetBitFlag(9) == 0, "instrucoes STC, STD, STI");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 0 && FlagsConfig.GetBitFlag(FlagsConfig.BIT_DIRECT) == 0 && FlagsConfig.GetBitFlag(FlagsConfig.BIT_INTERRUPT) == 0, "instrucoes STC, STD, STI");
                 FlagsConfig.PrintFlags();
                 Console.WriteLine("PRESIONE ENTER PARA CONTINUAR O CENARIO DE TESTES");
                 Console.ReadLine();

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // Bit 4 is set to 1, the same bit that CLA clears.
-            FlagsConfig.SetBitFlag(4, 1);
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_AUXILIAR_PARITY, 1);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // SetBitFlag is called here with only the bit index.
-            FlagsConfig.SetBitFlag(0); // carry flag
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY); // carry flag
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // Bit 10 is the same bit that CLD clears.
-            FlagsConfig.SetBitFlag(10);
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_DIRECT);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // Bit 9 is the same bit that CLI clears.
-            FlagsConfig.SetBitFlag(9);
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_INTERRUPT);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // Bit 11 is set to 1, the same bit that CLO clears.
-            FlagsConfig.SetBitFlag(11, 1);
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_OVERFLOW, 1);
         }
     }
 }

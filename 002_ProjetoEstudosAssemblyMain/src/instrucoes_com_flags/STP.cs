@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // Bit 2 is set to 1, the same bit that CLP clears.
-            FlagsConfig.SetBitFlag(2,1);
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY,1);
         }
     }
 }

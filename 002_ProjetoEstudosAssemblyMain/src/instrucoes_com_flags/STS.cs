@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // Bit 7 is set to 1, the same bit that CLS clears.
-            FlagsConfig.SetBitFlag(7,1);
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL,1);
         }
     }
 }

@@ -9,7 +9,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_com_flags
         public override void Execute()
         {
             // Bit 6 is set to 1, the same bit that CLZ clears.
-            FlagsConfig.SetBitFlag(6,1);
+            FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO,1);
         }
     }
 }

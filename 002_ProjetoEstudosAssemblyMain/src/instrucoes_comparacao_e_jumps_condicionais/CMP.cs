@@ -32,38 +32,38 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
 
             if (result == 0)
             {
-                FlagsConfig.RegistraFlag(6);
+                FlagsConfig.RegistraFlag(FlagsConfig.BIT_ZERO);
             }
             // SF is the sign bit of the difference cut to the operand's width, so on overflow it
             // differs from OF and SF xor OF still tells signed less.
             if ((result & metade) != 0)
             {
-                FlagsConfig.RegistraFlag(7);
+                FlagsConfig.RegistraFlag(FlagsConfig.BIT_SIGNAL);
             }
             // CF tells of an unsigned borrow in registro[1] - registro[0] at the operand's width.
             if ((registers[1].valor & mascara) < (registers[0].valor & mascara))
             {
-                FlagsConfig.RegistraFlag(0);
+                FlagsConfig.RegistraFlag(FlagsConfig.BIT_CARRY);
             }
 
             // Only the first matching width is checked; an 8-bit operand on either side decides,
             // so a 16-bit partner never gets its own range test.
             if((registers[0].qtdBitsDoRegister == 8 || registers[1].qtdBitsDoRegister ==8) && (diferenca > Utils.MaiorNumero8BitsComplementoDe2 || diferenca < Utils.MenorNumero8bitsComplementoDe2))
             {
-                FlagsConfig.RegistraFlag(11);
+                FlagsConfig.RegistraFlag(FlagsConfig.BIT_OVERFLOW);
             }else if((registers[0].qtdBitsDoRegister == 16 || registers[1].qtdBitsDoRegister == 16) && (diferenca > Utils.MaiorNumero16BitsComplementoDe2 || diferenca < Utils.MenorNumero16bitsComplementoDe2))
             {
-                FlagsConfig.RegistraFlag(11);
+                FlagsConfig.RegistraFlag(FlagsConfig.BIT_OVERFLOW);
             }else if((registers[0].qtdBitsDoRegister == 32 || registers[1].qtdBitsDoRegister ==32) && (diferenca > Utils.MaiorNumero32BitsComplementoDe2 || diferenca < Utils.MenorNumero32bitsComplementoDe2))
             {
-                FlagsConfig.RegistraFlag(11);
+                FlagsConfig.RegistraFlag(FlagsConfig.BIT_OVERFLOW);
             }
 
             // Flag 4 is set when bits 2 and 3 of the result are equal, both set or both clear; for
             // result 12 both are set, for result 1 both are clear.
             if((result & BigInteger.Pow(2, 2)) == (result & BigInteger.Pow(2, 3)))
             {
-                FlagsConfig.RegistraFlag(4);
+                FlagsConfig.RegistraFlag(FlagsConfig.BIT_AUXILIAR_PARITY);
             }
 
             string resultinBinaryCompleto = Utils.ConversaoDecimalParaBinario(Utils.ConversaoComplementoDe2(result, registers[0].qtdBitsDoRegister));
@@ -83,7 +83,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
             // An even count of 1 bits sets flag 2, including zero bits set.
             if(somadoresBits1 % 2 == 0)
             {
-                FlagsConfig.RegistraFlag(2);
+                FlagsConfig.RegistraFlag(FlagsConfig.BIT_PARITY);
             }
 
 

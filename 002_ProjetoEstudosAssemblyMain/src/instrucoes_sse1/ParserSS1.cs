@@ -722,7 +722,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1
                 VM.Inst().Parser("MOV AH,0", "COMISS xmm0, xmm1");
                 VM.Inst().Run();
 
-                assercao.IsTrue(VM.Inst().xmm0.GetFloat(0) == 1 && FlagsConfig.GetBitFlag(6) == 1,
+                assercao.IsTrue(VM.Inst().xmm0.GetFloat(0) == 1 && FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1,
                     "COMISS xmm0,xmm1,3");
 
                 code.Clear();

@@ -247,7 +247,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
 
                     // 8.0 compared with 5.0 is ordered and greater. Bits 6, 2 and 0 (ZF, PF, CF)
                     // must all be clear, and bit 7 (SF) is checked clear as well.
-                    assercao.IsTrue(Main.FlagsConfig.GetBitFlag(6) == 0 && Main.FlagsConfig.GetBitFlag(2) == 0 && Main.FlagsConfig.GetBitFlag(0) == 0 && Main.FlagsConfig.GetBitFlag(7) == 0, "COMISD xmm0,xmm1");
+                    assercao.IsTrue(Main.FlagsConfig.GetBitFlag(Main.FlagsConfig.BIT_ZERO) == 0 && Main.FlagsConfig.GetBitFlag(Main.FlagsConfig.BIT_PARITY) == 0 && Main.FlagsConfig.GetBitFlag(Main.FlagsConfig.BIT_CARRY) == 0 && Main.FlagsConfig.GetBitFlag(Main.FlagsConfig.BIT_SIGNAL) == 0, "COMISD xmm0,xmm1");
 
 
                     code.Clear();

@@ -87,7 +87,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 // Both PTEST cases use identical setup and differ only in which flag bit they
                 // check. An all-zero destination ANDed with the source gives zero, so bit 6 is
                 // expected set and bit 0 clear.
-                assercao.IsTrue(FlagsConfig.GetBitFlag(0)==0, "PTEST xmm0, xmm1");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY)==0, "PTEST xmm0, xmm1");
 
                 VM.Inst().InitMaquinaVirtual();
                 instrucoes.Clear();
@@ -95,7 +95,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4 {
                 this.SetAllBytesPack("xmm1", 1);
                 VM.Inst().Parser(new string[] { "PTEST xmm0, xmm1" });
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 1, "PTEST xmm0, xmm1");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1, "PTEST xmm0, xmm1");
 
 
                 //PMULLD

@@ -55,7 +55,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                 VM.Inst().SetMemory(1003, 0, 8);
                 VM.Inst().Parser("MOV AL,1", "MOV ES,0", "MOV DI,1000", "SCASB");
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 1, "SCASB");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1, "SCASB");
 
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 1, 16);
@@ -64,7 +64,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                 VM.Inst().SetMemory(1006, 0, 16);
                 VM.Inst().Parser("MOV AX,0", "MOV ES,0", "MOV DI,1000", "SCASW");
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 0, "SCASW");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 0, "SCASW");
 
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 1, 32);
@@ -73,7 +73,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                 VM.Inst().SetMemory(1012, 0, 32);
                 VM.Inst().Parser("MOV EAX,0", "MOV ES,0", "MOV DI,1000", "SCASD");
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 0, "SCASD");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 0, "SCASD");
             }
             public void TesteInstrucoesCMPSB_CMPSW_CMPSD(AssercaoSuiteClasse assercao)
             {
@@ -95,7 +95,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                 VM.Inst().SetMemory(1003, 0, 8);
                 VM.Inst().Parser("MOV DS,0", "MOV SI,1001", "MOV ES,0", "MOV DI,1000", "MOV CX,2", "REPNZ CMPSB");
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 1, "REPNZ");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1, "REPNZ");
 
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 1, 8);
@@ -104,7 +104,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                 VM.Inst().SetMemory(1003, 1, 8);
                 VM.Inst().Parser("MOV DS,0", "MOV SI,1001", "MOV ES,0", "MOV DI,1000", "MOV CX,2", "REP CMPSB");
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 1, "REP CMPSB");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1, "REP CMPSB");
 
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 0, 32);
@@ -113,21 +113,21 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
                 // bit 7.
                 VM.Inst().Parser("MOV DS,0", "MOV SI,1000", "MOV ES,0", "MOV DI,1002", "CMPSD");
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(7) == 1, "CMPSD");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_SIGNAL) == 1, "CMPSD");
 
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 0, 16);
                 VM.Inst().SetMemory(1002, 1, 16);
                 VM.Inst().Parser("MOV DS,0", "MOV SI,1000", "MOV ES,0", "MOV DI,1002", "CMPSW");
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(7) == 1, "CMPSW");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_SIGNAL) == 1, "CMPSW");
            
                 VM.Inst().InitMaquinaVirtual();
                 VM.Inst().SetMemory(1000, 1, 8);
                 VM.Inst().SetMemory(1004, 1, 8);
                 VM.Inst().Parser("MOV DS,0", "MOV SI,1001", "MOV ES,1000", "MOV DI,0", "CMPSB");
                 VM.Inst().Run();
-                assercao.IsTrue(FlagsConfig.GetBitFlag(6) == 1, "CMPSB");
+                assercao.IsTrue(FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1, "CMPSB");
 
             }
             public void TestesInstrucoesSTOB_STOSW_STOD(AssercaoSuiteClasse assercao)

@@ -30,7 +30,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
             var byte2 = Utils.FromMemoryToByteSigned(val2);
 
             // Bit 10 is the direction flag: clear steps forward by one, set steps back.
-            var op_direction = FlagsConfig.GetBitFlag(10);
+            var op_direction = FlagsConfig.GetBitFlag(FlagsConfig.BIT_DIRECT);
             if (op_direction == 0)
             {
                 VM.Inst().SI.valor += 1;

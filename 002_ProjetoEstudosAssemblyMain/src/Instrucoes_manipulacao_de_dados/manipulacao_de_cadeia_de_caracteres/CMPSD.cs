@@ -28,7 +28,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
 
             // Direction flag bit 10 clear moves both indexes forward four bytes, set moves them
             // back four.
-            var op_direction = FlagsConfig.GetBitFlag(10);
+            var op_direction = FlagsConfig.GetBitFlag(FlagsConfig.BIT_DIRECT);
             if (op_direction == 0)
             {
                 VM.Inst().SI.valor += 4;

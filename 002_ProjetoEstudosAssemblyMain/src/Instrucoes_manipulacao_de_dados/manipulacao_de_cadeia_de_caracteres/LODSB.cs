@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
         public override void Execute()
         {
             int dir = 0;
-            var op_direction = FlagsConfig.GetBitFlag(10);
+            var op_direction = FlagsConfig.GetBitFlag(FlagsConfig.BIT_DIRECT);
             if (op_direction == 0)
                 dir = 1;
             else

@@ -16,7 +16,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
             // Position is computed before SI changes, so the dword at the old offset is loaded.
             var position = VM.Inst().DS.valor * 16 + VM.Inst().SI.valor;
             int dir = 0;
-            var op_direction = FlagsConfig.GetBitFlag(10);
+            var op_direction = FlagsConfig.GetBitFlag(FlagsConfig.BIT_DIRECT);
             if (op_direction == 0)
                 dir = 1;
             else

@@ -17,7 +17,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
         {
             // The address is fixed before SI moves, so the word at the current offset is read.
             var position = VM.Inst().DS.valor * 16 + VM.Inst().SI.valor;
-            var op_direction = FlagsConfig.GetBitFlag(10);
+            var op_direction = FlagsConfig.GetBitFlag(FlagsConfig.BIT_DIRECT);
             int dir = 0;
             if (op_direction == 0)
                 dir = 1;

@@ -33,7 +33,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
                 VM.Inst().CX.valor -= 1;
                 if (VM.Inst().CX.valor != 0)
                 {
-                    if(FlagsConfig.GetBitFlag(6)== 1)
+                    if(FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO)== 1)
                     {
                         // The target is one less than the label address, so the executor's own
                         // step after Execute lands exactly on the label; IP and IPCounter must
@@ -75,7 +75,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
                 if (VM.Inst().CX.valor != 0)
                 {
                     // Flag 6 is the zero flag as set by CMP.
-                    if (FlagsConfig.GetBitFlag(6) == 0)
+                    if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 0)
                     {
                         VM.Inst().IP.valor = addressBegin - 1;
                         VM.Inst().IPCounter = addressBegin - 1;
@@ -109,7 +109,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
                 VM.Inst().CX.valor -= 1;
                 if (VM.Inst().CX.valor != 0)
                 {
-                    if (FlagsConfig.GetBitFlag(6) == 0)
+                    if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 0)
                     {
                         VM.Inst().IP.valor = addressBegin - 1;
                         VM.Inst().IPCounter = addressBegin - 1;
@@ -141,7 +141,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
                 VM.Inst().CX.valor -= 1;
                 if (VM.Inst().CX.valor != 0)
                 {
-                    if (FlagsConfig.GetBitFlag(6) == 1)
+                    if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1)
                     {
                         VM.Inst().IP.valor = addressBegin - 1;
                         VM.Inst().IPCounter = addressBegin - 1;

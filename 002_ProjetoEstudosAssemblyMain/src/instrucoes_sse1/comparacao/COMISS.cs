@@ -42,9 +42,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
                         // false the flags are left as they were.
                         if (ret)
                         {
-                            FlagsConfig.SetBitFlag(6, 1);
-                            FlagsConfig.SetBitFlag(2, 0);
-                            FlagsConfig.SetBitFlag(0, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 1);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
                         }
                     }
                     break;
@@ -57,10 +57,10 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
                         // false no flag changes.
                         if (ret)
                         {
-                            FlagsConfig.SetBitFlag(6, 0);
-                            FlagsConfig.SetBitFlag(2, 0);
-                            FlagsConfig.SetBitFlag(0, 0);
-                            FlagsConfig.SetBitFlag(7, 1);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL, 1);
 
                         }
                     }
@@ -73,10 +73,10 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
                         // were equal or less.
                         if (ret)
                         {
-                            FlagsConfig.SetBitFlag(6, 1);
-                            FlagsConfig.SetBitFlag(2, 0);
-                            FlagsConfig.SetBitFlag(0, 0);
-                            FlagsConfig.SetBitFlag(7, 1);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 1);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL, 1);
                         }
                     }
                     break;
@@ -89,10 +89,10 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
                         // values.
                         if (ret)
                         {
-                            FlagsConfig.SetBitFlag(6, 0);
-                            FlagsConfig.SetBitFlag(2, 0);
-                            FlagsConfig.SetBitFlag(0, 0);
-                            FlagsConfig.SetBitFlag(7, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL, 0);
                         }
                     }
                     break;
@@ -103,7 +103,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
                         // Only bit 6 changes, and only when the values turn out equal, as case 0 sets it.
                         if (!ret)
                         {
-                            FlagsConfig.SetBitFlag(6, 1);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 1);
                         }
                     }
                     break;
@@ -114,9 +114,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
                         // Case 5 tests the same relation as case 3 but leaves bit 7 untouched.
                         if (ret)
                         {
-                            FlagsConfig.SetBitFlag(6, 0);
-                            FlagsConfig.SetBitFlag(2, 0);
-                            FlagsConfig.SetBitFlag(0, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
                         }
                     }
                     break;
@@ -127,9 +127,9 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
                         // As in the other cases, the flags change only when the comparison holds.
                         if (ret)
                         {
-                            FlagsConfig.SetBitFlag(6, 1);
-                            FlagsConfig.SetBitFlag(2, 0);
-                            FlagsConfig.SetBitFlag(0, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 1);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
                         }
                     }
                     break;
@@ -141,10 +141,10 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.comparacao
                         // Case 7 tests the same relation and sets the same flags as case 2.
                         if (ret)
                         {
-                            FlagsConfig.SetBitFlag(6, 1);
-                            FlagsConfig.SetBitFlag(2, 0);
-                            FlagsConfig.SetBitFlag(0, 0);
-                            FlagsConfig.SetBitFlag(7, 1);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 1);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
+                            FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL, 1);
                         }
 
                     }

@@ -160,50 +160,50 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.comparacao
             // Equal sets bit 6 and clears bits 2 and 0, leaving bit 7 unchanged.
             if (n1 == n2)
             {
-                FlagsConfig.SetBitFlag(6, 1);
-                FlagsConfig.SetBitFlag(2, 0);
-                FlagsConfig.SetBitFlag(0, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
             }
             // Less sets the carry, bit 0.
             else if(n1 < n2)
             {
-                FlagsConfig.SetBitFlag(6, 0);
-                FlagsConfig.SetBitFlag(2, 0);
-                FlagsConfig.SetBitFlag(0, 1);
-                FlagsConfig.SetBitFlag(7, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL, 0);
             }
             else if(n1<=n2)
             {
-                FlagsConfig.SetBitFlag(6, 1);
-                FlagsConfig.SetBitFlag(2, 0);
-                FlagsConfig.SetBitFlag(0, 0);
-                FlagsConfig.SetBitFlag(7, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL, 1);
             }
             else if (n1 > n2)
             {
-                FlagsConfig.SetBitFlag(6, 0);
-                FlagsConfig.SetBitFlag(2, 0);
-                FlagsConfig.SetBitFlag(0, 0);
-                FlagsConfig.SetBitFlag(7, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_SIGNAL, 0);
             }
             // Only a NaN on either side gets here: the unordered result sets bits 6, 2 and 0.
             else if (n1 != n2)
             {
-                FlagsConfig.SetBitFlag(6, 1);
-                FlagsConfig.SetBitFlag(2, 1);
-                FlagsConfig.SetBitFlag(0, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 1);
             }
             else if (n1 > n2)
             {
-                FlagsConfig.SetBitFlag(6, 0);
-                FlagsConfig.SetBitFlag(2, 0);
-                FlagsConfig.SetBitFlag(0, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
             }
             else if (n1 >= n2)
             {
-                FlagsConfig.SetBitFlag(6, 1);
-                FlagsConfig.SetBitFlag(2, 0);
-                FlagsConfig.SetBitFlag(0, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_ZERO, 1);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_PARITY, 0);
+                FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
             }
             
         }

@@ -16,7 +16,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
 
         public override void Execute()
         {
-            if(FlagsConfig.GetBitFlag(0)==1)
+            if(FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY)==1)
             {
                 registers[0].valor = registers[1].valor;
             }
@@ -33,7 +33,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         {
             // Bit 0 is carry and bit 6 is zero. The move happens only when both are clear, which
             // is strictly above for unsigned values. It does not cover equal.
-            if (FlagsConfig.GetBitFlag(0) == 0 && FlagsConfig.GetBitFlag(6) == 0)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 0 && FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 0)
             {
                 registers[0].valor = registers[1].valor;
             }
@@ -49,7 +49,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
 
         public override void Execute()
         {
-            if(FlagsConfig.GetBitFlag(0)==0)
+            if(FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY)==0)
             {
                 registers[0].valor = registers[1].valor;
             }
@@ -64,7 +64,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
 
         public override void Execute()
         {
-            if(FlagsConfig.GetBitFlag(0)==1)
+            if(FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY)==1)
             {
                 registers[0].valor = registers[1].valor;
             }
@@ -81,7 +81,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         {
             // Below-or-equal is the exact complement of CMOVA: the move happens when carry or zero
             // is set.
-            if (FlagsConfig.GetBitFlag(0) == 1 || FlagsConfig.GetBitFlag(6) == 1)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 1 || FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1)
             {
                 registers[0].valor = registers[1].valor;
             }
@@ -96,7 +96,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
 
         public override void Execute()
         {
-            if(FlagsConfig.GetBitFlag(6)==1)
+            if(FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO)==1)
             {
                 registers[0].valor = registers[1].valor;
             }
@@ -112,7 +112,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Not-above uses the same condition as CMOVBE.
-            if (FlagsConfig.GetBitFlag(0) == 1 || FlagsConfig.GetBitFlag(6) == 1)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 1 || FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1)
             {
                 registers[0].valor = registers[1].valor;
             }
@@ -128,7 +128,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Not-above-or-equal uses the same condition as CMOVB: carry set.
-            if (FlagsConfig.GetBitFlag(0) == 1)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 1)
             {
                 registers[0].valor = registers[1].valor;
             }

@@ -15,7 +15,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Bit 0 is read as the carry flag.
-            if (FlagsConfig.GetBitFlag(0) == 0)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 0)
             {
                 registers[0].valor = registers[1].valor;
             }

@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Moves only when bit 0 and bit 6 are both zero; either one set blocks it.
-            if (FlagsConfig.GetBitFlag(0) == 0 && FlagsConfig.GetBitFlag(6) == 0)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 0 && FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 0)
             {
                 registers[0].valor = registers[1].valor;
             }

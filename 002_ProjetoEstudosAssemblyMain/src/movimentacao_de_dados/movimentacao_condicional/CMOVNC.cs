@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Same test as CMOVNB: both read bit 0 only.
-            if (FlagsConfig.GetBitFlag(0) == 0)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_CARRY) == 0)
             {
                 registers[0].valor = registers[1].valor;
             }

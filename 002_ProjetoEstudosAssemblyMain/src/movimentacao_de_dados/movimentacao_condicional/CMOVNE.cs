@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Bit 6 is the zero flag; equal operands would have set it.
-            if (FlagsConfig.GetBitFlag(6) == 0)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 0)
             {
                 registers[0].valor = registers[1].valor;
             }

@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Bit 2 is read as the parity flag.
-            if(FlagsConfig.GetBitFlag(2) == 0)
+            if(FlagsConfig.GetBitFlag(FlagsConfig.BIT_PARITY) == 0)
             {
                 registers[0].valor = registers[1].valor;
             }

@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Same condition as CMOVNE: both test bit 6 for zero.
-            if (FlagsConfig.GetBitFlag(6) == 0)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 0)
             {
                 registers[0].valor = registers[1].valor;
             }

@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Same test as CMOVP: both read bit 2 equal to one.
-            if (FlagsConfig.GetBitFlag(2) == 1)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_PARITY) == 1)
             {
                 registers[0].valor = registers[1].valor;
             }

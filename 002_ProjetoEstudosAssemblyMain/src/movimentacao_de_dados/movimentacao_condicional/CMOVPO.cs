@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Same test as CMOVNP: both read bit 2 equal to zero.
-            if (FlagsConfig.GetBitFlag(2) == 0)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_PARITY) == 0)
             {
                 registers[0].valor = registers[1].valor;
             }

@@ -14,7 +14,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados.movimentacao_condici
         public override void Execute()
         {
             // Bit 6 set means the last result was zero.
-            if (FlagsConfig.GetBitFlag(6) == 1)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1)
             {
                 registers[0].valor = registers[1].valor;
             }

@@ -92,12 +92,12 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.delo
             {
                 if(Utils.GetBit((BigInteger)(this.registers[0].GetDWord(i) >> (int)this.registers[1].valor),0,this.registers[0].qtdBitsDoRegister) == 1)
                 {
-                    FlagsConfig.SetBitFlag(0);
+                    FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY);
                 }
 
                 else
                 {
-                    FlagsConfig.SetBitFlag(0,0);
+                    FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY,0);
                 }
             }
 
@@ -127,12 +127,12 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.delo
                 // As in PSRAD, the flag reflects only the last word lane.
                 if(Utils.GetBit(this.registers[0].GetWord(i) >> (int)this.registers[1].valor,0,this.registers[0].qtdBitsDoRegister) == 1)
                 {
-                    FlagsConfig.SetBitFlag(0);
+                    FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY);
                 }
 
                 else
                 {
-                    FlagsConfig.SetBitFlag(0, 0);
+                    FlagsConfig.SetBitFlag(FlagsConfig.BIT_CARRY, 0);
                 }
             }
 

@@ -12,7 +12,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
             VM.Inst().CX.valor = VM.Inst().CX.valor - 1;
 
             // somente se a FLAG ZERO for 1 eh possivel realizar iteracao 
-            if (FlagsConfig.GetBitFlag(6) == 1 && VM.Inst().CX.valor > 0)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1 && VM.Inst().CX.valor > 0)
             {
                 VM.Inst().IP.valor = labelToJump.ipAdress - 1;
                 VM.Inst().IPCounter = labelToJump.ipAdress - 1;

@@ -13,7 +13,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
 
             // The loop continues only while flag 6 is clear and CX stays above zero after
             // decrementing.
-            if (FlagsConfig.GetBitFlag(6) == 0&& VM.Inst().CX.valor>0)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 0&& VM.Inst().CX.valor>0)
             {
                 VM.Inst().IP.valor = labelToJump.ipAdress - 1;
                 VM.Inst().IPCounter = labelToJump.ipAdress - 1;

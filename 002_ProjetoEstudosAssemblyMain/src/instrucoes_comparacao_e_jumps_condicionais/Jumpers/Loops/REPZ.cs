@@ -12,7 +12,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_comparacao_e_jumps_condicionais
         {
             VM.Inst().CX.valor = VM.Inst().CX.valor - 1;
             // Same rule as REPE: flag 6 must be 1 and CX above zero after the decrement.
-            if (FlagsConfig.GetBitFlag(6) == 1 && VM.Inst().CX.valor > 0)
+            if (FlagsConfig.GetBitFlag(FlagsConfig.BIT_ZERO) == 1 && VM.Inst().CX.valor > 0)
             {
                 VM.Inst().IP.valor = labelToJump.ipAdress - 1;
                 VM.Inst().IPCounter = labelToJump.ipAdress - 1;
