@@ -25,11 +25,11 @@ namespace ProjetoEstudosAssembly.Main.Adress_Modes
 
         public override BigInteger valor
         {
-            // Exectute runs on every access, so a change to a base or segment register between
+            // Execute runs on every access, so a change to a base or segment register between
             // accesses moves the operand to the new address.
-            get { Exectute(); return VM.Inst().GetMemory(adress, qtdBitsDoRegister); }
+            get { Execute(); return VM.Inst().GetMemory(adress, qtdBitsDoRegister); }
             // Only the low 64 bits are kept, so a 32-bit value of 2^31 or more is stored as it is.
-            set { Exectute(); VM.Inst().SetMemory(adress, (long)(ulong)(value & ulong.MaxValue), qtdBitsDoRegister); }
+            set { Execute(); VM.Inst().SetMemory(adress, (long)(ulong)(value & ulong.MaxValue), qtdBitsDoRegister); }
         }
         public override BigInteger GetValor()
         {
@@ -43,7 +43,7 @@ namespace ProjetoEstudosAssembly.Main.Adress_Modes
         /// </summary>
         public virtual long GetAdress()
         {
-            Exectute();
+            Execute();
             return adress;
         }
         /// <summary>
@@ -59,7 +59,7 @@ namespace ProjetoEstudosAssembly.Main.Adress_Modes
             TYPE_REGISTER_MEMORY = tYPE_REGISTER_MEMORY;
         }
 
-        public void Exectute()
+        public void Execute()
         {
             switch (TYPE_REGISTER_MEMORY)
             {

@@ -21,7 +21,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
             if (registers[1].GetType() == typeof(MemoryAsRegister))
             {
                 MemoryAsRegister m = (MemoryAsRegister)registers[1];
-                m.Exectute();
+                m.Execute();
                 long valor = VM.Inst().GetMemory(m.GetAdress(), 32);
                 // Example: 0x12345678 gives destination 0x5678 and DS 0x1234.
                 registers[0].valor = valor % (1<<16);

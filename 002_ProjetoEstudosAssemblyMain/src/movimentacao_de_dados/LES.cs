@@ -20,7 +20,7 @@ namespace ProjetoEstudosAssembly.Main.movimentacao_de_dados
             if (registers[1].GetType() == typeof(MemoryAsRegister))
             {
                 MemoryAsRegister m = (MemoryAsRegister)registers[1];
-                m.Exectute();
+                m.Execute();
                 long valor = VM.Inst().GetMemory(m.GetAdress(), 32);
                 // Example: 0xABCD0010 gives destination 0x0010 and ES 0xABCD.
                 registers[0].valor = valor % (1<<16);

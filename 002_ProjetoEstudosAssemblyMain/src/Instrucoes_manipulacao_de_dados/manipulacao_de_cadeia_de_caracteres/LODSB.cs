@@ -5,10 +5,10 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
     /// </summary>
     public class LODSB : Instrucao
     {
-        private string prexifInstrucion;
+        private string prefixInstruction;
         public LODSB(string prefix) : base("LODSB", "carrega 1 byte para AL de DS:SI, incrementa SI por 1 unidade") 
         { 
-            prexifInstrucion = prefix;
+            prefixInstruction = prefix;
         }
 
         public override void Execute()

@@ -7,10 +7,10 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_manipulacao_de_dados.manipulaca
     /// </summary>
     public class LODSW : Instrucao
     {
-        private string prexfixInstruction;
+        private string prefixInstruction;
         public LODSW(string prefix) : base("LODSW", "carrega 1 word para AX de DS:SI, incrementa SI 2 unidades") 
         {
-            prexfixInstruction = prefix;
+            prefixInstruction = prefix;
         }
 
         public override void Execute()

@@ -22,7 +22,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4.insertions_and_extrations
             {
                 MemoryAsRegister test = (MemoryAsRegister) registers[0];
                 // The operand is evaluated first so that its address is set before the write.
-                test.Exectute();
+                test.Execute();
                 Utils.FromBytesToMemory(registers[1].GetByte(pos), test.adress);
             }
             else 
