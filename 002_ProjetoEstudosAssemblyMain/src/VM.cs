@@ -1013,8 +1013,8 @@ namespace ProjetoEstudosAssembly.Main
             {
                 var targetMemoryAddress = 0;
 
-                string asAspas = "'";
-                string asPlicas = '"'.ToString();
+                string asPlicas = "'";
+                string asAspas = '"'.ToString();
 
                 // Only code labels are cleared here. dataLabels keeps entries added earlier unless
                 // InitMaquinaVirtual has cleared it.
@@ -1347,7 +1347,7 @@ namespace ProjetoEstudosAssembly.Main
                         if (lblVar != null) // caso sej, talvez não caia em nenhum dos abaixo,
                         {                     // pois são 10 padroes de declaracao
 
-                            MemoryAsRegister addrIndirected = new MemoryAsRegister(parte, qtdBitsRegistador, 7);
+                            MemoryAsRegister addrIndirected = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_NUMBER_CONTANT);
 
                             addrIndirected.number = (int)lblVar.ipAdress;
 
@@ -1361,7 +1361,7 @@ namespace ProjetoEstudosAssembly.Main
                 // verificar parte 3 de acesso a memoria
                 if (partesIntruction.Length > 2 && this.isNumber(partesIntruction[2]))
                 {
-                    MemoryAsRegister addrIndirected = new MemoryAsRegister(parte, qtdBitsRegistador, 7);
+                    MemoryAsRegister addrIndirected = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_NUMBER_CONTANT);
 
                     addrIndirected.number = int.Parse(partesIntruction[2]);
 
@@ -1372,7 +1372,7 @@ namespace ProjetoEstudosAssembly.Main
 
                     string[] partesAcessoSegmentado = parte.Split(new string[] { "[", "]", ":", "+" }, StringSplitOptions.RemoveEmptyEntries);
 
-                    MemoryAsRegister addrIndirected = new MemoryAsRegister(parte, qtdBitsRegistador, 8);
+                    MemoryAsRegister addrIndirected = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_20bits_PLUS_BASE_SEGMENT_PLUS_NUMEBER_OFFSET);
 
 
 
@@ -1391,7 +1391,7 @@ namespace ProjetoEstudosAssembly.Main
 
                     if (this.isNumber(partes5[0]))
                     {
-                        MemoryAsRegister addrIndirected = new MemoryAsRegister(parte, qtdBitsRegistador, 7);
+                        MemoryAsRegister addrIndirected = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_NUMBER_CONTANT);
 
                         addrIndirected.number = int.Parse(partes5[0]);
 
@@ -1400,7 +1400,7 @@ namespace ProjetoEstudosAssembly.Main
                     }
 
 
-                    MemoryAsRegister addrIndirected2 = new MemoryAsRegister(parte, qtdBitsRegistador, 2);
+                    MemoryAsRegister addrIndirected2 = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_REGISTER_BASE);
 
                     addrIndirected2.Base1 = this.GetRegisterByName(partes5[0]);
 
@@ -1415,7 +1415,7 @@ namespace ProjetoEstudosAssembly.Main
                     Register r1 = this.GetRegisterByName(partes6[0]);
                     Register r2 = this.GetRegisterByName(partes6[1]);
 
-                    MemoryAsRegister addrIndiretct = new MemoryAsRegister(parte, qtdBitsRegistador, 0);
+                    MemoryAsRegister addrIndiretct = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_MEMORY_20BITS);
                     addrIndiretct.regSegment = r1;
                     addrIndiretct.regOffset = r2;
 
@@ -1429,7 +1429,7 @@ namespace ProjetoEstudosAssembly.Main
                     {
                         if (this.isNumber(partes4[0]))
                         {
-                            MemoryAsRegister addrIndirectd = new MemoryAsRegister(parte, qtdBitsRegistador, 7);
+                            MemoryAsRegister addrIndirectd = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_NUMBER_CONTANT);
                             addrIndirectd.number = int.Parse(partes4[0]);
 
 
@@ -1454,7 +1454,7 @@ namespace ProjetoEstudosAssembly.Main
 
                         if (r1 != null && this.isNumber(partes5[1]))
                         {
-                            MemoryAsRegister addrIndirect = new MemoryAsRegister(parte, qtdBitsRegistador, 3);
+                            MemoryAsRegister addrIndirect = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_REGISTER_BASE_PLUS_NUMBER);
                             addrIndirect.Base1 = r1;
                             addrIndirect.offset = int.Parse(partes5[1]);
 
@@ -1468,7 +1468,7 @@ namespace ProjetoEstudosAssembly.Main
 
                         if (r1 != null && r2 != null)
                         {
-                            MemoryAsRegister addrIndirect2 = new MemoryAsRegister(parte, qtdBitsRegistador, 4);
+                            MemoryAsRegister addrIndirect2 = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_TWO_REGISTERS_BASE);
 
                             addrIndirect2.Base1 = r1;
                             addrIndirect2.Base2 = r2;
@@ -1485,7 +1485,7 @@ namespace ProjetoEstudosAssembly.Main
 
                         if (r1 != null && r2 != null && this.isNumber(partes5[2]))
                         {
-                            MemoryAsRegister indirectAddrs = new MemoryAsRegister(parte, qtdBitsRegistador, 5);
+                            MemoryAsRegister indirectAddrs = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_TWO_REGISTERS_BASE_PLUS_NUMBER);
 
                             indirectAddrs.Base1 = r1;
                             indirectAddrs.Base2 = r2;

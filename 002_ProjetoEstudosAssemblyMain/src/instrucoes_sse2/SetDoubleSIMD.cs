@@ -25,7 +25,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                 var memoryAsRegister = (MemoryAsRegister)this.registers[1];
                 // The memory operand's Execute runs first so that adress holds the resolved
                 // location before the double is read from it.
-                memoryAsRegister.Exectute();
+                memoryAsRegister.Execute();
                 long valueAdress = memoryAsRegister.adress;
                 double value = Utils.FromMemoryToNumberDOUBLE(valueAdress);
                 this.registers[0].SetDouble(index, value);

@@ -24,7 +24,7 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2
                 // The memory operand must run before its adress is read, because running it
                 // resolves the address.
                 MemoryAsRegister adress = (MemoryAsRegister)registers[1];
-                adress.Exectute();
+                adress.Execute();
                 long adr = adress.adress;
                 // The float is read from emulated memory at the resolved address.
                 float result = Utils.FromMemoryToNumberFloat(adr);

@@ -22,7 +22,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
             {
                 MemoryAsRegister memoryAsRegister = (MemoryAsRegister)registers[1];
                 // The address is resolved before it is read.
-                memoryAsRegister.Exectute();
+                memoryAsRegister.Execute();
                 double value = Utils.FromMemoryToNumberFloat(memoryAsRegister.adress);
                 int index = (int)VM.Inst().DI.valor;
                 // The double is narrowed to float, which may round it.

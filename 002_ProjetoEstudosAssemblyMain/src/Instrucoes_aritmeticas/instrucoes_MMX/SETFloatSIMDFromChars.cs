@@ -19,7 +19,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX
             {
                 var m = (Adress_Modes.MemoryAsRegister)this.registers[1];
 
-                m.Exectute();
+                m.Execute();
 
                 // The first byte decides whether the loop runs at all; if it is not a digit or
                 // '.', chars stays empty, TryParse fails and the register is left unchanged.
