@@ -59,22 +59,20 @@ namespace ProjetoEstudosAssembly.Util
 
                     var prop = t.GetProperty("Name");
 
-                    var m1 = t.GetMethod("ToString");
+                    var construtores = t.GetConstructors();
 
-                    var ctorsI1 = t.GetConstructors();
-
-                    List<object> valus = new List<object>();
+                    List<object> valores = new List<object>();
 
                     // Each constructor parameter gets a placeholder of its declared type so the
                     // instance can be built just to read its Name.
-                    if(ctorsI1.Length > 0)
+                    if(construtores.Length > 0)
                     {
-                        var parms = ctorsI1[0].GetParameters();
+                        var parms = construtores[0].GetParameters();
 
                         if(parms.Length == 0)
                         {
                             // An empty argument array fits a parameterless constructor.
-                            var n1 = ctorsI1[0].Invoke(new Main.Register[] { }) ;
+                            var n1 = construtores[0].Invoke(new Main.Register[] { }) ;
                             string rs = (string)prop.GetValue(n1);
 
                             if(t.Name.Trim(' ') != rs)
@@ -88,29 +86,25 @@ namespace ProjetoEstudosAssembly.Util
                         {
                             for (int i=0; i < parms.Length; i++)
                             {
-                                var p0 = parms[i].ParameterType;
-                                
-                                var nomeP = p0.Name;
-
                                 // A parameter whose type is not in this list adds nothing, so the
                                 // argument count falls short and Invoke throws.
-                                if (parms[i].ParameterType == typeof(Main.Register)) valus.Add(new Main.Register("AX", 64));
-                                if (parms[i].ParameterType == typeof(Main.Register[])) valus.Add(new Main.Register[] {new Main.Register("AX", 32) });
+                                if (parms[i].ParameterType == typeof(Main.Register)) valores.Add(new Main.Register("AX", 64));
+                                if (parms[i].ParameterType == typeof(Main.Register[])) valores.Add(new Main.Register[] {new Main.Register("AX", 32) });
 
                                 // The boxed value is an int, not a long; Invoke relies on
                                 // reflection widening it to the long parameter.
-                                if (parms[i].ParameterType == typeof(long)) valus.Add(0);
-                                if (parms[i].ParameterType == typeof(long[])) valus.Add(new long[2]);
+                                if (parms[i].ParameterType == typeof(long)) valores.Add(0);
+                                if (parms[i].ParameterType == typeof(long[])) valores.Add(new long[2]);
 
-                                if (parms[i].ParameterType == typeof(string)) valus.Add("");
-                                if (parms[i].ParameterType == typeof(Label)) valus.Add(new Label(100, ".data"));
+                                if (parms[i].ParameterType == typeof(string)) valores.Add("");
+                                if (parms[i].ParameterType == typeof(Label)) valores.Add(new Label(100, ".data"));
                                 
                             }
 
                             object n1;
                             try
                             {
-                                n1 = ctorsI1[0].Invoke(valus.ToArray());
+                                n1 = construtores[0].Invoke(valores.ToArray());
                             }
                             catch (TargetInvocationException)
                             {

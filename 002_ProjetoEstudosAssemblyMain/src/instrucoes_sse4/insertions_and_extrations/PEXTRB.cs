@@ -20,10 +20,10 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse4.insertions_and_extrations
             // operand's address, and the bytes after it keep their values.
             if (registers[0] is MemoryAsRegister) 
             {
-                MemoryAsRegister test = (MemoryAsRegister) registers[0];
+                MemoryAsRegister destino = (MemoryAsRegister) registers[0];
                 // The operand is evaluated first so that its address is set before the write.
-                test.Execute();
-                Utils.FromBytesToMemory(registers[1].GetByte(pos), test.adress);
+                destino.Execute();
+                Utils.FromBytesToMemory(registers[1].GetByte(pos), destino.adress);
             }
             else 
             {
