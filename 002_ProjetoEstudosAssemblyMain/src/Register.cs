@@ -264,7 +264,6 @@ namespace ProjetoEstudosAssembly.Main
             {
                 VM.memory = new byte[20000];
             }
-            BigInteger valor = this.valor;
             for (int k = 0; k < qtdBitsRegistrador / 8; k++)
             {
                 VM.memory[adress++] = 0;

@@ -191,7 +191,6 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087
             /// </summary>
             public void TestesInstrucoesAritmeticas(AssercaoSuiteClasse assercao)
             {
-                List<string> test = new List<string>();
                 VM.Inst().InitMaquinaVirtual();
                 // Clears the value at address 500 before the store, so the assertion cannot pass
                 // on leftover memory contents.
@@ -602,7 +601,6 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_8087
             /// </summary>
             public void TestesInstrucoesArmazenamento(AssercaoSuiteClasse assercao)
             {
-                List<string> test = new List<string>();
 
                 VM.Inst().InitMaquinaVirtual();
                 // FISTTP truncates, so 1000.5 must read back as 1000 at each width. The popping

@@ -477,7 +477,6 @@ namespace ProjetoEstudosAssembly.Util
                 return false;
 
             List<string> origens1 = origens.ToList();
-            List<string> words1 = words.ToList();
 
             int index1E2;
             int index2E2;

@@ -21,7 +21,6 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse2.shufle
         public override void Execute()
         {
             int seletor = (int)registers[2].valor;
-            seletor = (int)registers[2].valor;
 
             // Both operands are read before lane 0 is written, so one register can be both.
             double[] destino = { registers[0].GetDouble(0), registers[0].GetDouble(1) };

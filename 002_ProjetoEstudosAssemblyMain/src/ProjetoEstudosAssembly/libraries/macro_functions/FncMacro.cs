@@ -59,7 +59,6 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
             //mover as instrucoes recebidas para o campo instrucoesACompilar
             instrucoesACompilar = instrucoes.ToList();
             List<string> instrucoesRAW = new List<string>();
-            int numeroCaracteres = 0;
 
             if (instrucoes != null)
             {
@@ -80,7 +79,6 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
                         {
                             //last line of macro DEFINITION
                             instrucoesRAW.Add(instrucoes[i]);
-                            numeroCaracteres = i - 1;
                             break;
                         }
 
@@ -248,7 +246,7 @@ namespace ProjetoEstudosAssembly.libraries.macro_functions
 
             sw.Close();
 
-            FncMacro macroLoaded = new FncMacro(instrucoesACompilar,0);
+            new FncMacro(instrucoesACompilar,0);
         }
 
         public class Testes:parser.SuiteClasseTestes
