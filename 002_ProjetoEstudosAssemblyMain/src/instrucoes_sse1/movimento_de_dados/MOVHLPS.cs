@@ -18,12 +18,12 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.movimento_de_dados
             int qtdFloatDestin = registers[0].qtdFloatsPack;
             // With four floats per pack this starts reading at lane 2, so source lanes 2 and 3
             // land in destination lanes 0 and 1.
-            int towFloat = qtdFloatDestin / 2;
+            int metade = qtdFloatDestin / 2;
             int j = 0;
 
             for (int i = 0; i < (registers[0].qtdFloatsPack / 2); i++)
             {
-                registers[0].SetFloat(j++, registers[1].GetFloat(towFloat++));
+                registers[0].SetFloat(j++, registers[1].GetFloat(metade++));
             }
         }
     }

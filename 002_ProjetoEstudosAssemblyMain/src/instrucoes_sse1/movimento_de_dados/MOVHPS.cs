@@ -19,17 +19,17 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.movimento_de_dados
             int qtdFloatDestin = registers[0].qtdFloatsPack;
             // With four floats per pack the read starts at lane 2 and the destination lanes 0 and
             // 1 receive it.
-            int towFloat = qtdFloatDestin / 2;
+            int metade = qtdFloatDestin / 2;
             int j = 0;
             if (registers[1] is Adress_Modes.MemoryAsRegister)
             {
-                j = towFloat;
-                towFloat = 0;
+                j = metade;
+                metade = 0;
             }
 
             for (int i = 0; i < (registers[0].qtdFloatsPack / 2); i++)
             {
-                registers[0].SetFloat(j++, registers[1].GetFloat(towFloat++));
+                registers[0].SetFloat(j++, registers[1].GetFloat(metade++));
             }
         }
     }

@@ -18,12 +18,12 @@ namespace ProjetoEstudosAssembly.Main.instrucoes_sse1.movimento_de_dados
             int qtdFloatDestin = registers[0].qtdFloatsPack;
             // With four floats per pack source lanes 0 and 1 are written to destination lanes 2
             // and 3.
-            int towFloat = qtdFloatDestin / 2;
+            int metade = qtdFloatDestin / 2;
             int j = 0;
 
             for (int i = 0; i < (registers[0].qtdFloatsPack / 2); i++)
             {
-                registers[0].SetFloat(towFloat++, registers[1].GetFloat(j++));
+                registers[0].SetFloat(metade++, registers[1].GetFloat(j++));
             }
         }
     }
