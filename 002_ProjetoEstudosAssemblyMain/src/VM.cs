@@ -1415,11 +1415,11 @@ namespace ProjetoEstudosAssembly.Main
                     Register r1 = this.GetRegisterByName(partes6[0]);
                     Register r2 = this.GetRegisterByName(partes6[1]);
 
-                    MemoryAsRegister addrIndiretct = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_MEMORY_20BITS);
-                    addrIndiretct.regSegment = r1;
-                    addrIndiretct.regOffset = r2;
+                    MemoryAsRegister addrIndirected = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_MEMORY_20BITS);
+                    addrIndirected.regSegment = r1;
+                    addrIndirected.regOffset = r2;
 
-                    return addrIndiretct;
+                    return addrIndirected;
                 }
                 else if (!parte.Contains("+"))
                 {
@@ -1429,11 +1429,11 @@ namespace ProjetoEstudosAssembly.Main
                     {
                         if (this.isNumber(partes4[0]))
                         {
-                            MemoryAsRegister addrIndirectd = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_NUMBER_CONTANT);
-                            addrIndirectd.number = int.Parse(partes4[0]);
+                            MemoryAsRegister addrIndirected = new MemoryAsRegister(parte, qtdBitsRegistador, MemoryAsRegister.TYPE_NUMBER_CONTANT);
+                            addrIndirected.number = int.Parse(partes4[0]);
 
 
-                            return addrIndirectd;
+                            return addrIndirected;
                         }
                         else if (!this.isNumber(partes4[0]))
                         {
@@ -1505,21 +1505,21 @@ namespace ProjetoEstudosAssembly.Main
 
 
 
-            string[] cureentInst = instruction.Split(new string[] { ",", " " }, StringSplitOptions.RemoveEmptyEntries);
+            string[] currentInst = instruction.Split(new string[] { ",", " " }, StringSplitOptions.RemoveEmptyEntries);
 
 
             // In "MOV x,n", the value comes from the third token of the whole line, not from
             // parte. Each such operand gets a new uniquely named temporary register.
             // A literal may carry a suffix, such as "1Fh" or "101b", which GetData reads.
             long imediato = 0;
-            if (cureentInst.Length > 2 && this.isImediato(cureentInst[2]) && cureentInst[0] == "MOV")
+            if (currentInst.Length > 2 && this.isImediato(currentInst[2]) && currentInst[0] == "MOV")
             {
                 Register regResult = new Register("tmp" + countRegistersAnonimo++.ToString(), qtdBitsRegistador);
-                this.GetData(ref imediato, cureentInst[2]);
+                this.GetData(ref imediato, currentInst[2]);
                 regResult.valor = imediato;
                 return regResult;
             }
-            else if (this.isImediato(parte) && cureentInst[0] == "MOV")
+            else if (this.isImediato(parte) && currentInst[0] == "MOV")
             {
                 Register regResult = new Register(parte, qtdBitsRegistador);
                 this.GetData(ref imediato, parte);
