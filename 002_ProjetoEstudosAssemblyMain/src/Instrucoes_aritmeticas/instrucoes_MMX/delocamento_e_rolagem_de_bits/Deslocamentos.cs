@@ -105,7 +105,7 @@ namespace ProjetoEstudosAssembly.Main.Instrucoes_aritmeticas.instrucoes_MMX.delo
 
             for (int i = 0; i < this.registers[0].qtdDWordsPack; i++)
             {
-                // GetDWord gives an int, so >> is arithmetic and a negative lane keeps its sign. C# masks an
+                // GetDWord's int makes >> arithmetic, so a negative lane keeps its sign. C# masks an
                 // int shift count to its low 5 bits, so a count of 32 acts as 0.
                 this.registers[0].SetDWord(i, this.registers[0].GetDWord(i) >> valueShift);
             }
